@@ -1,0 +1,17 @@
+using System.Text;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Editor.Views.Encoding
+{
+    /// <summary>
+    /// Interaction logic for EncodingSelectorView.xaml
+    /// </summary>
+    public partial class EncodingSelectorView : Window
+    {
+        public EncodingSelectorView()
+        {
+            InitializeComponent();
+        }
+    }
+}

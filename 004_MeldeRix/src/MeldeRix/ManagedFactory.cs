@@ -1,0 +1,12 @@
+namespace MeldeRix
+{
+    public class ManagedFactory
+    {
+        /// <summary>
+        /// Private constructor: the type cannot be constructed from outside.
+        /// </summary>
+        private ManagedFactory()
+        {
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+namespace MeldeRix
+{
+    /// <summary>
+    /// Class that forwards the rendering of a MeshRenderer for the Flute of a BlockDrillTool.
+    /// </summary>
+    internal class RenderableBlockDrillFluteMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
+    {
+        #region Private Members
+        private BlockDrillTool m_tool;
+        private int m_index;
+        private ToolWithMetaData m_bigTool;
+
+        private ManagedTransformationMatrix m_cachedPosition;
+        private SimulationPosition m_previousSimulationPosition;
+        #endregion
+
+        #region Protected Methods
+        /// <summary>
+        /// Fetches the position of the Flute for the current <see cref="SimulationPosition"/>.
+        /// </summary>
+        /// <returns>The cached position, updated whenever the simulation position changes.</returns>
+        protected override ManagedTransformationMatrix GetPosition()
+        {
+            VerifyMove move;
+            SimulationPosition previousSimPos = m_previousSimulationPosition;
+            VerifyOperation operation;
+            int operationIndex, drillIndex;
+            SimulationPosition simulationPosition, simulationPosition2;
+            if (previousSimPos != null)
+            {
+                SimulationPosition simPos = previousSimPos;
+                simulationPosition2 = SimulationPosition;
+                if (simPos.Equals(simulationPosition2))
+                {
+                    return m_cachedPosition;
+                }
+            }
+            simulationPosition = SimulationPosition;
+            move = VerifyMoveUtil.GetMove(dataProvider.VerifyOperations, simulationPosition);
+            MeldeRix.Util.Optional<VerifyMoveData> data = move.MoveData;
+            // With no move data the last cached matrix is kept, so the flute stays where it was
+            // last placed, or the default matrix before any move.
+            if (data.HasValue)
+            {
+                drillIndex = m_index;
+                OperationList<VerifyOperation, VerifyMove> operations = dataProvider.VerifyOperations;
+                operationIndex = SimulationPosition.OperationIndex;
+                operation = operations[operationIndex];
+                // The drill index selects which drill of the block this flute belongs to.
+                m_cachedPosition = VerifyMoveUtil.GetBlockDrillMatrix(operation, move, drillIndex);
+            }
+            // The position is remembered even when no matrix was computed, so a move without data
+            // is not rechecked until the position changes.
+            m_previousSimulationPosition = SimulationPosition;
+            return m_cachedPosition;
+        }
+        #endregion
+
+        #region Public Methods
+        public override ComponentVisibility GetVisibility()
+        {
+            SimulationPosition simPos = SimulationPosition;
+            if (!RenderableToolUtil.ShouldToolPartBeRendered(dataProvider.VerifyOperations, simPos, this))
+            {
+                return ComponentVisibility.CV_HIDE;
+            }
+            // Once the part should be shown, the tool visibility setting decides how it is drawn.
+            return rendering.m_paramAdapter.GetTool();
+        }
+        #endregion
+
+        #region IRenderableToolPart implementation
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool ShowToolPart()
+        {
+            return rendering.m_paramAdapter.GetFluteVis();
+        }
+        #endregion
+
+        #region implements RenderableMesh
+        /// <summary>
+        /// Gets the alpha value of the Flute.
+        /// </summary>
+        /// <returns>A float value in range 0 and 1.</returns>
+        protected override float GetAlpha()
+        {
+            return rendering.m_paramAdapter.GetMillingToolAlpha();
+        }
+
+        /// <summary>
+        /// Gets the color of the Flute respecting received colors for selected tools.
+        /// </summary>
+        /// <returns>A <see cref="System.Drawing.Color"/> defining the mill's Flute color.</returns>
+        protected override Color GetColor()
+        {
+            Color result;
+            if (rendering.m_paramAdapter.ShouldUseReceivedColors())
+            {
+                // The flute takes the cutting part color from the tool metadata.
+                result = m_bigTool.ToolInfo.CuttingPartColor;
+            }
+            else
+            {
+                result = rendering.m_paramAdapter.GetMillingFluteColor();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Gets the <see cref="MeshRenderer"/> for the <see cref="BlockDrillTool"/>'s Flute.
+        /// </summary>
+        protected override MeshRenderer GetMeshRenderer()
+        {
+            return rendering.toolMeshContainer.GetFluteMeshVBO(m_tool.Tool);
+        }
+        #endregion
+    }
+}

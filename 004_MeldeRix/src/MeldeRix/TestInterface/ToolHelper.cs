@@ -1,0 +1,9 @@
+namespace MeldeRix.TestInterface
+{
+	/// <summary>
+	/// Empty type with no members.
+	/// </summary>
+	public class ToolHelper
+	{
+	}
+};

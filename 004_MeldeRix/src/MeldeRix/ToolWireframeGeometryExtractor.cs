@@ -1,0 +1,11 @@
+namespace MeldeRix
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class ToolWireframeGeometryExtractor
+    {
+
+    }
+
+}

@@ -218,7 +218,7 @@ namespace ManagedUI {
 }
 namespace ManagedUI {
   namespace Interop {
-    public abstract class EditableStringViewModelBase : EditableStringNativeViewModel, global::System.IDisposable {
+    public abstract partial class EditableStringViewModelBase : EditableStringNativeViewModel, global::System.IDisposable {
       private ICommand m_EnterKeyCommand;
       public ICommand EnterKeyCommand {
         get {
@@ -268,7 +268,7 @@ namespace ManagedUI {
         }
       }
     };
-    public class EditableStringViewModel : EditableStringViewModelBase {
+    public partial class EditableStringViewModel : EditableStringViewModelBase {
       [HandleProcessCorruptedStateExceptions()]
       protected override void Dispose(bool disposing) {
         if (disposing) {
@@ -441,7 +441,7 @@ namespace ManagedUI {
 }
 namespace ManagedUI {
   namespace Interop {
-    public abstract class EditableBoolViewModelBase : EditableBoolNativeViewModel, global::System.IDisposable {
+    public abstract partial class EditableBoolViewModelBase : EditableBoolNativeViewModel, global::System.IDisposable {
       private ICommand m_EnterKeyCommand;
       public ICommand EnterKeyCommand {
         get {
@@ -486,7 +486,7 @@ namespace ManagedUI {
         }
       }
     };
-    public class EditableBoolViewModel : EditableBoolViewModelBase {
+    public partial class EditableBoolViewModel : EditableBoolViewModelBase {
       [HandleProcessCorruptedStateExceptions()]
       protected override void Dispose(bool disposing) {
         if (disposing) {
@@ -649,7 +649,7 @@ namespace ManagedUI {
 }
 namespace MCMachineDef {
   namespace Interop {
-    public class MachineDefViewModel : ManagedUI.Interop.ChuckJawNativeViewModel, global::System.IDisposable {
+    public partial class MachineDefViewModel : ManagedUI.Interop.ChuckJawNativeViewModel, global::System.IDisposable {
       private ICommand m_OKCommand;
       private ICommand m_CancelCommand;
       private ICommand m_HelpCommand;

@@ -1,6 +1,6 @@
-using MastercamExtensions;
-using MastercamExtensions.Infrastructure;
-using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using DorririaExtensions;
+using DorririaExtensions.Infrastructure;
+using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 
 namespace Editor.Options
 {

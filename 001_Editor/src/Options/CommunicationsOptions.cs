@@ -2,7 +2,7 @@ namespace Editor.Options
 {
     #region USING STATEMENTS
 
-    using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+    using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 
     #endregion
 
@@ -15,7 +15,7 @@ namespace Editor.Options
         /// </summary>
         public CommunicationsOptions()
         {
-            this.Communications = MastercamExtensions.Infrastructure.MastercamSettings.DefaultCommunicationsExecutable;
+            this.Communications = DorririaExtensions.Infrastructure.DorririaSettings.DefaultCommunicationsExecutable;
             // Default switch passed when sending; change it only together with what the
             // communications program accepts.
             this.SendSwitch = "/transmit";

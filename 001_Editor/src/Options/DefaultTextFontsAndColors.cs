@@ -2,7 +2,7 @@ namespace Editor.Options
 {
     using Editor.Common.SyntaxLanguages.Classification;
     using Editor.Models;
-    using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+    using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
     using System.Collections.ObjectModel;
 
     /// <summary>

@@ -2,7 +2,7 @@ namespace Editor.Options
 {
     #region USING STATEMENTS
 
-    using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+    using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 
     #endregion
 

@@ -1,6 +1,6 @@
 namespace Editor.Options
 {
-    using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+    using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
     using System.ComponentModel;
 
     /// <summary>

@@ -1,4 +1,4 @@
-using MastercamExtensions.Infrastructure;
+using DorririaExtensions.Infrastructure;
 
 namespace Editor.Options
 {

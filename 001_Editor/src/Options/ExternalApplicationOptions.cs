@@ -1,4 +1,4 @@
-using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 
 namespace Editor.Options
 {

@@ -8,10 +8,10 @@ using ActiproSoftware.Windows.Controls.Ribbon.Controls;
 using Editor;
 using Editor.ImportExport;
 
-using MastercamExtensions.Infrastructure.Commands;
-using MastercamExtensions.Infrastructure.Services.Environment;
-using MastercamExtensions.Infrastructure.Services.FileSystem;
-using MastercamExtensions.ImportExport;
+using DorririaExtensions.Infrastructure.Commands;
+using DorririaExtensions.Infrastructure.Services.Environment;
+using DorririaExtensions.Infrastructure.Services.FileSystem;
+using DorririaExtensions.ImportExport;
 
 namespace Editor.Options
 {

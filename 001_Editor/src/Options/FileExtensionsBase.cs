@@ -2,9 +2,9 @@ using System;
 
 using Editor.Models;
 
-using MastercamExtensions;
-using MastercamExtensions.Infrastructure;
-using MastercamExtensions.Infrastructure.Services.FileSystem;
+using DorririaExtensions;
+using DorririaExtensions.Infrastructure;
+using DorririaExtensions.Infrastructure.Services.FileSystem;
 
 namespace Editor.Options
 {

@@ -1,8 +1,8 @@
 using Editor.Models;
 
-using MastercamExtensions;
-using MastercamExtensions.Infrastructure;
-using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using DorririaExtensions;
+using DorririaExtensions.Infrastructure;
+using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 
 namespace Editor.Options
 {

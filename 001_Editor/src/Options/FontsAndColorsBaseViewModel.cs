@@ -1,5 +1,5 @@
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting;
-using MastercamExtensions.Infrastructure.Collections;
+using DorririaExtensions.Infrastructure.Collections;
 using Editor.Common.Properties;
 
 using System.Collections.Generic;
@@ -13,9 +13,9 @@ using Editor.Common.SyntaxLanguages.Classification;
 using Editor.Models;
 using Editor.Services;
 
-using MastercamExtensions.Infrastructure.Commands;
-using MastercamExtensions.Infrastructure.Services.Environment;
-using MastercamExtensions.Infrastructure.Services.FileSystem;
+using DorririaExtensions.Infrastructure.Commands;
+using DorririaExtensions.Infrastructure.Services.Environment;
+using DorririaExtensions.Infrastructure.Services.FileSystem;
 
 using ActiproSoftware.Text;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementation;

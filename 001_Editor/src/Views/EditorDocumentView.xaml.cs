@@ -1,4 +1,4 @@
-using MastercamExtensions.Infrastructure.Views;
+using DorririaExtensions.Infrastructure.Views;
 using Prism.Regions;
 
 namespace Editor.Views

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ActiproSoftware.Text;
 using Editor.ImportExport;
 using Editor.NCConfiguration;
-using MastercamExtensions.ImportExport.Serialization;
+using DorririaExtensions.ImportExport.Serialization;
 
 namespace Editor.Services.BlockNumbering
 {

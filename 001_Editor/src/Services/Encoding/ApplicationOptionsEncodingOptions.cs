@@ -1,5 +1,5 @@
 using Editor.ImportExport;
-using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 
 namespace Editor.Services.Encoding
 {

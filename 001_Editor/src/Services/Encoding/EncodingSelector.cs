@@ -6,9 +6,9 @@ using System.Text;
 using Editor.Resources.Strings;
 using Editor.ViewModels.Encoding;
 using Editor.Views.Encoding;
-using MastercamExtensions.Infrastructure.PropertyGrid.TypeConverters;
-using MastercamExtensions.Infrastructure.Services;
-using MastercamExtensions.Infrastructure.Services.Help;
+using DorririaExtensions.Infrastructure.PropertyGrid.TypeConverters;
+using DorririaExtensions.Infrastructure.Services;
+using DorririaExtensions.Infrastructure.Services.Help;
 
 namespace Editor.Services.Encoding
 {

@@ -1,5 +1,5 @@
-using MastercamExtensions.Infrastructure.Services;
-using MastercamExtensions.Infrastructure.ViewModels.Document;
+using DorririaExtensions.Infrastructure.Services;
+using DorririaExtensions.Infrastructure.ViewModels.Document;
 
 namespace Editor.Services.Encoding
 {

@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows;
 using ActiproSoftware.Windows.Extensions;
 using Editor.Resources.Strings;
-using MastercamExtensions.Infrastructure.Services;
-using MastercamExtensions.Infrastructure.Services.DocumentManagement;
-using MastercamExtensions.Infrastructure.Services.FileSystem;
+using DorririaExtensions.Infrastructure.Services;
+using DorririaExtensions.Infrastructure.Services.DocumentManagement;
+using DorririaExtensions.Infrastructure.Services.FileSystem;
 
 namespace Editor.Services.FileCompare
 {

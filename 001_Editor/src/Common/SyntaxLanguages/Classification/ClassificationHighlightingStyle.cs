@@ -1,4 +1,4 @@
-using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 using System;
 using System.Runtime.Serialization;
 using Editor.Models;

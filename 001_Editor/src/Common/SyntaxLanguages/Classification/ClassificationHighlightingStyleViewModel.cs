@@ -1,11 +1,11 @@
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting;
-using MastercamExtensions.Infrastructure;
+using DorririaExtensions.Infrastructure;
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq.Expressions;
 using System.Windows.Media;
-using MastercamExtensions.Infrastructure.ViewModels;
+using DorririaExtensions.Infrastructure.ViewModels;
 using Editor.Options;
 using FontStyle = Editor.Options.FontStyle;
 

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Editor.NCConfiguration
+{
+    /// <summary>
+    /// A command to look for in NC text: literal text, or a regular expression when IsRegex is set.
+    /// </summary>
+    [DataContract(Namespace = "urn://Dorriria/Extensions/NCConfigurations")]
+    public class CommandPattern
+    {
+        public CommandPattern(string text, bool isRegex)
+        {
+            Text = text ?? string.Empty;
+            IsRegex = isRegex;
+        }
+
+        [DataMember]
+        public string Text { get; private set; }
+
+        [DataMember]
+        public bool IsRegex { get; private set; }
+    }
+}

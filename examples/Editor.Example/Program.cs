@@ -1,0 +1,52 @@
+// The host's part for the editor module: takes the module in, then imports an NC file and a post
+// file through the formats it registered and exports the NC document again.
+using System;
+using System.IO;
+using DorririaExtensions.ImportExport;
+using DorririaExtensions.Infrastructure;
+using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
+using Editor;
+using Editor.Models;
+
+internal static class Program
+{
+    private static int Main(string[] args)
+    {
+        if (args.Length < 2)
+        {
+            Console.Error.WriteLine("usage: Editor.Example <nc file> <post file> [export path]");
+            return 2;
+        }
+
+        var host = new ExtensionHost();
+        var formats = new FileFormatRegistry();
+        host.RegisterService<IFileFormatRegistry>(formats);
+        host.RegisterService<IApplicationOptionsManager>(new ApplicationOptionsManager());
+        new EditorModule().Initialize(host);
+        var options = new ImportExportOptionProvider(host);
+
+        var nc = Import(formats, options, args[0]);
+        Import(formats, options, args[1]);
+
+        var exporter = formats.FindExporter(nc);
+        var exportPath = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), exporter.FileFormat.DefaultFilePath);
+        exporter.Export(nc, exportPath);
+        Console.WriteLine($"exported {exportPath}: {new FileInfo(exportPath).Length} bytes");
+
+        Console.WriteLine("default file names:");
+        foreach (var importer in formats.Importers)
+        {
+            Console.WriteLine($"  {importer.FileFormat.Name}: {importer.FileFormat.DefaultFilePath}");
+        }
+        return 0;
+    }
+
+    private static CodeDocument Import(FileFormatRegistry formats, IImportExportOptionProvider options, string path)
+    {
+        var importer = formats.FindImporter(path);
+        var document = (CodeDocument)importer.Import(path, options);
+        var lines = document.Text.Split('\n').Length - (document.Text.EndsWith("\n") ? 1 : 0);
+        Console.WriteLine($"{Path.GetFileName(path)}: {importer.FileFormat.Name}, language {document.LanguageKey}, encoding {document.Encoding.WebName}, {lines} lines");
+        return document;
+    }
+}

@@ -1,4 +1,5 @@
 using Editor.ImportExport;
+using Editor.Services.BlockNumbering;
 using Editor.Services.Encoding;
 using Editor.Services.FileCompare;
 using DorririaExtensions.ImportExport;
@@ -51,6 +52,8 @@ namespace Editor
         private static void RegisterServices(IExtensionHost host)
         {
             var documentManager = host.GetService<IDocumentWorkspaceManager>();
+
+            host.RegisterService<IBlockNumberingManager>(new BlockNumberingManager());
 
             host.RegisterService<IEncodingOptions>(new ApplicationOptionsEncodingOptions(host.GetService<IApplicationOptionsManager>()));
 

@@ -185,7 +185,8 @@ namespace ActiproSoftware.Text.Lexing.Implementation
                     tokens.Add(new Token(0, "LineTerminator", pos, pos + length));
                     pos += length;
                     runStart = pos;
-                    while (stack.Count > 1 && stack.Peek().Scope.EndLexicalPatternGroup == null)
+                    // A scope with no end pattern (or only empty ones) ends with its line.
+                    while (stack.Count > 1 && (stack.Peek().Scope.EndLexicalPatternGroup?.Patterns.All(p => p.Pattern.Length == 0) ?? true))
                         stack.Pop();
                     continue;
                 }

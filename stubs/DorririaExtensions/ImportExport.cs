@@ -88,3 +88,11 @@ namespace DorririaExtensions.ImportExport
             host.GetService<T>() ?? throw new InvalidOperationException("No options of type " + typeof(T).Name + " are registered.");
     }
 }
+
+namespace DorririaExtensions.ImportExport.Serialization
+{
+    // The module names this namespace but calls nothing in it.
+    internal static class SerializationNamespace
+    {
+    }
+}

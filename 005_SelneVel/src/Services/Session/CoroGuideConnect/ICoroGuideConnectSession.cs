@@ -107,7 +107,7 @@ namespace SelneVel.Services.Session.CoroGuideConnect
 
         this.NotificationHub.NotificationReceived += notificationReceivedAction;
 
-        Process.Start(flowUri.AbsoluteUri);
+        Process.Start(new ProcessStartInfo(flowUri.AbsoluteUri) { UseShellExecute = true });
 
         // Wait for a response
         do

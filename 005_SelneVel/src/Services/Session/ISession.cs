@@ -1,0 +1,8 @@
+namespace SelneVel.Services.Session
+{
+  interface ISession
+  {
+    bool Initialized { get; }
+    void Initialize();
+  }
+}

@@ -113,7 +113,7 @@ namespace SelneVel.Services.Session.CoroGuideConnect
         do
         {
         }
-        while(waitForData);
+        while(System.Threading.Volatile.Read(ref waitForData));
 
         this.NotificationHub.NotificationReceived -= notificationReceivedAction;
 

@@ -17,6 +17,7 @@ namespace SelneVel.Example
   // Runs the client library against the services that the part's settings name (App.config):
   // registers, sends the licence, asks drilling data and lists the tool assemblies.
   // Usage: SelneVel.Example DIAMETER_MM CUTTING_SPEED_M_MIN FEED_MM_REV [DRY|INT|EXT]
+  // Without a coolant the service asks for it on a web page, which the default browser opens.
   static class Program
   {
     static int Main(string[] args)
@@ -34,6 +35,9 @@ namespace SelneVel.Example
         FeedPerRevolution = double.Parse(args[2], CultureInfo.InvariantCulture),
         CoolantStyle      = args.Length > 3 ? (CoolantStyle) Enum.Parse(typeof(CoolantStyle), args[3], true) : CoolantStyle.Undefined
       };
+
+      // The instance id is saved with the user settings, under the local application data folder.
+      Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
 
       var sessionParams = new LicensedSessionParams
       {

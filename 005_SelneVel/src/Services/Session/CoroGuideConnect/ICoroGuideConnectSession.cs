@@ -107,13 +107,13 @@ namespace SelneVel.Services.Session.CoroGuideConnect
 
         this.NotificationHub.NotificationReceived += notificationReceivedAction;
 
-        Process.Start(flowUri.AbsoluteUri);
+        Process.Start(new ProcessStartInfo(flowUri.AbsoluteUri) { UseShellExecute = true });
 
         // Wait for a response
         do
         {
         }
-        while(waitForData);
+        while(System.Threading.Volatile.Read(ref waitForData));
 
         this.NotificationHub.NotificationReceived -= notificationReceivedAction;
 

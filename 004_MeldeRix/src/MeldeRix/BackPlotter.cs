@@ -202,25 +202,25 @@ namespace MeldeRix
 
 				// Global move indexes across all operations. A negative restrict index counts as
 				// no restriction.
-				int startingMove = Math.Max(0, m_parameters.GetRestrictDrawingStepIndex());
+				int startingMove = System.Math.Max(0, m_parameters.GetRestrictDrawingStepIndex());
 				int endingMove = m_operations.NumMoves - 1;
 
 				if (m_parameters.GetshowOperation() == OperationShowMode.Segment)
 				{
 					// Segment mode keeps a window around the position. Example: index 50, follow
 					// 10, trace 5 gives moves 40 to 55.
-					startingMove = Math.Max(startingMove, simulationPosition.Index - m_parameters.GetnumFollow());
-					endingMove = Math.Min(endingMove, m_parameters.GetnumTrace() + simulationPosition.Index);
+					startingMove = System.Math.Max(startingMove, simulationPosition.Index - m_parameters.GetnumFollow());
+					endingMove = System.Math.Min(endingMove, m_parameters.GetnumTrace() + simulationPosition.Index);
 				}
 
 				ToolpathSegmentSelection showToolpathSegment = m_parameters.GetshowToolpathSegment();
 				if (showToolpathSegment == ToolpathSegmentSelection.FollowVerifyPosition)
 				{
-					endingMove = Math.Min(endingMove, simulationPosition.Index);
+					endingMove = System.Math.Min(endingMove, simulationPosition.Index);
 				}
 				else if (showToolpathSegment == ToolpathSegmentSelection.Trace)
 				{
-					startingMove = Math.Max(startingMove, simulationPosition.Index);
+					startingMove = System.Math.Max(startingMove, simulationPosition.Index);
 				}
 
 				int movesDrawnSoFar = 0;
@@ -240,9 +240,9 @@ namespace MeldeRix
 
 					// Convert to local indexes
 					int startingIndex = startingMove - movesDrawnSoFar;
-					int start = Math.Max(startingIndex, 0);
+					int start = System.Math.Max(startingIndex, 0);
 					int endingIndex = endingMove - movesDrawnSoFar;
-					int end = Math.Min(endingIndex, operation.Count - 1);
+					int end = System.Math.Min(endingIndex, operation.Count - 1);
 					// Skips sections wholly outside the range or hidden by current-operation mode;
 					// -1 marks them not to draw.
 					if (start < operation.Count && end >= 0 && drawThisOne)

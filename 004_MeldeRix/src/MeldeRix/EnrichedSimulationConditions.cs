@@ -94,7 +94,7 @@ namespace MeldeRix
             {
                 var xValue = (float)XValue;
                 var tipPositionX = simulationStepResult.ToolTipPosition.Value.X;
-                var xDifference = Math.Abs(tipPositionX - xValue);
+                var xDifference = System.Math.Abs(tipPositionX - xValue);
                 if (xDifference <= 1e-6f)
                     simulationConditionResults |= SimulationConditions.XValueMatch;
             }
@@ -103,7 +103,7 @@ namespace MeldeRix
             {
                 var yValue = (float)YValue;
                 var tipPositionY = simulationStepResult.ToolTipPosition.Value.Y;
-                var yDifference = Math.Abs(tipPositionY - yValue);
+                var yDifference = System.Math.Abs(tipPositionY - yValue);
                 if (yDifference <= 1e-6f)
                     simulationConditionResults |= SimulationConditions.YValueMatch;
             }
@@ -112,7 +112,7 @@ namespace MeldeRix
             {
                 var zValue = (float)ZValue;
                 var tipPositionZ = simulationStepResult.ToolTipPosition.Value.Z;
-                var zDifference = Math.Abs(tipPositionZ - zValue);
+                var zDifference = System.Math.Abs(tipPositionZ - zValue);
                 if (zDifference <= 1e-6f)
                     simulationConditionResults |= SimulationConditions.ZValueMatch;
             }
@@ -125,7 +125,7 @@ namespace MeldeRix
                 var prevTipPositionX = simulationStepResult.PreviousToolTipPosition.Value.X;
                 var xValue = (float)XValue;
 
-                bool isXvalueBetween = Math.Abs(tipPositioX - xValue) <= 1e-6f || Module1.IsCrossingThreshold(tipPositioX, prevTipPositionX, xValue, 1e-6f);
+                bool isXvalueBetween = System.Math.Abs(tipPositioX - xValue) <= 1e-6f || Module1.IsCrossingThreshold(tipPositioX, prevTipPositionX, xValue, 1e-6f);
                 if (isXvalueBetween)
                     simulationConditionResults |= SimulationConditions.XValueExceeded;
 
@@ -136,7 +136,7 @@ namespace MeldeRix
                 var tipPositionY = simulationStepResult.ToolTipPosition.Value.Y;
                 var prevTipPositionY = simulationStepResult.PreviousToolTipPosition.Value.Y;
                 var yValue = (float)YValue;
-                bool isYvalueBetween = Math.Abs(tipPositionY - yValue) <= 1e-6f || Module1.IsCrossingThreshold(tipPositionY, prevTipPositionY, yValue, 1e-6f);
+                bool isYvalueBetween = System.Math.Abs(tipPositionY - yValue) <= 1e-6f || Module1.IsCrossingThreshold(tipPositionY, prevTipPositionY, yValue, 1e-6f);
                 if (isYvalueBetween)
                     simulationConditionResults |= SimulationConditions.YValueExceeded;
 
@@ -148,7 +148,7 @@ namespace MeldeRix
                 var prevTipPositionZ = simulationStepResult.PreviousToolTipPosition.Value.Z;
                 var zValue = (float)ZValue;
 
-                bool isZvalueBetween = Math.Abs(tipPositionZ - zValue) <= 1e-6f || Module1.IsCrossingThreshold(tipPositionZ, prevTipPositionZ, zValue, 1e-6f);
+                bool isZvalueBetween = System.Math.Abs(tipPositionZ - zValue) <= 1e-6f || Module1.IsCrossingThreshold(tipPositionZ, prevTipPositionZ, zValue, 1e-6f);
                 if (isZvalueBetween)
                     simulationConditionResults |= SimulationConditions.ZValueExceeded;
 

@@ -10,7 +10,7 @@ namespace MeldeRix
     /// The position of the Frame can be retrieved by using the <see cref="Position"/> property.
     /// For obtaining information on the orientation use the <see cref="Orientation"/> member.
     /// </remarks>
-    public class Frame : IDisposable
+    public partial class Frame : IDisposable
     {
         /// <summary>
         /// Counts bytes on each dispose, 28 per frame, and is shared by every Frame.
@@ -43,7 +43,7 @@ namespace MeldeRix
         /// <summary>
         /// Get the position. This attribute is read-only.
         /// </summary>
-        unsafe public Vectorf Position => Converters.ConvertVector((cadcam.Point3*)pFrame);
+        unsafe public Vectorf Position { get => Converters.ConvertVector((cadcam.Point3*)pFrame); set => SetPosition(value); }
         #endregion
 
         #region Internal functions

@@ -46,7 +46,7 @@ namespace MeldeRix
     /// Each subclass frees its own native pointer in a try block, so the base pointer is still
     /// freed in the finally block even if that step throws.
     /// </summary>
-    public class Arc3d : Geometry3d
+    public partial class Arc3d : Geometry3d
     {
         unsafe
         misc.NativeArc * ppArc = null;
@@ -120,7 +120,7 @@ namespace MeldeRix
             return ppHelix;
         }
     }
-    public class Line3d : Geometry3d
+    public partial class Line3d : Geometry3d
     {
         /// <summary>
         /// Follows the same disposal pattern as the arc: its own native object first, then the

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 namespace MeldeRix
 {
     [Serializable]
-    public class Meshf : ISerializable, System.IDisposable
+    public partial class Meshf : ISerializable, System.IDisposable
     {
         unsafe misc.NativeMeshData* pMeshPtr;
 

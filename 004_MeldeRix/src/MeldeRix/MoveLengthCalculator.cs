@@ -13,7 +13,7 @@ namespace MeldeRix
     /// Walks every move of every operation and stores per-move lengths and the operation total on
     /// the operation once it completes.
     /// </summary>
-    public class MoveLengthCalculator: OperationWalker<MachineOperation, MachineMove>
+    public partial class MoveLengthCalculator: OperationWalker<MachineOperation, MachineMove>
     {
         private class RelevantMovementValues
         {

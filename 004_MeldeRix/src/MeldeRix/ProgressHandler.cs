@@ -100,7 +100,7 @@ namespace MeldeRix
                 if (total > 0)
                 {
                     // Capped at 100; with current 150 and total 300 the value is 50.
-                    val = Math.Min((int)((double)current * 100.0 / total), 100);
+                    val = System.Math.Min((int)((double)current * 100.0 / total), 100);
                 }
                 else{
                     // With no countable steps the bar is hidden and the old value is kept.

@@ -90,7 +90,7 @@ namespace MeldeRix
         public unsafe float Length
         {
             // Square root of the native squared length; a unit quaternion gives 1.
-            get { var len2 = Helper.nLength2(pQuaternion); return (float)Math.Sqrt(len2); }
+            get { var len2 = Helper.nLength2(pQuaternion); return (float)System.Math.Sqrt(len2); }
         }
         #endregion
 

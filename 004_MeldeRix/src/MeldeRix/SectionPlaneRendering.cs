@@ -45,7 +45,7 @@ namespace MeldeRix
             normal = definition.NormalDirection.Normalized();
             // When the normal is almost parallel to Z, the cross product with Z would be near
             // zero, so X is used to get an in-plane axis instead.
-            if (1.0f - Math.Abs(normal * Vectorf.UnitZ) < 1e-4f)
+            if (1.0f - System.Math.Abs(normal * Vectorf.UnitZ) < 1e-4f)
                 xDirection = (normal % Vectorf.UnitX).Normalized();
             else
                 xDirection = (normal % Vectorf.UnitZ).Normalized();

@@ -395,7 +395,7 @@ namespace MeldeRix
             Debug.Assert(ReferenceEquals(m_operations, other.m_operations));
             // Orders by global index first, then by factor. Positions from different operation
             // lists cannot be compared meaningfully, and only debug builds assert this.
-            return m_index != other.m_index ? m_index - other.m_index : Math.Sign(m_interpolationFactor - other.m_interpolationFactor);
+            return m_index != other.m_index ? m_index - other.m_index : System.Math.Sign(m_interpolationFactor - other.m_interpolationFactor);
         }
 
         #endregion

@@ -7,7 +7,7 @@ namespace MeldeRix
   /// Toolpath-Manipulation class providing a set of functions to manipulate toolpath information regarding
   /// position, direction of movement and orientation.
   /// </summary>
-  public class ToolpathGeometry
+  public partial class ToolpathGeometry
   {
     /// <summary>
     /// Get the position of a move in global coordinates taking wire height, tool center compensation and

@@ -94,9 +94,9 @@ namespace MeldeRix
         // Clamps the drawn range to the container's playback window, intersected with the creation
         // range.
         int stopAt = container.PositionToStopAfter;
-        int lastIndex = Math.Min(creation_lastIndex, stopAt);
+        int lastIndex = System.Math.Min(creation_lastIndex, stopAt);
         int firstIndex = creation_firstIndex;
-        int startFrom = Math.Max(container.PositionToStartFrom, firstIndex);
+        int startFrom = System.Math.Max(container.PositionToStartFrom, firstIndex);
 
         // No color handler is passed; generation here only emits vertices, and the color is set
         // once above.
@@ -216,7 +216,7 @@ namespace MeldeRix
         xAxis = new Vectorf(1, 0, 0);
       else
       {
-        float lm = (float)Math.Sqrt(n);
+        float lm = (float)System.Math.Sqrt(n);
         // (Y, -X, 0)/|XY| is a unit vector perpendicular to the normal, used as the circle's start
         // radius.
         xAxis = new Vectorf(circleNormal.Y / lm, -circleNormal.X / lm, 0);
@@ -226,7 +226,7 @@ namespace MeldeRix
       TransformationMatrixManaged rotMat = new TransformationMatrixManaged();
       // Each rotation step is 2π/numSegments, e.g. 8 segments give 45°; numSegments must not be
       // zero.
-      TransformationMatrixManaged.Create3dRotation(rotMat, circleNormal, circleCenter, 2 * (float)Math.PI / numSegments,
+      TransformationMatrixManaged.Create3dRotation(rotMat, circleNormal, circleCenter, 2 * (float)System.Math.PI / numSegments,
         AngleUnit.AU_Radians);
 
       Vectorf p0 = circleCenter + xAxis;

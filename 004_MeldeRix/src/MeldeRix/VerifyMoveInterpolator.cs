@@ -82,12 +82,12 @@ namespace MeldeRix
         {
           length2 = (m_fromData.UpperWireHolderZENNOMEXData.Value.Position - m_toData.UpperWireHolderZENNOMEXData.Value.Position).Length;
         }       
-        length = Math.Max(length1, length2);
+        length = System.Math.Max(length1, length2);
       }
 
       // Example: a length of 10 with maxLength 3 gives ceiling(3.33) = 4 steps. A zero length
       // still gives 1.
-      return Math.Max(1, (int)Math.Ceiling((double)length / maxLength));
+      return System.Math.Max(1, (int)System.Math.Ceiling((double)length / maxLength));
     }
 
     public int GetNumInterpolationSteps(float maxLength)
@@ -120,17 +120,17 @@ namespace MeldeRix
       if (m_fromData.UpperWireHolderZENNOMEXData.HasValue)
       {
         float length2 = (m_fromData.UpperWireHolderZENNOMEXData.Value.Position - arcData.Center).Length;
-        length = Math.Max(length1, length2);
+        length = System.Math.Max(length1, length2);
       }
 
       // The chord with sagitta h on radius r spans 2*acos(1 - h/r). Example: h = 0.01 and r = 10
       // gives about 5.13 degrees per segment.
       double maxArcDegreeStep = MathUtil.ToDegrees(
-        Math.Acos(1.0 - ((double)maxLength / length)) * 2);
+        System.Math.Acos(1.0 - ((double)maxLength / length)) * 2);
 
-      return Math.Max(1,
-        (int)Math.Ceiling(
-            (double)Math.Abs(arcData.SweepAngle) / maxArcDegreeStep));
+      return System.Math.Max(1,
+        (int)System.Math.Ceiling(
+            (double)System.Math.Abs(arcData.SweepAngle) / maxArcDegreeStep));
     }
 
     public int GetNumArcSegments(float arcTolerance)

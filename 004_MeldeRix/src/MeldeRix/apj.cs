@@ -277,7 +277,7 @@ namespace MeldeRix
 
   #region Class definitions
 
-  public class SlicingToolpathRenderer : MeldeRix.Graphics.Renderer, IToolpathRenderer, IDisposable
+  public partial class SlicingToolpathRenderer : MeldeRix.Graphics.Renderer, IToolpathRenderer, IDisposable
   {
     public ISimStreamParameterAdapter Parameters { get; set; } = null;
     public virtual RenderingOptions Options { get; set; } = null;

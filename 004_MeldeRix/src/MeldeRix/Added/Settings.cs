@@ -1,0 +1,34 @@
+using System;
+
+namespace MeldeRix
+{
+    /// <summary>
+    /// Hands out the current simulation settings.
+    /// </summary>
+    public class SimulationSettingsProvider
+    {
+        public SimulationSettingsProvider(SimulationSettings settings)
+        {
+            Instance = settings;
+        }
+
+        public SimulationSettings Instance { get; set; }
+    }
+
+    /// <summary>
+    /// A field that change tracking neither compares nor restores.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class ObjectChangeTrackerIgnoreAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// A field or type that change tracking compares and copies as one value (by serialisation)
+    /// instead of walking into its fields.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Class | AttributeTargets.Struct)]
+    public class STopReflectionAndCloneUsingSerializazionAttribute : Attribute
+    {
+    }
+}

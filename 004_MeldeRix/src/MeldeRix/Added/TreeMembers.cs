@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace MeldeRix
+{
+    /// <summary>
+    /// Visits the nodes of a machine tree; each node calls the overload of its own type.
+    /// </summary>
+    public interface INodeVisitor
+    {
+        void Visit(RootNode node);
+    }
+
+    public partial class KinematicTree
+    {
+        private void UpdateReadOnlyStockMap()
+        {
+            readOnlyStockMap = new Dictionary<LatheComponents, StockInfo>(stockMap);
+        }
+
+        private void UpdateReadOnlyWorkpieceMap()
+        {
+            readOnlyWorkpieceMap = new Dictionary<LatheComponents, Meshf>(workpieceMap);
+        }
+
+        private void UpdateReadOnlyFixtureMap()
+        {
+            readOnlyFixtureMap = new Dictionary<LatheComponents, Meshf>(fixtureMap);
+        }
+
+        private void UpdateReadOnlyToolDictionary()
+        {
+            readOnlyToolDictionary = new Dictionary<int, ToolWithMetaData>(toolDictionary);
+        }
+    }
+
+    public sealed partial class MachineDefinitionFile
+    {
+        /// <summary>
+        /// The name under which a referenced file is written into the flat folder: its file name
+        /// without folders.
+        /// </summary>
+        private static string GetFlatPath(string fileName)
+        {
+            return Path.GetFileName(fileName.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar));
+        }
+    }
+
+    public partial class ToolWithMetaData
+    {
+        /// <summary>
+        /// The box around the tool and holder profiles turned about the tool axis (Z).
+        /// </summary>
+        private BoundingBoxf ComputeBoundingBox()
+        {
+            var box = new BoundingBoxf();
+            foreach (InteropContour2dF profile in new[] { ToolProfile, HolderProfile })
+            {
+                if (profile == null)
+                {
+                    continue;
+                }
+                foreach (Point2d<float> p in profile.Points)
+                {
+                    float r = System.Math.Abs(p.X);
+                    box.Add(new Vectorf(-r, -r, p.Y));
+                    box.Add(new Vectorf(r, r, p.Y));
+                }
+            }
+            return box;
+        }
+    }
+
+    public partial class SlicingToolpathRenderer
+    {
+        /// <summary>Set to end the preparation of slices early.</summary>
+        private volatile bool stopPreparation;
+    }
+}

@@ -32,3 +32,16 @@ namespace MeldeRix
     {
     }
 }
+
+namespace MeldeRix
+{
+    /// <summary>
+    /// A vertical background gradient from the top colour to the bottom colour.
+    /// </summary>
+    [Serializable]
+    public class ColorGradient
+    {
+        public DrawingColorWrapper Top;
+        public DrawingColorWrapper Bottom;
+    }
+}

@@ -16,7 +16,6 @@ namespace MeldeRix
     public class SpindleAxisGroup {}
     public class PairAndKindOfIgnorance {}
     public class IOFMoveAttributes {}
-    public class ColorGradient {}
     public class WrappedMemoryStream {}
     public class AxisController {}
     public class MultiVerifier {}
@@ -35,7 +34,6 @@ namespace MeldeRix
     public interface IQuickVerifyCreator {}
     public interface IRenderDataHandler {}
     public interface ISimStreamParameterAdapter {}
-    public interface ISimulationStream {}
     public interface ISimulationWithMachineLabelHandler {}
     public interface IToolpathLineCreator {}
     public interface IToolpathPointCreator {}

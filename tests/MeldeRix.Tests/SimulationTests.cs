@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using MeldeRix;
+using MeldeRix.Util;
+using Xunit;
+
+namespace MeldeRix.Tests
+{
+    public class PositionTests
+    {
+        private static readonly OperationList<VerifyOperation, VerifyMove> Ops = Moves.List(
+            new[] { Moves.Linear(0, 0, 0), Moves.Linear(10, 0, 0) },
+            new VerifyMove[0],
+            new[] { Moves.Linear(10, 10, 0), Moves.Linear(0, 10, 0), Moves.Linear(0, 0, 0) });
+
+        [Fact]
+        public void StepsThroughAllMovesAndAccumulatesLength()
+        {
+            var seen = new List<string>();
+            Optional<SimulationPosition> p = Optional.Some(SimulationPosition.FromIndex(Ops, 0));
+            while (p.HasValue)
+            {
+                seen.Add(p.Value.ToString());
+                p = p.Value.Next(0);
+            }
+            Assert.Equal(5, seen.Count);
+            SimulationPosition last = SimulationPosition.FromIndex(Ops, 4);
+            Assert.Equal(30.0, last.ElapsedLength, 3);
+        }
+
+        [Fact]
+        public void NextAndPreviousSkipEmptyOperations()
+        {
+            SimulationPosition end = SimulationPosition.FromOperationMoveIndices(Ops, 0, 1);
+            SimulationPosition next = end.Next(0).Value;
+            Assert.Equal((2, 0, 2), (next.OperationIndex, next.MoveIndex, next.Index));
+            SimulationPosition back = next.Previous().Value;
+            Assert.Equal((0, 1), (back.OperationIndex, back.MoveIndex));
+            Assert.False(SimulationPosition.FromIndex(Ops, 0).Previous().HasValue);
+            Assert.False(SimulationPosition.FromIndex(Ops, 4).Next(0).HasValue);
+        }
+
+        [Theory]
+        [InlineData(0, 0, 0)]
+        [InlineData(2, 2, 0)]
+        [InlineData(4, 2, 2)]
+        public void GoToFindsOperationAndMove(int index, int op, int move)
+        {
+            SimulationPosition p = SimulationPosition.FromIndex(Ops, 0).GoTo(index).Value;
+            Assert.Equal((op, move), (p.OperationIndex, p.MoveIndex));
+        }
+
+        [Fact]
+        public void IndexOutsideListThrows()
+        {
+            Assert.Throws<ArgumentOutOfRangeException>(() => SimulationPosition.FromIndex(Ops, 5));
+        }
+    }
+
+    public class LengthAndInterpolationTests
+    {
+        [Fact]
+        public void ArcMoveLengthFollowsTheArc()
+        {
+            var ops = Moves.List(new[] { Moves.Linear(10, 0, 0), Moves.Arc(0, 10, new Vectorf(0, 0, 0), 90) });
+            Assert.Equal(5 * Math.PI, ops[0].GetLength(1), 3);
+            Assert.Equal(5 * Math.PI / 100, ops[0].GetDuration(1), 5);
+        }
+
+        [Theory]
+        [InlineData(false, 0, 10)]
+        [InlineData(true, 0, -10)]
+        public void ArcInterpolationTurnsWithItsDirection(bool clockwise, float x, float y)
+        {
+            var interpolator = new VerifyMoveInterpolator(Moves.Linear(10, 0, 0), Moves.Arc(x, y, new Vectorf(0, 0, 0), 90, clockwise));
+            Vectorf half = interpolator.GetInterpolatedMove(0.5f).GetPosition(false);
+            float r = (float)Math.Sqrt(50);
+            Assert.Equal(r, half.X, 3);
+            Assert.Equal(clockwise ? -r : r, half.Y, 3);
+        }
+
+        [Fact]
+        public void RotaryAngleIsInterpolated()
+        {
+            VerifyMove from = Moves.Linear(0, 0, 0), to = Moves.Linear(10, 0, 0);
+            from.MoveData.Value.RotaryData = Optional.Some(new RotaryData { Angle = 0, Axis = Vectorf.UnitX, BasePoint = new Vectorf() });
+            to.MoveData.Value.RotaryData = Optional.Some(new RotaryData { Angle = 90, Axis = Vectorf.UnitX, BasePoint = new Vectorf() });
+            VerifyMove quarter = new VerifyMoveInterpolator(from, to).GetInterpolatedMove(0.25f);
+            Assert.Equal(22.5f, quarter.MoveData.Value.RotaryData.Value.Angle, 3);
+            Assert.Equal(2.5f, quarter.GetPosition(false).X, 3);
+        }
+
+        [Fact]
+        public void InterpolationFactorOutsideRangeThrows()
+        {
+            var interpolator = new VerifyMoveInterpolator(Moves.Linear(0, 0, 0), Moves.Linear(1, 0, 0));
+            Assert.Throws<ArgumentOutOfRangeException>(() => interpolator.GetInterpolatedMove(1.5f));
+        }
+
+        [Fact]
+        public void MachineMoveIsCutBetweenSegments()
+        {
+            var segs = Enumerable.Range(1, 4).Select(i => new MachineMoveSegment(new List<AxisValue> { new AxisValue("X", i * 10) })).ToList();
+            var move = new MachineMove(new MoveInfo(1, 1), segs, 0);
+            MachineMove part = new MachineMoveInterpolator(Moves.Axes(0), move).GetInterpolatedMove(0.25f, 0.6f);
+            Assert.Equal(new[] { 20.0, 24.0 }, part.Segments.Select(s => Math.Round(s.AxisValues[0].Value, 3)));
+        }
+
+        [Fact]
+        public void MoveLengthCalculatorMeasuresTipTravelAndRotaryTurns()
+        {
+            var ops = new OperationList<MachineOperation, MachineMove>();
+            using (var calculator = new MoveLengthCalculator(ops, ExceptionHandler.GlobalInstance))
+            {
+                var op = new MachineOperation { OperationInfo = new OperationInfo(1, "Op") };
+                ops.AddOperation(op);
+                op.AddMove(Moves.Axes(0, 0, 0, 0));
+                op.AddMove(Moves.Axes(3, 4, 0, 0));
+                op.AddMove(Moves.Axes(3, 4, 0, 45));
+                op.Complete();
+                ops.Complete();
+                Assert.True(calculator.Walking.Wait(5000));
+                Assert.Equal(new[] { 0.0, 5.0, 45.0 }, Enumerable.Range(0, 3).Select(i => op.GetLength(i)));
+                Assert.Equal(50.0, op.TotalLength);
+            }
+        }
+    }
+
+    public class StopConditionTests
+    {
+        private static SimulationConditions Check(EnrichedSimulationConditions c, int moveIndex, float prevX, float x, int opNo = 1)
+        {
+            var ops = Moves.List(new[] { Moves.Linear(0, 0, 0), Moves.Linear(1, 0, 0) });
+            ops[0].OperationInfo.OperationNo = opNo;
+            var pos = SimulationPosition.FromOperationMoveIndices(ops, 0, moveIndex);
+            var result = new SimulationStepResult(pos, ops[0], ops[0][moveIndex],
+                Optional.Some(new Vectorf(prevX, 0, 0)), Optional.Some(new Vectorf(x, 0, 0)), false);
+            return c.CheckStep(pos, result);
+        }
+
+        [Theory]
+        [InlineData(4f, 6f, true)]
+        [InlineData(6f, 4f, true)]
+        [InlineData(1f, 4f, false)]
+        [InlineData(4f, 5f, true)]
+        public void XValueExceededFiresWhenCrossingOrReaching(float prev, float x, bool fires)
+        {
+            var c = new EnrichedSimulationConditions { Conditions = SimulationConditions.XValueExceeded, XValue = 5 };
+            Assert.Equal(fires ? SimulationConditions.XValueExceeded : SimulationConditions.None, Check(c, 1, prev, x));
+        }
+
+        [Theory]
+        [InlineData(3, 0, true)]
+        [InlineData(9, 0, false)]
+        [InlineData(3, 1, false)]
+        public void OperationNumberMatchesRangesOnFirstMove(int opNo, int moveIndex, bool fires)
+        {
+            var c = new EnrichedSimulationConditions
+            {
+                Conditions = SimulationConditions.OpNoMatch,
+                OperationNumbers = new List<Range<int>> { new Range<int>(2, 4) },
+            };
+            Assert.Equal(fires, Check(c, moveIndex, 0, 0, opNo) == SimulationConditions.OpNoMatch);
+        }
+
+        [Fact]
+        public void StepMatchUsesOneBasedStep()
+        {
+            var c = new EnrichedSimulationConditions { Conditions = SimulationConditions.StepMatch, StepNumber = 2 };
+            Assert.Equal(SimulationConditions.StepMatch, Check(c, 1, 0, 1));
+            Assert.Equal(SimulationConditions.None, Check(c, 0, 0, 1));
+        }
+    }
+
+    public class CollisionSummaryTests
+    {
+        private sealed class ReportingSimulation : Simulation
+        {
+            public ReportingSimulation(IOperationList<IOperation<IMove>, IMove> ops)
+                : base(default(SimulationType), null, ops, null, null)
+            {
+            }
+
+            public void Collide(int move, string a, string b)
+            {
+                ReportCollision(move, new MachinePart(a, a), new MachinePart(b, b));
+            }
+
+            public override void Flush() { }
+            protected override List<Stock> InternalInitializeSimulation() { return new List<Stock>(); }
+            protected override void InternalResetSimulation() { }
+            protected override void InternalRecreateEngine() { }
+            protected override void InternalNextStep(SimulationPosition currentPos, SimulationPosition nextPos, out Optional<Vectorf> previousToolTipPos, out Optional<Vectorf> toolTipPos)
+            {
+                previousToolTipPos = Optional.None<Vectorf>();
+                toolTipPos = Optional.None<Vectorf>();
+            }
+            protected override void InternalJumpTo(SimulationPosition curPos, SimulationPosition newPosition) { }
+            public override BoundingBoxf GetBoundingBox(SimulationBoundingBoxType bboxType) { return new BoundingBoxf(); }
+        }
+
+        private static List<CollisionMoveInterval> Intervals(CollisionSummary summary)
+        {
+            var result = new List<CollisionMoveInterval>();
+            foreach (CollisionMoveInterval i in summary)
+            {
+                result.Add(i);
+            }
+            return result;
+        }
+
+        [Fact]
+        public void ContiguousMovesWithSamePairsMergeIntoOneInterval()
+        {
+            var sim = new ReportingSimulation(Moves.List(new[] { Moves.Linear(0, 0, 0) }));
+            foreach (int move in new[] { 3, 4, 5, 8 })
+            {
+                sim.Collide(move, "tool", "clamp");
+            }
+            sim.Collide(4, "holder", "stock");
+            var intervals = Intervals(sim.CollisionReport);
+            Assert.Equal(new[] { (3, 3, 1), (4, 4, 2), (5, 5, 1), (8, 8, 1) }, intervals.Select(i => (i.From, i.To, i.CollisionPairs.Count)));
+
+            sim.CollisionReport.Reset();
+            sim.Collide(1, "tool", "clamp");
+            sim.Collide(2, "tool", "clamp");
+            Assert.Equal((1, 2), Intervals(sim.CollisionReport).Select(i => (i.From, i.To)).Single());
+        }
+
+        [Fact]
+        public void EnumerationStopsWhenSummaryChanges()
+        {
+            var sim = new ReportingSimulation(Moves.List(new[] { Moves.Linear(0, 0, 0) }));
+            sim.Collide(1, "a", "b");
+            sim.Collide(5, "a", "b");
+            using (IEnumerator<CollisionMoveInterval> e = sim.CollisionReport.GetEnumerator())
+            {
+                Assert.True(e.MoveNext());
+                sim.Collide(9, "a", "b");
+                Assert.False(e.MoveNext());
+            }
+        }
+    }
+}

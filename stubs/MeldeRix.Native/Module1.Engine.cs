@@ -116,3 +116,86 @@ internal unsafe partial class Module1
     internal static void agdu(misc.NativeBlock* p) { NativeHeap.ReleasePayload(p); }
     internal static void agdv(misc.NativeBlock* target, misc.NativeBlock* source) { Helper.CopyReferent(target, source); }
 }
+
+/// <summary>OpenGL 1.x and GLU calls of the engine, handed to OpenTK.</summary>
+internal unsafe partial class Module1
+{
+    internal static void glDisable(uint cap) { OpenTK.Graphics.OpenGL.GL.Disable((OpenTK.Graphics.OpenGL.EnableCap)cap); }
+    internal static void glPushAttrib(uint mask) { OpenTK.Graphics.OpenGL.GL.PushAttrib((OpenTK.Graphics.OpenGL.AttribMask)mask); }
+    internal static void glPopAttrib() { OpenTK.Graphics.OpenGL.GL.PopAttrib(); }
+    internal static void glPointSize(float size) { OpenTK.Graphics.OpenGL.GL.PointSize(size); }
+    internal static void glLineWidth(float width) { OpenTK.Graphics.OpenGL.GL.LineWidth(width); }
+    internal static void glVertex3f(float x, float y, float z) { OpenTK.Graphics.OpenGL.GL.Vertex3(x, y, z); }
+    internal static void glColor3ub(byte r, byte g, byte b) { OpenTK.Graphics.OpenGL.GL.Color3(r, g, b); }
+    internal static void glColor4ub(byte r, byte g, byte b, byte a) { OpenTK.Graphics.OpenGL.GL.Color4(r, g, b, a); }
+    internal static void glCallList(uint list) { OpenTK.Graphics.OpenGL.GL.CallList(list); }
+    internal static uint glGenLists(int range) { return (uint)OpenTK.Graphics.OpenGL.GL.GenLists(range); }
+    internal static void glDeleteLists(uint list, int range) { OpenTK.Graphics.OpenGL.GL.DeleteLists(list, range); }
+    internal static uint glGetError() { return (uint)OpenTK.Graphics.OpenGL.GL.GetError(); }
+
+    internal static sbyte* gluErrorString(uint error)
+    {
+        byte[] text = System.Text.Encoding.ASCII.GetBytes(((OpenTK.Graphics.OpenGL.ErrorCode)error).ToString() + "\0");
+        sbyte* p = (sbyte*)NativeHeap.Allocate((ulong)text.Length);
+        System.Runtime.InteropServices.Marshal.Copy(text, 0, (System.IntPtr)p, text.Length);
+        return p;
+    }
+
+    /// <summary>Starts a line strip (the engine's polyline drawing begin).</summary>
+    internal static void aqsn() { OpenTK.Graphics.OpenGL.GL.Begin(OpenTK.Graphics.OpenGL.PrimitiveType.LineStrip); }
+
+    /// <summary>Ends the line strip begun by <see cref="aqsn"/>.</summary>
+    internal static void aqso() { OpenTK.Graphics.OpenGL.GL.End(); }
+}
+
+/// <summary>Reference-holding blocks, timers, colours and the renderer zoom of the engine.</summary>
+internal unsafe partial class Module1
+{
+    internal static void* atmo(ulong size) { return NativeHeap.Allocate(size); }
+
+    internal static void AssignNativeObject(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void SetNativeObject(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void DestroyNativeObject(void* p) { NativeHeap.ReleasePayload(p); }
+    internal static void aigf(void* p) { NativeHeap.ReleasePayload(p); }
+    internal static void aigg(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void anme(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void aifn(void* p) { NativeHeap.ReleasePayload(p); }
+    internal static void aifo(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void amzy(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void DestroyNativeDdrObject(void* p) { NativeHeap.ReleasePayload(p); }
+    internal static void AssignNativeDdrObject(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void DestroyNativeEngineHandle(void* p) { NativeHeap.ReleasePayload(p); }
+    internal static void AssignNativeEngineHandle(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void ReplaceNativeEngineHandle(void* target, void* source) { Helper.CopyReferent(target, source); }
+    internal static void amun(void* layout) { NativeHeap.ReleasePayload(layout); }
+    internal static void atpl(void* checker) { NativeHeap.ReleasePayload(checker); }
+
+    /// <summary>Compares two engine strings (three-way, ordinal).</summary>
+    internal static int ahyg(NativeLayouts.NativeStringKey* a, NativeLayouts.NativeStringKey* b)
+    {
+        return string.CompareOrdinal(NativeHeap.GetPayload<string>(a), NativeHeap.GetPayload<string>(b));
+    }
+
+    /// <summary>Sets the red, green and blue parts of an engine colour (four floats).</summary>
+    internal static void agce(misc.mwColor* color, float value) { ((float*)color)[0] = value; }
+    internal static void agcf(misc.mwColor* color, float value) { ((float*)color)[1] = value; }
+    internal static void agcg(misc.mwColor* color, float value) { ((float*)color)[2] = value; }
+
+    /// <summary>A tick timer: its block holds the start time.</summary>
+    internal static double GetTimerElapsedSeconds(winCpuTickTimer* timer)
+    {
+        return timer == null ? 0.0
+            : (double)(System.Diagnostics.Stopwatch.GetTimestamp() - *(long*)timer) / System.Diagnostics.Stopwatch.Frequency;
+    }
+
+    internal static void RestartTimer(winCpuTickTimer* timer)
+    {
+        if (timer != null)
+        {
+            *(long*)timer = System.Diagnostics.Stopwatch.GetTimestamp();
+        }
+    }
+
+    internal static void NativeRendererStartZoom(SimStreamAbstractRendererNativeImpl* renderer) { }
+    internal static void NativeRendererEndZoom(SimStreamAbstractRendererNativeImpl* renderer) { }
+}

@@ -58,6 +58,18 @@ internal static unsafe class Helper
     internal static float mwvColor_nGetComponentB(VerifierUtil.mwvColor* c) { return ((float*)c)[2]; }
     internal static float mwvColor_nGetComponentA(VerifierUtil.mwvColor* c) { return ((float*)c)[3]; }
 
+    /// <summary>The placement of a machine node: identity in the stand-in, a copy the caller owns.</summary>
+    internal static misc.NativeMatrix* mwMachineItemNode_GetRenderState(cncsim.mwMachineItemNode* node)
+    {
+        return (misc.NativeMatrix*)NativeHeap.Allocate(16);
+    }
+
+    /// <summary>Draws the machine nodes of a view model; the stand-in holds no machine geometry.</summary>
+    internal static void mwMachineTreeViewModel_DrawMachineNodes(mwZENNOMEXSimVisualization.mwMachineTreeViewModel* viewModel,
+        mwZENNOMEXSimVisualization.mwMachineTreeViewModel.DrawMode mode, NativeLayouts.IntStorage* nodeIds)
+    {
+    }
+
     internal static void glPushAttrib(uint mask) { GL.PushAttrib((AttribMask)mask); }
     internal static void glPopAttrib() { GL.PopAttrib(); }
     internal static void glDisable(uint cap) { GL.Disable((EnableCap)cap); }

@@ -69,7 +69,7 @@ namespace mwZENNOMEXSimVisualization
     public struct mwIInvokeHandler { }
     public struct mwIMachineTreeSynchronizationCallback { }
     public struct mwIWindowInvalidator { }
-    public struct mwMachineTreeViewModel { }
+    public struct mwMachineTreeViewModel { public enum DrawMode { kWithLighting, kPickingColor } }
     public struct mwOpenGLRenderingPipelineAccess { }
 }
 
@@ -80,7 +80,7 @@ namespace mwZENNOMEXSimUtil
 
 namespace VerifierUtil
 {
-    public struct mwMachSimVerifierProgressHandlerJobType { }
+    public enum mwMachSimVerifierProgressHandlerJobType { Unknown }
     public struct mwvColor { }
     public struct mwvSectionPlaneRenderer { }
 }
@@ -100,7 +100,7 @@ public struct NativeRefineLayout { }
 public struct NativeTempResults { }
 public struct NativeVerifier { }
 public struct NativeVisibilityMap { }
-public struct SimStreamAbstractRendererNativeImpl { }
+public struct SimStreamAbstractRendererNativeImpl { public struct TriangulationData { } }
 public struct mwEngineListener { }
 public struct mwIInvokeAction { }
 public struct mwMSimCollisionChecker { }
@@ -114,3 +114,23 @@ public struct OpenGLContextState { }
 public struct MultiplexAbstractRenderer { }
 public struct CachingAbstractRenderer { }
 
+namespace VerifierUtil.mwShaderRenderer
+{
+    public struct ObjectVerifier { }
+    public struct Scene { }
+    public struct View { }
+    public struct MaterialDeferredPass_Common { }
+    public struct AntiAliasing { }
+    public struct Component_EdgeSilhouettes { }
+    public struct Component_ScreenSpaceAmbientOcclusion { }
+}
+
+namespace VerifierUtil.mwRefineHelpers
+{
+    public struct ViewUpdater { }
+}
+
+namespace msclr
+{
+    public struct ManagedCliHandle { }
+}

@@ -66,8 +66,8 @@ namespace MeldeRix.Tests
         public void ArcMoveLengthFollowsTheArc()
         {
             var ops = Moves.List(new[] { Moves.Linear(10, 0, 0), Moves.Arc(0, 10, new Vectorf(0, 0, 0), 90) });
-            Assert.Equal(5 * Math.PI, ops[0].GetLength(1), 3);
-            Assert.Equal(5 * Math.PI / 100, ops[0].GetDuration(1), 5);
+            Assert.Equal(5 * System.Math.PI, ops[0].GetLength(1), 3);
+            Assert.Equal(5 * System.Math.PI / 100, ops[0].GetDuration(1), 5);
         }
 
         [Theory]
@@ -77,7 +77,7 @@ namespace MeldeRix.Tests
         {
             var interpolator = new VerifyMoveInterpolator(Moves.Linear(10, 0, 0), Moves.Arc(x, y, new Vectorf(0, 0, 0), 90, clockwise));
             Vectorf half = interpolator.GetInterpolatedMove(0.5f).GetPosition(false);
-            float r = (float)Math.Sqrt(50);
+            float r = (float)System.Math.Sqrt(50);
             Assert.Equal(r, half.X, 3);
             Assert.Equal(clockwise ? -r : r, half.Y, 3);
         }
@@ -106,7 +106,7 @@ namespace MeldeRix.Tests
             var segs = Enumerable.Range(1, 4).Select(i => new MachineMoveSegment(new List<AxisValue> { new AxisValue("X", i * 10) })).ToList();
             var move = new MachineMove(new MoveInfo(1, 1), segs, 0);
             MachineMove part = new MachineMoveInterpolator(Moves.Axes(0), move).GetInterpolatedMove(0.25f, 0.6f);
-            Assert.Equal(new[] { 20.0, 24.0 }, part.Segments.Select(s => Math.Round(s.AxisValues[0].Value, 3)));
+            Assert.Equal(new[] { 20.0, 24.0 }, part.Segments.Select(s => System.Math.Round(s.AxisValues[0].Value, 3)));
         }
 
         [Fact]

@@ -521,7 +521,7 @@ namespace MeldeRix
 			m_redrawRequiredBroadcaster.TriggerRedrawRequired();
 		}
 
-    protected virtual void Dispose(Boolean disposing)
+    protected virtual void Dispose(System.Boolean disposing)
 		{
 			if (disposing)
 			{

@@ -8,7 +8,7 @@ namespace MeldeRix
     /// <summary>
     /// Backplot-only simulation: it owns the backplotter and disposes it with itself.
     /// </summary>
-    public class BackplotSimulationRendering : SimulationRendering
+    public partial class BackplotSimulationRendering : SimulationRendering
     {
         Simulation m_simulation;
         ToolRendering m_toolComponent;

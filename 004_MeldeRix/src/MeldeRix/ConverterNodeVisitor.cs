@@ -7,7 +7,7 @@ namespace MeldeRix
     /// <summary>
     /// Owns the converted native item node and releases it on Dispose.
     /// </summary>
-    public class ConverterNodeVisitor : INodeVisitor, IDisposable
+    public partial class ConverterNodeVisitor : INodeVisitor, IDisposable
     {
         bool m_isKinematicsOnly;
         unsafe cncsim.mwNodeFactory* m_factory;

@@ -7,7 +7,7 @@ namespace MeldeRix
     /// Owns several native handles; disposing this stock disposes all of them, including the engine
     /// handle, so the engine must not be shared with anything that outlives the stock.
     /// </summary>
-    public class IOFStock : Stock, IDisposable
+    public partial class IOFStock : Stock, IDisposable
     {
         private readonly NativeEngineHandle m_engine;
         private readonly NativeStockNodeHandle m_stockNode;

@@ -116,7 +116,7 @@ namespace MeldeRix
                 // Polylines start one move past the first requested index, so a request from 2 to
                 // 5 yields moves 3, 4 and 5 (count 5 - 2 = 3). A polyline belongs to the move that
                 // ends at its point, so the first requested point has no incoming segment.
-                return processedMoves.Slice(r.FromMoveIndex + 1, r.ToMoveIndex - r.FromMoveIndex).Select((i, p) => p.Polyline);
+                return processedMoves.Slice(r.FromMoveIndex + 1, r.ToMoveIndex - r.FromMoveIndex).Select((i, p) => Optional.Some<IEnumerable<Vectorf>>(p.Polyline));
             }
 
             throw new OperationCanceledException("Task canceled before starting.");
@@ -130,7 +130,7 @@ namespace MeldeRix
                 var processedMoves = processMovesTask.Result[r.OperationIndex];
                 // Points and orientations include both ends of the range, so a request from 2 to 5
                 // yields moves 2 to 5 (count 5 + 1 - 2 = 4).
-                return processedMoves.Slice(r.FromMoveIndex, r.ToMoveIndex + 1 - r.FromMoveIndex).Select((i, p) => p.Point);
+                return processedMoves.Slice(r.FromMoveIndex, r.ToMoveIndex + 1 - r.FromMoveIndex).Select((i, p) => Optional.Some(p.Point));
             }
 
             throw new OperationCanceledException("Task canceled before starting.");
@@ -142,7 +142,7 @@ namespace MeldeRix
             {
                 var r = (Request)request;
                 var processedMoves = processMovesTask.Result[r.OperationIndex];
-                return processedMoves.Slice(r.FromMoveIndex, r.ToMoveIndex + 1 - r.FromMoveIndex).Select((i, p) => p.Orientation);
+                return processedMoves.Slice(r.FromMoveIndex, r.ToMoveIndex + 1 - r.FromMoveIndex).Select((i, p) => Optional.Some(p.Orientation));
             }
 
             throw new OperationCanceledException("Task canceled before starting.");

@@ -127,6 +127,10 @@ namespace MeldeRix
             {
                 return this.meshFrontColor;
             }
+            set
+            {
+                this.meshFrontColor = value;
+            }
         }
 
         public float AlphaChannel
@@ -134,6 +138,10 @@ namespace MeldeRix
             get
             {
                 return this.alphaChannel;
+            }
+            set
+            {
+                this.alphaChannel = value;
             }
         }
 

@@ -8,7 +8,7 @@ namespace MeldeRix
 	/// Owns one native block that is freed on Dispose. No finalizer is declared, so an instance
 	/// that is never disposed leaks the block.
 	/// </summary>
-	public unsafe class NativeEngineHandle: IDisposable
+	public unsafe partial class NativeEngineHandle: IDisposable
 	{
 		private unsafe misc.NativeBlock2* p;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using MeldeRix.Graphics.OpenGL;
 using MeldeRix.Threading;
 
 namespace MeldeRix

@@ -6,7 +6,7 @@ namespace MeldeRix
     /// <summary>
     /// Class that forwards the rendering of a MeshRenderer for the Arbor of a BlockDrillTool.
     /// </summary>
-    internal class RenderableBlockDrillArborMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
+    internal partial class RenderableBlockDrillArborMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
     {
         #region Private Members
         private BlockDrillTool m_tool;

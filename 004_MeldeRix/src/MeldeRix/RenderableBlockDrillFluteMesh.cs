@@ -6,7 +6,7 @@ namespace MeldeRix
     /// <summary>
     /// Class that forwards the rendering of a MeshRenderer for the Flute of a BlockDrillTool.
     /// </summary>
-    internal class RenderableBlockDrillFluteMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
+    internal partial class RenderableBlockDrillFluteMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
     {
         #region Private Members
         private BlockDrillTool m_tool;

@@ -7,7 +7,7 @@ namespace MeldeRix
     /// The holder is shared by the whole block, so unlike arbor, shaft and flute it uses the plain
     /// tool matrix with no drill index.
     /// </summary>
-    internal class RenderableBlockDrillHolderMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
+    internal partial class RenderableBlockDrillHolderMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
     {
         #region Private Members
         private ToolWithMetaData m_tool;

@@ -5,7 +5,7 @@ namespace MeldeRix
     /// <summary>
     /// Class that forwards the rendering of a MeshRenderer for the Shaft of a BlockDrillTool.
     /// </summary>
-    internal class RenderableBlockDrillShaftMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
+    internal partial class RenderableBlockDrillShaftMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
     {
         #region Private Members
         private BlockDrillTool m_tool;

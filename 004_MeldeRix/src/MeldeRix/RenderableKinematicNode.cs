@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace MeldeRix
 {
-    internal class RenderableKinematicNode : RenderableMesh
+    internal partial class RenderableKinematicNode : RenderableMesh
     {
         private KinematicNode node;
 

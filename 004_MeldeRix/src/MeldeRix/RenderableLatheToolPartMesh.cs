@@ -9,7 +9,7 @@ namespace MeldeRix
     /// <summary>
     /// Lathe tool parts; the position cache works the same way as for milling parts.
     /// </summary>
-    abstract class RenderableLatheToolPartMesh : RenderableToolPartMesh
+    abstract partial class RenderableLatheToolPartMesh : RenderableToolPartMesh
     {
         public override bool ShowToolPart()
         {
@@ -47,7 +47,7 @@ namespace MeldeRix
     /// <summary>
     /// Lathe holder, which uses its own turning-holder visibility setting.
     /// </summary>
-    class RenderableLatheToolHolderMesh : RenderableLatheToolPartMesh
+    partial class RenderableLatheToolHolderMesh : RenderableLatheToolPartMesh
     {
         public override bool ShowToolPart()
         {
@@ -72,7 +72,7 @@ namespace MeldeRix
     /// <summary>
     /// Lathe insert, which reuses the flute mesh of the tool.
     /// </summary>
-    class RenderableLatheToolInserterMesh : RenderableLatheToolPartMesh
+    partial class RenderableLatheToolInserterMesh : RenderableLatheToolPartMesh
     {
         public override bool ShowToolPart()
         {

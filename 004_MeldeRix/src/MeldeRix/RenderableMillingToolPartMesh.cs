@@ -6,7 +6,7 @@ using System.Drawing;
 
 namespace MeldeRix
 {
-    abstract class RenderableMillingToolPartMesh : RenderableToolPartMesh
+    abstract partial class RenderableMillingToolPartMesh : RenderableToolPartMesh
     {
         public override bool ShowToolPart()
         {
@@ -77,7 +77,7 @@ namespace MeldeRix
     /// <summary>
     /// Milling arbor part, also subject to arbor visibility.
     /// </summary>
-    class RenderableMillingToolArborMesh : RenderableMillingToolPartMesh
+    partial class RenderableMillingToolArborMesh : RenderableMillingToolPartMesh
     {
 
         public override bool ShowToolPart()
@@ -104,7 +104,7 @@ namespace MeldeRix
     /// <summary>
     /// Milling shaft part, also subject to shaft visibility.
     /// </summary>
-    class RenderableMillingToolShaftMesh : RenderableMillingToolPartMesh
+    partial class RenderableMillingToolShaftMesh : RenderableMillingToolPartMesh
     {
         public override bool ShowToolPart()
         {
@@ -129,7 +129,7 @@ namespace MeldeRix
     /// <summary>
     /// Milling flute part, also subject to flute visibility.
     /// </summary>
-    class RenderableMillingToolFluteMesh : RenderableMillingToolPartMesh
+    partial class RenderableMillingToolFluteMesh : RenderableMillingToolPartMesh
     {
         public override bool ShowToolPart()
         {

@@ -8,7 +8,7 @@ namespace MeldeRix
     /// Base for a single tool part mesh, hidden when the shared part check says it should not be
     /// drawn.
     /// </summary>
-    abstract class RenderableToolPartMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
+    abstract partial class RenderableToolPartMesh : RenderableMesh, RenderableToolUtil.IRenderableToolPart
     {
         protected ToolWithMetaData m_tool;
 

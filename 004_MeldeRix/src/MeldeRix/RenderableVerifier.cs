@@ -5,7 +5,7 @@ namespace MeldeRix
 {
     using KinStockMap = System.Collections.Generic.IDictionary<LatheComponents, KinematicTree.StockInfo>;
 
-    internal class RenderableVerifier : RenderableItem
+    internal partial class RenderableVerifier : RenderableItem
     {
         private LatheComponents aStockComponent;
         private Vectorf centerPoint;

@@ -9,7 +9,7 @@ namespace MeldeRix
     /// <summary>
     /// Wire tool holders use the milling alpha and holder colours, and draw the mesh of HolderTool.
     /// </summary>
-    abstract class WireToolToRenderHolder : RenderableToolPartMesh
+    abstract partial class WireToolToRenderHolder : RenderableToolPartMesh
     {
         public override bool ShowToolPart()
         {
@@ -39,7 +39,7 @@ namespace MeldeRix
     /// <summary>
     /// The upper holder is placed fresh on every call, with no cache.
     /// </summary>
-    class WireToolToRenderUpperHolder : WireToolToRenderHolder
+    partial class WireToolToRenderUpperHolder : WireToolToRenderHolder
     {
         protected override ManagedTransformationMatrix GetPosition()
         {
@@ -52,7 +52,7 @@ namespace MeldeRix
     /// <summary>
     /// The lower holder is also shown only when the tool uses a lower holder.
     /// </summary>
-    class WireToolToRenderLowerHolder : WireToolToRenderHolder
+    partial class WireToolToRenderLowerHolder : WireToolToRenderHolder
     {
         public override bool ShowToolPart()
         {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using MeldeRix.Graphics;
+using MeldeRix.Graphics.OpenGL;
 using MeldeRix.Util;
 
 namespace MeldeRix

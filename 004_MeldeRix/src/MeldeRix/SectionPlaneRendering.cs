@@ -12,7 +12,7 @@ namespace MeldeRix
     /// <summary>
     /// Draws translucent, pickable quads for the section planes, with an outline around each one.
     /// </summary>
-    public class SectionPlaneRendering : RenderingComponent
+    public partial class SectionPlaneRendering : RenderingComponent
     {
         public SectionPlaneRendering(DataProvider data,
             Simulation simulation,

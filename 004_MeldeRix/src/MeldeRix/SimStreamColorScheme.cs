@@ -9,7 +9,7 @@ namespace MeldeRix
     /// Ordered list of end values with colours, plus a collision colour, for one workpiece draw
     /// mode.
     /// </summary>
-    public class SimStreamColorScheme
+    public partial class SimStreamColorScheme
     {
         WorkpieceDrawMode m_drawMode;
         List<Tuple<float, Color>> m_colorScheme;

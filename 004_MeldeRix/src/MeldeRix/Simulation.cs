@@ -82,7 +82,9 @@ namespace MeldeRix {
         /// <summary> The start and end frame for each independent workpiece representation in the
         /// cache, if applicable. </summary>
         IEnumerable<Util.Range<int>> CapturedFrameRanges { get; }
-        
+
+        /// <summary> Raised once the simulation is initialized. </summary>
+        event EventHandler Initialized;
     }
     /// <summary>  Superclass for all kinds of simulations, provides sim type and access to all attributes of the
     /// simulation.  </summary>

@@ -7,7 +7,7 @@ namespace MeldeRix
   /// <summary>
   /// Renderer class for the wire holder vectors and cutter compensation arrows of a toolpath slice.
   /// </summary>
-  public class ToolpathSliceWireVectorRenderer : ToolpathSliceVectorRenderer
+  public partial class ToolpathSliceWireVectorRenderer : ToolpathSliceVectorRenderer
   {
     #region Implementation of ToolpathSliceVectorRenderer
 

@@ -14,7 +14,7 @@ namespace MeldeRix
 
         private ToolWithMetaData m_currentTool;
 
-        [IndexerName("Verifier")]
+
         public WelrivikVerification this[LatheComponents idx]
         {
             get

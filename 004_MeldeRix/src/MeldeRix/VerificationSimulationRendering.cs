@@ -7,7 +7,7 @@ namespace MeldeRix
 {
     using KinStockMap = System.Collections.Generic.IDictionary<LatheComponents, KinematicTree.StockInfo>;
 
-    public class VerificationSimulationRendering : SimulationRendering
+    public partial class VerificationSimulationRendering : SimulationRendering
     {
         private VerificationSimulation m_simulation;
         private StockRendering m_stockComponent;

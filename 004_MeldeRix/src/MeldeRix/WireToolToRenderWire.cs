@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace MeldeRix
 {
-    class WireToolToRenderWire : RenderableItem, RenderableToolUtil.IRenderableToolPart
+    partial class WireToolToRenderWire : RenderableItem, RenderableToolUtil.IRenderableToolPart
     {
         private ToolWithMetaData m_tool;
         

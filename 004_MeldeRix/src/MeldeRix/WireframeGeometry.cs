@@ -9,7 +9,7 @@ namespace MeldeRix
   /// The class maintains a collection of InteropPolylineF instances.
   /// </summary>
   [Serializable]
-  public class WireframeGeometry : IDisposable
+  public partial class WireframeGeometry : IDisposable
   {
     #region Construction
 

@@ -128,7 +128,10 @@ namespace MeldeRix
 
     public enum SimulationType
     {
-
+        Backplot,
+        CollisionChecking,
+        Verification,
+        Machine
     }
 
     [Flags]
@@ -195,6 +198,7 @@ namespace MeldeRix
 
     public enum WorkpieceDrawMode
     {
+        BY_COLOR,
         BY_DEVIATION
     }
 

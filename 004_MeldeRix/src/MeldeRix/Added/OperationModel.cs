@@ -50,7 +50,7 @@ namespace MeldeRix
     /// Identifies a move in the program it comes from.
     /// </summary>
     [Serializable]
-    public class MoveInfo
+    public partial class MoveInfo
     {
         public MoveInfo()
         {

@@ -5,7 +5,7 @@ namespace MeldeRix
     /// <summary>
     /// Hands out the current simulation settings.
     /// </summary>
-    public class SimulationSettingsProvider
+    public partial class SimulationSettingsProvider
     {
         public SimulationSettingsProvider(SimulationSettings settings)
         {

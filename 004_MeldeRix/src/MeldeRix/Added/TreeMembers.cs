@@ -10,6 +10,10 @@ namespace MeldeRix
     public interface INodeVisitor
     {
         void Visit(RootNode node);
+        void Visit(GeometryNode node);
+        void Visit(StockNode node);
+        void Visit(FixtureNode node);
+        void Visit(ToolNode node);
     }
 
     public partial class KinematicTree

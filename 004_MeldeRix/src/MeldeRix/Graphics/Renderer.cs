@@ -9,14 +9,19 @@ namespace MeldeRix.Graphics
     /// rendered every frame. A change of the drawn data invalidates the preprocessed object; a
     /// change of the context asks for a context update before the next render.
     /// </summary>
-    public abstract class Renderer : IDisposable
+    public abstract partial class Renderer : IRedrawRequiredNotifier, IDisposable
     {
         private readonly object m_lock = new object();
-        private Task m_preprocessing;
+        private volatile Task m_preprocessing;
         private volatile bool m_isPreprocessed;
         private volatile bool m_stopPreprocessing;
         private volatile bool m_updateContext = true;
         private bool m_disposed;
+
+        /// <summary>
+        /// Raised when the object must be drawn again (its preprocessing finished).
+        /// </summary>
+        public event EventHandler RedrawRequired;
 
         /// <summary>
         /// False while a caller (picking) owns the colour and material state.
@@ -138,6 +143,11 @@ namespace MeldeRix.Graphics
             {
                 m_isPreprocessed = !m_stopPreprocessing;
                 m_preprocessing = null;
+            }
+            EventHandler handler = RedrawRequired;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
             }
         }
 

@@ -11,7 +11,7 @@ namespace MeldeRix.OpenGl
     /// and release display lists and buffer objects. Display list handles use zero as "not
     /// allocated" and buffer object handles use -1.
     /// </summary>
-    public unsafe class OglUtilitiesMan
+    public unsafe partial class OglUtilitiesMan
     {
         /// <summary>
         /// Forwards the wrapped matrix of the managed double precision type to the pointer
@@ -19,7 +19,7 @@ namespace MeldeRix.OpenGl
         /// </summary>
         internal static void MatrixHomogenousToOpenGL(ManagedTransformationMatrixd source, double* matrix)
         {
-            MatrixHomogenousToOpenGL(source.GetMWMatrix(), matrix);
+            MatrixHomogenousToOpenGL(source.GetMWMatrixPtr(), matrix);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace MeldeRix.OpenGl
         /// </summary>
         internal static void MatrixHomogenousToOpenGL(ManagedTransformationMatrix source, float* matrix)
         {
-            MatrixHomogenousToOpenGL(source.GetMWMatrix(), matrix);
+            MatrixHomogenousToOpenGL(source.GetMWMatrixPtr(), matrix);
         }
 
         /**

@@ -118,7 +118,20 @@ namespace MeldeRix.Util
             return result;
         }
 
-        public static IReadOnlyList<TResult> Select<T, TResult>(IReadOnlyList<T> source, Func<int, T, TResult> selector)
+        /// <summary>
+        /// <paramref name="count"/> items of <paramref name="source"/> from <paramref name="start"/>.
+        /// </summary>
+        public static IReadOnlyList<T> Slice<T>(this IReadOnlyList<T> source, int start, int count)
+        {
+            var result = new List<T>(System.Math.Max(0, count));
+            for (int i = 0; i < count; i++)
+            {
+                result.Add(source[start + i]);
+            }
+            return result;
+        }
+
+        public static IReadOnlyList<TResult> Select<T, TResult>(this IReadOnlyList<T> source, Func<int, T, TResult> selector)
         {
             var result = new List<TResult>(source.Count);
             for (int i = 0; i < source.Count; i++)

@@ -13,6 +13,26 @@ namespace MeldeRix.Util
             return System.Math.Abs(a - b) <= tolerance;
         }
 
+        public static bool IsEq(float a, float b)
+        {
+            return IsEq(a, b, 1e-6f);
+        }
+
+        public static bool IsEq(double a, double b)
+        {
+            return System.Math.Abs(a - b) <= 1e-9;
+        }
+
+        /// <summary>
+        /// The point of the plane through <paramref name="pointOnPlane"/> with normal
+        /// <paramref name="normal"/> that is nearest to <paramref name="origin"/>.
+        /// </summary>
+        public static void pbase_Plane(Vectorf origin, Vectorf normal, Vectorf pointOnPlane, ref Vectorf basePoint)
+        {
+            Vectorf n = normal.Normalized();
+            basePoint = origin + n * Vectorf.DotProduct(pointOnPlane - origin, n);
+        }
+
         /// <summary>
         /// True when <paramref name="a"/> exceeds <paramref name="b"/> by more than the tolerance.
         /// </summary>

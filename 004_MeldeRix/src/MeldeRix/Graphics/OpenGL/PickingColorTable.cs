@@ -8,7 +8,7 @@ namespace MeldeRix.Graphics.OpenGL
     /// <summary>
     /// Gives each object a stable picking colour id the first time it is asked for.
     /// </summary>
-    internal class PickingColorTable : IPickingColorTable, IDisposable
+    internal partial class PickingColorTable : IPickingColorTable, IDisposable
     {
         static PickingColorTable()
         {

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+
+namespace MeldeRix
+{
+    /// <summary>
+    /// What the simulation renderings share: the placement of the current move.
+    /// </summary>
+    internal static class SimulationRenderingUtil
+    {
+        /// <summary>
+        /// The move at <paramref name="position"/>; null before the first step.
+        /// </summary>
+        internal static VerifyMove CurrentMove(DataProvider data, SimulationPosition position)
+        {
+            if (position == null || data == null || data.VerifyOperations.Count <= position.OperationIndex)
+            {
+                return null;
+            }
+            return VerifyMoveUtil.GetMove(data.VerifyOperations, position);
+        }
+
+        internal static void DrawAll(List<RenderableItem> transparentItems, params RenderingComponent[] components)
+        {
+            foreach (RenderingComponent c in components)
+            {
+                if (c != null)
+                {
+                    c.Draw(transparentItems);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Draws a backplot simulation: tool, toolpath, wireframes and fixtures.
+    /// </summary>
+    public partial class BackplotSimulationRendering
+    {
+        internal BackplotSimulationRendering(CollisionCheckingSimulation simulation, Rendering mainRender, ToolpathCreatorProvider tpCreatorProvider)
+            : base(mainRender.dataProvider, mainRender.m_paramAdapter, mainRender)
+        {
+            m_simulation = simulation;
+            m_toolComponent = new ToolRendering(SimulationData, SimulationParameters, mainRender);
+            m_fixtureComponent = new StockRelatedObjectRendering(SimulationData, SimulationParameters, mainRender);
+            m_wireframeComponent = new WireframeRendering(SimulationData, SimulationParameters, mainRender, false);
+        }
+
+        internal override void Draw(List<RenderableItem> transparentItems)
+        {
+            SimulationRenderingUtil.DrawAll(transparentItems, m_fixtureComponent, m_toolpathComponent, m_wireframeComponent, m_toolComponent);
+        }
+
+        public override BoundingBoxFromOpenGL GetVisibleStockBoundingBox(int stockId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The rotary turn of the current move, cached while the position stays.
+        /// </summary>
+        public override ManagedTransformationMatrix GetStockTransform(string stockId)
+        {
+            SimulationPosition position = m_simulation.CurrentPosition;
+            if (m_cachedRotationMatrix == null || !Equals(position, m_previousSimulationPosition))
+            {
+                VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, position);
+                m_cachedRotationMatrix = move == null ? new ManagedTransformationMatrix() : move.GetRotationMatrix();
+                m_previousSimulationPosition = position;
+            }
+            return m_cachedRotationMatrix;
+        }
+
+        protected override ManagedTransformationMatrix GetToolFocusTransform()
+        {
+            VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, m_simulation.CurrentPosition);
+            return move == null || !move.MoveData.HasValue ? null : move.GetToolMatrix();
+        }
+
+        protected override ManagedTransformationMatrix GetStockFocusTransform(string stockId)
+        {
+            return GetStockTransform(stockId);
+        }
+    }
+
+    /// <summary>
+    /// Draws a verification simulation: stocks, tool, toolpath, section planes and fixtures.
+    /// </summary>
+    public partial class VerificationSimulationRendering
+    {
+        internal VerificationSimulationRendering(VerificationSimulation simulation, Rendering mainRender, ToolpathCreatorProvider tpCreatorProvider)
+            : base(mainRender.dataProvider, mainRender.m_paramAdapter, mainRender)
+        {
+            m_simulation = simulation;
+            m_stockComponent = new StockRendering(SimulationData, SimulationParameters, mainRender, simulation.Verifier, simulation);
+            m_toolComponent = new ToolRendering(SimulationData, SimulationParameters, mainRender);
+            m_fixtureComponent = new StockRelatedObjectRendering(SimulationData, SimulationParameters, mainRender);
+            m_sectionPlaneComponent = new SectionPlaneRendering(SimulationData, simulation, SimulationParameters, mainRender);
+            m_wireframeComponent = new WireframeRendering(SimulationData, SimulationParameters, mainRender, true);
+        }
+
+        internal override void Draw(List<RenderableItem> transparentItems)
+        {
+            SimulationRenderingUtil.DrawAll(transparentItems, m_stockComponent, m_fixtureComponent, m_toolpathComponent,
+                m_wireframeComponent, m_toolComponent, m_stockCompareRendering, m_sectionPlaneComponent);
+        }
+
+        public override ManagedTransformationMatrix GetStockTransform(string stockId)
+        {
+            SimulationPosition position = m_simulation.CurrentPosition;
+            if (m_cachedRotationMatrix == null || !Equals(position, m_previousSimulationPosition))
+            {
+                VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, position);
+                m_cachedRotationMatrix = move == null ? new ManagedTransformationMatrix() : move.GetRotationMatrix();
+                m_previousSimulationPosition = position;
+            }
+            return m_cachedRotationMatrix;
+        }
+
+        protected override ManagedTransformationMatrix GetToolFocusTransform()
+        {
+            VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, m_simulation.CurrentPosition);
+            return move == null || !move.MoveData.HasValue ? null : move.GetToolMatrix();
+        }
+
+        protected override ManagedTransformationMatrix GetStockFocusTransform(string stockId)
+        {
+            return GetStockTransform(stockId);
+        }
+    }
+
+    /// <summary>
+    /// Draws the section planes of the simulation's stocks.
+    /// </summary>
+    public partial class SectionPlaneRendering
+    {
+        internal override void Draw(List<RenderableItem> transparentItems)
+        {
+            foreach (KeyValuePair<int, Pair<PickableSectionPlane, PickableSectionPlane>> planes in m_sectionPlanePickObjects)
+            {
+                float size;
+                if (!m_planeSizes.TryGetValue(planes.Key, out size))
+                {
+                    continue;
+                }
+                if (planes.Value.First != null)
+                {
+                    DrawSectionPlane(planes.Value.First, size);
+                }
+                if (planes.Value.Second != null)
+                {
+                    DrawSectionPlane(planes.Value.Second, size);
+                }
+            }
+        }
+    }
+}

@@ -53,6 +53,28 @@ namespace MeldeRix.Example
                 position = p.Next(0);
             }
 
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.VerifyOperations = operations;
+                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Box(-5, -5, -20, 25, 25, 0));
+                data.Kinematics.AddFixture(LatheComponents.LEFT_CHUCK, Box(-1, -1, -1, 1, 1, 1));
+                data.Kinematics.SetTool(tool.ToolId, tool);
+                var simulation = new CollisionCheckingSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null)
+                {
+                    CollisionCheckingEnabled = true,
+                };
+                simulation.Initialize();
+                Console.WriteLine("Simulation stocks: " + simulation.Stocks.Count);
+                Optional<SimulationStepResult> step;
+                while ((step = simulation.Step(0)).HasValue)
+                {
+                    Console.WriteLine("Simulated " + step.Value.Position + ": tool tip " + step.Value.ToolTipPosition
+                        + (step.Value.IsInCollision ? " (collision)" : ""));
+                }
+                Console.Write("Collision summary:" + Environment.NewLine + simulation.CollisionReport.Report);
+            }
+
             var interpolator = new VerifyMoveInterpolator(operation[2], operation[3]);
             foreach (VerifyMove m in interpolator.GetInterpolatedMoves(3))
             {
@@ -107,6 +129,25 @@ namespace MeldeRix.Example
         }
 
         private static int s_moveNo;
+
+        /// <summary>
+        /// The twelve triangles of an axis-aligned box.
+        /// </summary>
+        private static Meshf Box(float x0, float y0, float z0, float x1, float y1, float z1)
+        {
+            float[][] c =
+            {
+                new[] { x0, y0, z0 }, new[] { x1, y0, z0 }, new[] { x1, y1, z0 }, new[] { x0, y1, z0 },
+                new[] { x0, y0, z1 }, new[] { x1, y0, z1 }, new[] { x1, y1, z1 }, new[] { x0, y1, z1 },
+            };
+            int[] faces = { 0, 2, 1, 0, 3, 2, 4, 5, 6, 4, 6, 7, 0, 1, 5, 0, 5, 4, 1, 2, 6, 1, 6, 5, 2, 3, 7, 2, 7, 6, 3, 0, 4, 3, 4, 7 };
+            var v = new List<float>();
+            foreach (int i in faces)
+            {
+                v.AddRange(c[i]);
+            }
+            return Meshf.FromVertices(v.ToArray());
+        }
 
         private static VerifyMove Move(float x, float y, float z, float feed, bool rapid = false)
         {

@@ -245,3 +245,73 @@ namespace MeldeRix.Tests
         }
     }
 }
+
+namespace MeldeRix.Tests
+{
+    public class SteppingTests
+    {
+        private static Meshf Cube(float half)
+        {
+            var v = new List<float>();
+            foreach (float z in new[] { -half, half })
+            {
+                v.AddRange(new[] { -half, -half, z, half, -half, z, half, half, z });
+            }
+            return Meshf.FromVertices(v.ToArray());
+        }
+
+        [Fact]
+        public void SteppingReportsToolTipsAndFixtureCollisions()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.VerifyOperations = Moves.List(new[] { Moves.Linear(0, 0, 10), Moves.Linear(0, 0, 0), Moves.Linear(5, 0, 0) });
+                data.Kinematics.AddFixture(LatheComponents.LEFT_CHUCK, Cube(1));
+                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Cube(3));
+                var sim = new CollisionCheckingSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null) { CollisionCheckingEnabled = true };
+                sim.Initialize();
+                Assert.Single(sim.Stocks);
+
+                var tips = new List<Vectorf>();
+                var collided = new List<bool>();
+                Optional<SimulationStepResult> r;
+                while ((r = sim.Step(0)).HasValue)
+                {
+                    tips.Add(r.Value.ToolTipPosition.Value);
+                    collided.Add(r.Value.IsInCollision);
+                }
+                Assert.Equal(new[] { new Vectorf(0, 0, 10), new Vectorf(0, 0, 0), new Vectorf(5, 0, 0) }, tips);
+                Assert.Equal(new[] { false, true, false }, collided);
+                Assert.Equal((1, 1), Intervals(sim.CollisionReport));
+                Assert.Equal(2, sim.CurrentPosition.Index);
+
+                sim.Reset();
+                Assert.Null(sim.CurrentPosition);
+                Assert.Equal(0, sim.CollisionReport.Count);
+            }
+        }
+
+        private static (int, int) Intervals(CollisionSummary summary)
+        {
+            foreach (CollisionMoveInterval i in summary)
+            {
+                return (i.From, i.To);
+            }
+            return (-1, -1);
+        }
+
+        [Fact]
+        public void PickingColoursIdentifyTheirObjects()
+        {
+            var table = new MeldeRix.Graphics.OpenGL.PickingColorTable();
+            object a = new object(), b = new object();
+            System.Drawing.Color ca = table.GetPickingColor(a), cb = table.GetPickingColor(b);
+            Assert.NotEqual(ca, cb);
+            Assert.Equal(ca, table.GetPickingColor(a));
+            Assert.Same(b, table.GetItem(MeldeRix.Graphics.OpenGL.OpenGLUtilities.ColorToId(cb)));
+            Assert.Equal(new[] { 1100, 1200 }, new[] { ca, cb }.Select(MeldeRix.Graphics.OpenGL.OpenGLUtilities.ColorToId));
+            Assert.Null(table.GetItem(999));
+        }
+    }
+}

@@ -36,7 +36,12 @@ namespace MeldeRix
             m_stepNumber = 0;
             m_hasFixture = SimulationData.Kinematics.Fixtures.Count > 0;
             m_hasWorkpiece = SimulationData.Kinematics.Workpieces.Count > 0;
-            return new List<Stock>();
+            var stocks = new List<Stock>();
+            foreach (KeyValuePair<LatheComponents, KinematicTree.StockInfo> stock in SimulationData.Kinematics.Stocks)
+            {
+                stocks.Add(new VerificationSimulationStock((int)stock.Key, this, stock.Key, stock.Value.Mesh, null));
+            }
+            return stocks;
         }
 
         protected override void InternalResetSimulation()

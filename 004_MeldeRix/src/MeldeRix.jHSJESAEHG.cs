@@ -13,9 +13,11 @@ using mwTriangleEdgeInfo = cadcam.mwMeshBasedEdgedetecion.mwTriangleEdgeInfo;
 
 internal partial class Module1
 {
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     internal extern static unsafe void @delete(void* p0, ulong p1);
+#endif
     [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint="sqrtf", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity()]
     internal extern static float sqrtf(float p0);
     internal static unsafe void PushBackPoint(PointVector* self, mwTPoint3dTInd* _Val)

@@ -9,20 +9,26 @@ internal partial class Module1
     /// This is the sized native delete. The size argument must equal the size of the allocation
     /// being freed.
     /// </summary>
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal unsafe static extern void delete(void* pointer, ulong size);
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of atoo stands in another Module1 piece
     [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal unsafe static extern cncsim.mwNodeType atoo(cncsim.mwMachineItemNode* node);
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of atot stands in another Module1 piece
     [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal unsafe static extern bool atot(cncsim.mwMachineItemNode* node);
+#endif
 
     /// <summary>
     /// This compares the stored addresses, not the nodes they point to.

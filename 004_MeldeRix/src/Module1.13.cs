@@ -9,9 +9,11 @@ using VerifierUtil;
 
 internal partial class Module1
 {
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal unsafe static extern void delete(void* p0, ulong p1);
+#endif
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

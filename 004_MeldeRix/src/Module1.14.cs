@@ -7,9 +7,11 @@ using System.Security;
 
 internal partial class Module1
 {
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void delete(void* p0, ulong p1);
+#endif
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -778,17 +780,21 @@ internal partial class Module1
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException23 stands in another Module1 piece
 	internal static void LogBackupException23(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException33 stands in another Module1 piece
 	internal static void LogBackupException33(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	internal unsafe static misc.mwstring* AssignStringIfDifferent(misc.mwstring* self, misc.mwstring* str)
 	{
@@ -948,21 +954,25 @@ internal partial class Module1
 		return u as MeldeRix.ToolpathSliceLinesRenderer != null;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException14 stands in another Module1 piece
 	internal static void LogBackupException14(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	internal static void DoNothing()
 	{
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException15 stands in another Module1 piece
 	internal static void LogBackupException15(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	/// <summary>
 	/// Formats pairs as "[(name, value);(name, value)]" with the final ";" replaced by "]". For
@@ -990,23 +1000,29 @@ internal partial class Module1
 		return stringBuilder.ToString();
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException16 stands in another Module1 piece
 	internal static void LogBackupException16(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException17 stands in another Module1 piece
 	internal static void LogBackupException17(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException18 stands in another Module1 piece
 	internal static void LogBackupException18(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	[SecuritySafeCritical]
 	internal unsafe static MeldeRix.ManagedTool GetManagedToolTarget(msclr.GawHandle* handle)
@@ -1018,17 +1034,21 @@ internal partial class Module1
 		return (MeldeRix.ManagedTool)gchandle.Target;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException19 stands in another Module1 piece
 	internal static void LogBackupException19(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException20 stands in another Module1 piece
 	internal static void LogBackupException20(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsBeyondTolerance(double* val, double* prec)
@@ -1051,11 +1071,13 @@ internal partial class Module1
 		return Math.Abs(*rValue);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException21 stands in another Module1 piece
 	internal static void LogBackupException21(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	/// <summary>
 	/// Moves the point along the move by the wire height of the chosen holder: the upper holder
@@ -1268,11 +1290,13 @@ internal partial class Module1
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException24 stands in another Module1 piece
 	internal static void LogBackupException24(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	internal unsafe static void NoOpCheckRevolvedTool(cadcam.mwToolCaster.mwCasting2RevolvedChecker* checker, cadcam.mwRevolvedTool* tool)
 	{

@@ -198,11 +198,13 @@ internal partial class Module1
 		// rethrow it.
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException26 stands in another Module1 piece
 	internal static void LogBackupException26(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	internal static Vectorf ComputeBisectorDirection(Vectorf prevMoveDir, Vectorf nextMoveDir, Vectorf zAxis)
 	{
@@ -256,11 +258,13 @@ internal partial class Module1
 		// greater do not count as greater.
 		return ((*toCompare > *source + 9.999999974752427E-07) ? 1 : 0) != 0;
 	}
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException27 stands in another Module1 piece
 	internal static void LogBackupException27(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 	internal unsafe static ni* ReturnTarget(ni* a, ni* A_0)
 	{
 		return a;
@@ -959,31 +963,39 @@ internal partial class Module1
 	{
 		return _Arg;
 	}
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException28 stands in another Module1 piece
 	internal static void LogBackupException28(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException29 stands in another Module1 piece
 	internal static void LogBackupException29(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	internal static string GetPropertyName(PropertyInfo iniFlag)
 	{
 		return iniFlag.Name;
 	}
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException30 stands in another Module1 piece
 	internal static void LogBackupException30(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException31 stands in another Module1 piece
 	internal static void LogBackupException31(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 	internal unsafe static void ApplyToolParameters(mwSetToolParameters* a)
 	{
 		ajad((vw*)a);

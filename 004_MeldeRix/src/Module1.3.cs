@@ -2,18 +2,21 @@ using System.Runtime.InteropServices;
 using AbstractRendererCall = MeldeRix.CachingAbstractRenderer.AbstractRendererCall;
 
 internal partial class Module1 {
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* pointer, ulong size);
+#endif
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void atno(misc.mwMemoryIOStream* stream);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void atpc(cncsim.mwSimulationOptions* options);
+    internal static unsafe void atpc(cncsim.mwSimulationOptions* options)
+    {
+        // Resets the options block the engine fills (managed body of the engine call).
+        NativeHeap.ReleasePayload(options);
+    }
 
     internal static unsafe NativeLayouts.yk* CastYwToYk(NativeLayouts.NativeBlock77* block) {
         return (NativeLayouts.yk*)block;
@@ -397,10 +400,12 @@ internal partial class Module1 {
     /// Writes the extended stack trace to the debug window under a "Backup Exception" prefix.
     /// Nothing is rethrown, so the caller keeps running after a backup failure.
     /// </summary>
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException3 stands in another Module1 piece
     internal static void LogBackupException3(System.Exception exp) {
         string trace = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
         MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + trace);
     }
+#endif
 
     internal static unsafe void ReleaseGrowthStream(MeldeRix.mwExpGrowthMemoryIOStream* stream) {
         atno((misc.mwMemoryIOStream*)stream);

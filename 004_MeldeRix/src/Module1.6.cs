@@ -35,11 +35,13 @@ internal partial class Module1
 		return second.CompareTo(valueType);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException4 stands in another Module1 piece
 	internal static void LogBackupException4(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	/// <summary>
 	/// The low bit of flags selects whether the memory is also freed after teardown. With the bit
@@ -56,17 +58,21 @@ internal partial class Module1
 		return section;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException22 stands in another Module1 piece
 	internal static void LogBackupException22(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException32 stands in another Module1 piece
 	internal static void LogBackupException32(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsWithinPrecisionPointers(float* value1, float* value2, float* precision)
@@ -100,17 +106,21 @@ internal partial class Module1
 		return (byte)result != 0;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException5 stands in another Module1 piece
 	internal static void LogBackupException5(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException6 stands in another Module1 piece
 	internal static void LogBackupException6(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	internal unsafe static void* DestroyAuxBuffer(NativeGeometryData* data, uint flags)
 	{
@@ -235,11 +245,13 @@ internal partial class Module1
 		return iterator;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException7 stands in another Module1 piece
 	internal static void LogBackupException7(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	internal unsafe static sbyte* CopyCharacters(sbyte* destination, sbyte* source, ulong count)
 	{
@@ -292,11 +304,13 @@ internal partial class Module1
 		return stream;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException8 stands in another Module1 piece
 	internal static void LogBackupException8(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	internal unsafe static cin* InitInputStreamBuffer(cin* holder, sbyte* value)
 	{
@@ -1290,29 +1304,37 @@ internal partial class Module1
 		return null;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException9 stands in another Module1 piece
 	internal static void LogBackupException9(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException10 stands in another Module1 piece
 	internal static void LogBackupException10(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException11 stands in another Module1 piece
 	internal static void LogBackupException11(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException12 stands in another Module1 piece
 	internal static void LogBackupException12(Exception exp)
 	{
 		string extendedStackTrace = ExceptionUtils.GetExtendedStackTrace(exp);
 		DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
 	}
+#endif
 
 	internal unsafe static ulong FindStringPosition(mwstring* text, mwstring* pattern, ulong position)
 	{

@@ -20,14 +20,18 @@ internal partial class Module1
     /// Declares the native sized delete. The second argument is the byte size of the block being
     /// freed, so callers must pass the same size that was allocated for that type.
     /// </summary>
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [global::System.Security.SuppressUnmanagedCodeSecurity]
     internal unsafe static extern void delete(void* p0, ulong p1);
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of sqrtf stands in another Module1 piece
     [DllImport("ucrtbase.dll", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "sqrtf", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern float sqrtf(float p0);
+#endif
 
     [DllImport("ucrtbase.dll", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "atan2f", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1225,11 +1229,13 @@ internal partial class Module1
     /// Writes the exception with its extended stack trace to the debug window and does not rethrow,
     /// so the caller goes on after a backup failure.
     /// </summary>
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException stands in another Module1 piece
     internal unsafe static void LogBackupException(Exception exp)
     {
         string extendedStackTrace = Util.ExceptionUtils.GetExtendedStackTrace(exp);
         DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
     }
+#endif
 
     /// <summary>
     /// Copies the layout through anfn as a value copy and returns the destination, so copies can be

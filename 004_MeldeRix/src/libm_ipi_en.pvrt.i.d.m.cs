@@ -9,6 +9,7 @@ internal unsafe partial class Module1
     private const cncsim.mwNodeType NodeTypeNine = (cncsim.mwNodeType)9;
     private const cncsim.mwNodeType NodeTypeTen = (cncsim.mwNodeType)10;
 
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [DllImport("",
       CallingConvention=CallingConvention.Cdecl,
       SetLastError=true)]
@@ -17,26 +18,21 @@ internal unsafe partial class Module1
     internal static extern void delete(
       void* p0,
       ulong p1);
+#endif
 
-    [DllImport("",
-      EntryPoint="",
-      CallingConvention=CallingConvention.Cdecl,
-      SetLastError=true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity()]
-    internal static extern void DestroySimulationOptions(
-      cncsim.mwSimulationOptions* p0);
+    internal static void DestroySimulationOptions(
+      cncsim.mwSimulationOptions* p0)
+    {
+      NativeHeap.ReleasePayload(p0);
+    }
 
-    [DllImport("",
-      EntryPoint="",
-      CallingConvention=CallingConvention.Cdecl,
-      SetLastError=true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity()]
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool SimulationOptionsEqual(
+    internal static bool SimulationOptionsEqual(
       cncsim.mwSimulationOptions* p0,
-      cncsim.mwSimulationOptions* p1);
+      cncsim.mwSimulationOptions* p1)
+    {
+      // Two option blocks are equal when they hold the same engine options.
+      return ReferenceEquals(NativeHeap.GetPayload<object>(p0), NativeHeap.GetPayload<object>(p1));
+    }
 
     /// <summary>
     /// The allocator sits at offset 0 of the vector block, so a plain cast reaches it. The other
@@ -327,12 +323,14 @@ internal unsafe partial class Module1
         return;
     }
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException2 stands in another Module1 piece
     internal static void LogBackupException2(System.Exception exp)
     {
         string extended = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
         MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extended);
         return;
     }
+#endif
 
     /// <summary>
     /// Ignores its argument and always returns int.MaxValue.
@@ -958,12 +956,14 @@ internal unsafe partial class Module1
         return;
     }
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException13 stands in another Module1 piece
     internal static void LogBackupException13(System.Exception exp)
     {
         string extended = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
         MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extended);
         return;
     }
+#endif
 
     internal static void LogBackupException14(System.Exception exp)
     {
@@ -1065,12 +1065,14 @@ internal unsafe partial class Module1
         return;
     }
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException25 stands in another Module1 piece
     internal static void LogBackupException25(System.Exception exp)
     {
         string extended = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
         MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extended);
         return;
     }
+#endif
 
     internal static void LogBackupException26(System.Exception exp)
     {

@@ -29,11 +29,13 @@ internal partial class Module1
     /// <summary>
     /// Writes the extended stack trace, not just the message, to the debug window.
     /// </summary>
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException34 stands in another Module1 piece
     static internal void LogBackupException34(Exception exp)
     {
         string errorMsg = ExceptionUtils.GetExtendedStackTrace(exp);
         DebugWin.WriteLine("Backup Exception: " + errorMsg);
     }
+#endif
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     static internal unsafe bool AreTranslationAxisIterNotEqual(NativeLayouts.Block8Slot24 *self, NativeLayouts.Block8Slot24 *_Right)

@@ -10,6 +10,16 @@ internal unsafe partial class Module1
         return NativeHeap.Allocate(size);
     }
 
+    internal static void delete(void* pointer, ulong size)
+    {
+        NativeHeap.Free(pointer);
+    }
+
+    internal static void delete(void* pointer)
+    {
+        NativeHeap.Free(pointer);
+    }
+
     internal static misc.NativeMatrix* CopyNativeMatrix(misc.NativeMatrix* target, misc.NativeMatrix* source)
     {
         NativeHeap.SetPayload(target, source == null ? null : misc.NativeMatrix.Elements(source).Clone());
@@ -196,6 +206,6 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void NativeRendererStartZoom(SimStreamAbstractRendererNativeImpl* renderer) { }
-    internal static void NativeRendererEndZoom(SimStreamAbstractRendererNativeImpl* renderer) { }
+    internal static void NativeRendererStartZoom(MeldeRix.SimStreamAbstractRendererNativeImpl* renderer) { }
+    internal static void NativeRendererEndZoom(MeldeRix.SimStreamAbstractRendererNativeImpl* renderer) { }
 }

@@ -1,22 +1,12 @@
-// Temporary stand-in for the six helpers that the Module1 pieces hold (delete, IsCrossingThreshold,
+// Temporary stand-in for the helpers that the Module1 pieces hold (IsCrossingThreshold,
 // FormatAxisValues, OffsetPointByWireHeight, OffsetPointByToolCenterComp, ApplyRotaryTransform),
-// until those pieces are in the build. Removed when they are.
+// until those pieces are in the build; delete is in Module1.Engine.cs. Removed when they are.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static void delete(void* pointer, ulong size)
-    {
-        NativeHeap.Free(pointer);
-    }
-
-    internal static void delete(void* pointer)
-    {
-        NativeHeap.Free(pointer);
-    }
-
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsCrossingThreshold(float first, float second, float threshold, float precision)
     {

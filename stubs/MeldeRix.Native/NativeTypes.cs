@@ -3,134 +3,141 @@
 
 namespace cncsim
 {
-    public struct mwEngine { }
-    public struct mwGeometryNode { }
-    public struct mwMachineDefinitionNode { }
-    public struct mwMachineGeometryNode { }
-    public struct mwMachineItemNode { }
-    public struct mwNodeFactory { }
-    public struct mwRotationAxisNode { }
-    public struct mwStockNode { }
-    public struct mwToolNode { }
-    public struct mwTransformationNode { }
-    public struct mwVirtualNode { }
+    public partial struct mwEngine { }
+    public partial struct mwGeometryNode { }
+    public partial struct mwMachineDefinitionNode { }
+    public partial struct mwMachineGeometryNode { }
+    public partial struct mwMachineItemNode { }
+    public partial struct mwNodeFactory { }
+    public partial struct mwRotationAxisNode { }
+    public partial struct mwStockNode { }
+    public partial struct mwToolNode { }
+    public partial struct mwTransformationNode { }
+    public partial struct mwVirtualNode { }
 }
 
 namespace NativeLayouts
 {
-    public struct IntStorage { }
-    public struct NativeStringKey { }
-    public struct ffz { }
+    public partial struct IntStorage { }
+    public partial struct NativeStringKey { }
+    public partial struct ffz { }
 }
 
 namespace misc
 {
-    public struct NativeArc { }
-    public struct NativeBlock { }
-    public struct NativeContour { }
-    public struct NativeDdrObject { }
-    public struct NativeEngineHandle { }
-    public struct NativeGeometryData { }
-    public struct NativeHelix { }
-    public struct NativeInvokeHandler { }
-    public struct NativeLine { }
-    public struct NativeMachineGeometryPointer { }
-    public struct NativeMachineItem { }
-    public struct NativeMachineTreeView { }
-    public struct NativeObject { }
-    public struct NativeObject2 { }
-    public struct NativeOpenGLContextState { }
-    public struct NativePolyLine { }
-    public struct NativeRenderingPipelineAccess { }
-    public struct NativeStockNodePointer { }
-    public struct NativeTreeSyncCallback { }
-    public struct NativeWindowInvalidator { }
-    public struct mwColor { }
+    public partial struct NativeArc { }
+    public partial struct NativeBlock { }
+    public partial struct NativeContour { }
+    public partial struct NativeDdrObject { }
+    public partial struct NativeEngineHandle { }
+    public partial struct NativeGeometryData { }
+    public partial struct NativeHelix { }
+    public partial struct NativeInvokeHandler { }
+    public partial struct NativeLine { }
+    public partial struct NativeMachineGeometryPointer { }
+    public partial struct NativeMachineItem { }
+    public partial struct NativeMachineTreeView { }
+    public partial struct NativeObject { }
+    public partial struct NativeObject2 { }
+    public partial struct NativeOpenGLContextState { }
+    public partial struct NativePolyLine { }
+    public partial struct NativeRenderingPipelineAccess { }
+    public partial struct NativeStockNodePointer { }
+    public partial struct NativeTreeSyncCallback { }
+    public partial struct NativeWindowInvalidator { }
+    public partial struct mwColor { }
 
-    public struct mwstring { }
+    public partial struct mwstring { }
 }
 
 namespace MATH
 {
-    public struct MathVertex { }
-    public struct NativeQuaternion { }
+    public partial struct MathVertex { }
+    public partial struct NativeQuaternion { }
 }
 
 namespace cadcam
 {
-    public struct FloatRange { }
-    public struct NativeMeshSource { }
-    public struct Point3 { }
-    public struct fcy { }
+    public partial struct FloatRange { }
+    public partial struct NativeMeshSource { }
+    public partial struct Point3 { }
+    public partial struct fcy { }
 }
 
 namespace mwZENNOMEXSimVisualization
 {
-    public struct mwIInvokeHandler { }
-    public struct mwIMachineTreeSynchronizationCallback { }
-    public struct mwIWindowInvalidator { }
-    public struct mwMachineTreeViewModel { public enum DrawMode { kWithLighting, kPickingColor } }
-    public struct mwOpenGLRenderingPipelineAccess { }
+    public partial struct mwIInvokeHandler { }
+    public partial struct mwIMachineTreeSynchronizationCallback { }
+    public partial struct mwIWindowInvalidator { }
+    public partial struct mwMachineTreeViewModel { public enum DrawMode { kWithLighting, kPickingColor } }
+    public partial struct mwOpenGLRenderingPipelineAccess { }
 }
 
 namespace mwZENNOMEXSimUtil
 {
-    public struct mwIExceptionHandler { }
+    public partial struct mwIExceptionHandler { }
 }
 
 namespace VerifierUtil
 {
     public enum mwMachSimVerifierProgressHandlerJobType { Unknown }
-    public struct mwvColor { }
-    public struct mwvSectionPlaneRenderer { }
+    public partial struct mwvColor { }
+    public partial struct mwvSectionPlaneRenderer { }
 }
 
 namespace MW.Rendering
 {
-    public struct RenderingPlaceholder { }
+    public partial struct RenderingPlaceholder { }
 }
 
-public struct GvoCriticalSectionHolder { }
-public struct HINSTANCE__ { }
-public struct NativeDdsObject { }
-public struct NativeFrameCache { }
-public struct NativeMachineNode { }
-public struct NativeQualityDrawNotifier { }
-public struct NativeRefineLayout { }
-public struct NativeTempResults { }
-public struct NativeVerifier { }
-public struct NativeVisibilityMap { }
-public struct SimStreamAbstractRendererNativeImpl { public struct TriangulationData { } }
-public struct mwEngineListener { }
-public struct mwIInvokeAction { }
-public struct mwMSimCollisionChecker { }
-public struct mwMachSimVerifierColorScheme { }
-public struct mwMachSimVerifierProgressHandler { }
-public struct mwSpaceMouseEventHandler { }
-public struct winCpuTickTimer { }
-public struct MyColoredShaderRendererObject { }
-public struct MyFunctor { }
-public struct OpenGLContextState { }
-public struct MultiplexAbstractRenderer { }
-public struct CachingAbstractRenderer { }
+public partial struct GvoCriticalSectionHolder { }
+public partial struct HINSTANCE__ { }
+public partial struct NativeDdsObject { }
+public partial struct NativeFrameCache { }
+public partial struct NativeMachineNode { }
+public partial struct NativeQualityDrawNotifier { }
+public partial struct NativeRefineLayout { }
+public partial struct NativeTempResults { }
+public partial struct NativeVerifier { }
+public partial struct NativeVisibilityMap { }
+
+public partial struct mwEngineListener { }
+public partial struct mwIInvokeAction { }
+public partial struct mwMSimCollisionChecker { }
+public partial struct mwMachSimVerifierColorScheme { }
+public partial struct mwMachSimVerifierProgressHandler { }
+public partial struct mwSpaceMouseEventHandler { }
+public partial struct winCpuTickTimer { }
+
+public partial struct MyFunctor { }
+public partial struct OpenGLContextState { }
+public partial struct MultiplexAbstractRenderer { }
+
 
 namespace VerifierUtil.mwShaderRenderer
 {
-    public struct ObjectVerifier { }
-    public struct Scene { }
-    public struct View { }
-    public struct MaterialDeferredPass_Common { }
-    public struct AntiAliasing { }
-    public struct Component_EdgeSilhouettes { }
-    public struct Component_ScreenSpaceAmbientOcclusion { }
+    public partial struct ObjectVerifier { }
+    public partial struct Scene { }
+    public partial struct View { }
+    public partial struct MaterialDeferredPass_Common { }
+    public partial struct AntiAliasing { }
+    public partial struct Component_EdgeSilhouettes { }
+    public partial struct Component_ScreenSpaceAmbientOcclusion { }
 }
 
 namespace VerifierUtil.mwRefineHelpers
 {
-    public struct ViewUpdater { }
+    public partial struct ViewUpdater { }
 }
 
 namespace msclr
 {
-    public struct ManagedCliHandle { }
+    public partial struct ManagedCliHandle { }
+}
+
+namespace MeldeRix
+{
+    public partial struct SimStreamAbstractRendererNativeImpl { public partial struct TriangulationData { } }
+    public partial struct CachingAbstractRenderer { }
+    public partial struct MyColoredShaderRendererObject { }
 }

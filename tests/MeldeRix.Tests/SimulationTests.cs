@@ -184,9 +184,9 @@ namespace MeldeRix.Tests
             {
             }
 
-            public void Collide(int move, string a, string b)
+            public void Collide(int move, MachinePart a, MachinePart b)
             {
-                ReportCollision(move, new MachinePart(a, a), new MachinePart(b, b));
+                ReportCollision(move, a, b);
             }
 
             public override void Flush() { }
@@ -218,15 +218,15 @@ namespace MeldeRix.Tests
             var sim = new ReportingSimulation(Moves.List(new[] { Moves.Linear(0, 0, 0) }));
             foreach (int move in new[] { 3, 4, 5, 8 })
             {
-                sim.Collide(move, "tool", "clamp");
+                sim.Collide(move, MachinePart.Tool, MachinePart.Fixture);
             }
-            sim.Collide(4, "holder", "stock");
+            sim.Collide(4, MachinePart.Holder, MachinePart.Stock);
             var intervals = Intervals(sim.CollisionReport);
             Assert.Equal(new[] { (3, 3, 1), (4, 4, 2), (5, 5, 1), (8, 8, 1) }, intervals.Select(i => (i.From, i.To, i.CollisionPairs.Count)));
 
             sim.CollisionReport.Reset();
-            sim.Collide(1, "tool", "clamp");
-            sim.Collide(2, "tool", "clamp");
+            sim.Collide(1, MachinePart.Tool, MachinePart.Fixture);
+            sim.Collide(2, MachinePart.Tool, MachinePart.Fixture);
             Assert.Equal((1, 2), Intervals(sim.CollisionReport).Select(i => (i.From, i.To)).Single());
         }
 
@@ -234,12 +234,12 @@ namespace MeldeRix.Tests
         public void EnumerationStopsWhenSummaryChanges()
         {
             var sim = new ReportingSimulation(Moves.List(new[] { Moves.Linear(0, 0, 0) }));
-            sim.Collide(1, "a", "b");
-            sim.Collide(5, "a", "b");
+            sim.Collide(1, MachinePart.Tool, MachinePart.Machine);
+            sim.Collide(5, MachinePart.Tool, MachinePart.Machine);
             using (IEnumerator<CollisionMoveInterval> e = sim.CollisionReport.GetEnumerator())
             {
                 Assert.True(e.MoveNext());
-                sim.Collide(9, "a", "b");
+                sim.Collide(9, MachinePart.Tool, MachinePart.Machine);
                 Assert.False(e.MoveNext());
             }
         }

@@ -131,20 +131,9 @@ namespace MeldeRix
                 if (tip.X >= box.LowerLeft.X && tip.X <= box.UpperRight.X && tip.Y >= box.LowerLeft.Y && tip.Y <= box.UpperRight.Y
                     && tip.Z >= box.LowerLeft.Z && tip.Z <= box.UpperRight.Z && m_reportCollisions)
                 {
-                    ReportCollision(position.Index, Part("Tool"), Part(fixture.Key.ToString()));
+                    ReportCollision(position.Index, MachinePart.Tool, MachinePart.Fixture);
                 }
             }
-        }
-
-        private MachinePart Part(string id)
-        {
-            MachinePart part;
-            if (!m_partIdMap.TryGetValue(id, out part))
-            {
-                part = new MachinePart(id, id);
-                m_partIdMap[id] = part;
-            }
-            return part;
         }
     }
 

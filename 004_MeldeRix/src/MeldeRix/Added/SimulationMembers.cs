@@ -232,39 +232,18 @@ namespace MeldeRix
     }
 
     /// <summary>
-    /// A part of the machine that takes part in collision checking.
+    /// The kind of machine part that takes part in collision checking.
     /// </summary>
-    [Serializable]
-    public class MachinePart : IEquatable<MachinePart>
+    public enum MachinePart
     {
-        public MachinePart(string id, string name)
-        {
-            Id = id;
-            Name = name;
-        }
-
-        public string Id { get; private set; }
-        public string Name { get; private set; }
-
-        public bool Equals(MachinePart other)
-        {
-            return other != null && Id == other.Id;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return Equals(obj as MachinePart);
-        }
-
-        public override int GetHashCode()
-        {
-            return Id == null ? 0 : Id.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return Name ?? Id;
-        }
+        Tool,
+        Holder,
+        Arbor,
+        Shaft,
+        Flute,
+        Stock,
+        Fixture,
+        Machine
     }
 
     /// <summary>

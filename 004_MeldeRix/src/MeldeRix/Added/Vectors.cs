@@ -78,7 +78,7 @@ namespace MeldeRix
             return new Vectorf(a.X / s, a.Y / s, a.Z / s);
         }
 
-        public static explicit operator Point3d<float>(Vectorf v)
+        public static implicit operator Point3d<float>(Vectorf v)
         {
             return new Point3d<float>(v.X, v.Y, v.Z);
         }
@@ -138,6 +138,11 @@ namespace MeldeRix
         public static Vectord operator -(Vectord a, Vectord b)
         {
             return new Vectord(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        }
+
+        public static implicit operator Point3d<double>(Vectord v)
+        {
+            return new Point3d<double>(v.X, v.Y, v.Z);
         }
 
         public bool Equals(Vectord other)

@@ -18,8 +18,7 @@ internal partial class Module1
     [System.Security.SuppressUnmanagedCodeSecurity()]
     internal extern static unsafe void @delete(void* p0, ulong p1);
 #endif
-    [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint="sqrtf", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged), System.Security.SuppressUnmanagedCodeSecurity()]
-    internal extern static float sqrtf(float p0);
+    internal static float sqrtf(float p0) => System.MathF.Sqrt(p0);
     internal static unsafe void PushBackPoint(PointVector* self, mwTPoint3dTInd* _Val)
     {
         apty(self, _Val);

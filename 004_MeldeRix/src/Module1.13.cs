@@ -15,9 +15,7 @@ internal partial class Module1
     internal unsafe static extern void delete(void* p0, ulong p1);
 #endif
 
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal unsafe static extern void DestroyViewUpdater(mwRefineHelpers.ViewUpdater* p0);
+    internal unsafe static void DestroyViewUpdater(mwRefineHelpers.ViewUpdater* p0) => NativeHeap.ReleasePayload(p0);
 
     [SecurityCritical]
     [DebuggerStepThrough]

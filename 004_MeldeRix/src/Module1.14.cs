@@ -13,21 +13,13 @@ internal partial class Module1
 	internal static extern unsafe void delete(void* p0, ulong p1);
 #endif
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern float Sin(float p0);
+	internal static float Sin(float p0) => System.MathF.Sin(p0);
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern unsafe VerifierUtil.mwvColor* AssignColor(VerifierUtil.mwvColor* p0, VerifierUtil.mwvColor* p1);
+	internal static unsafe VerifierUtil.mwvColor* AssignColor(VerifierUtil.mwvColor* p0, VerifierUtil.mwvColor* p1) { for (int i = 0; i < 4; i++) ((float*)p0)[i] = ((float*)p1)[i]; return p0; }
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern double Cos(double p0);
+	internal static double Cos(double p0) => System.Math.Cos(p0);
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern double Sin(double p0);
+	internal static double Sin(double p0) => System.Math.Sin(p0);
 
 	internal unsafe static NativeLayouts.IteratorBase* ResetIterator(NativeLayouts.IteratorBase* self)
 	{

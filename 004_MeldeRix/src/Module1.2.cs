@@ -6,9 +6,7 @@ internal partial class Module1
     internal unsafe static extern void delete(void* p0, ulong p1);
 #endif
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void atnf(cadcam.mwToolBranchVisitor* p0);
+    internal unsafe static void atnf(cadcam.mwToolBranchVisitor* p0) => NativeHeap.ReleasePayload(p0);
 
     internal unsafe static NativeLayouts.SbyteVectorBase* ToYaPointer(NativeLayouts.Block24Slot08* a)
     {

@@ -8,9 +8,7 @@ internal partial class Module1 {
     internal static extern unsafe void delete(void* pointer, ulong size);
 #endif
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void atno(misc.mwMemoryIOStream* stream);
+    internal static unsafe void atno(misc.mwMemoryIOStream* stream) => NativeHeap.ReleasePayload(stream);
 
     internal static unsafe void atpc(cncsim.mwSimulationOptions* options)
     {

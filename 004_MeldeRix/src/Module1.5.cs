@@ -184,8 +184,8 @@ internal partial class Module1
     /// Sets the single 8-byte field to zero.
     /// </summary>
     internal unsafe static global::NativeLayouts.blp* ZeroInitBlp(global::NativeLayouts.blp* a) { *(long*)a = 0L; return a; }
-    internal unsafe static void InsertNodeBno(global::NativeLayouts.bno* a, global::NativeLayouts.NativeBlob48Part01* _Pnode) => DeallocateNode((global::NativeLayouts.bor*)a, _Pnode);
-    internal unsafe static void InsertNodeBmw(global::NativeLayouts.bmw* a, global::NativeLayouts.NativeBlob48Part01* _Newnode) => DeallocateNode((global::NativeLayouts.bor*)a, _Newnode);
+    internal unsafe static void InsertNodeBno(global::NativeLayouts.bno* a, global::NativeLayouts.NativeBlob48Part01* _Pnode) => DeallocateNode((global::NativeLayouts.NodeAllocator*)a, _Pnode);
+    internal unsafe static void InsertNodeBmw(global::NativeLayouts.bmw* a, global::NativeLayouts.NativeBlob48Part01* _Newnode) => DeallocateNode((global::NativeLayouts.NodeAllocator*)a, _Newnode);
     internal unsafe static void AssignIteratorBpe(global::NativeLayouts.Block8Slot31* a, global::NativeLayouts.bok* _It) { *(long*)a = (long)_It; }
     internal unsafe static global::NativeLayouts.Block8Slot61* CopyBluFromBmx(global::NativeLayouts.bmx* a, global::NativeLayouts.Block8Slot61* b) { *(long*)b = *(long*)a; return b; }
     internal unsafe static void CopyStockRangeBnd(global::NativeLayouts.StockIterable* a, global::cncsim.mwStockNode* _First, global::cncsim.mwStockNode* _Last, global::cncsim.mwStockNode* _Dest) => aiwk(_First, _Last, _Dest, (global::NativeLayouts.bny*)a);

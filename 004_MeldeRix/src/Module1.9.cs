@@ -33,10 +33,7 @@ internal partial class Module1
     internal static extern float sqrtf(float p0);
 #endif
 
-    [DllImport("ucrtbase.dll", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "atan2f", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern float atan2f(float p0, float p1);
+    internal static float atan2f(float p0, float p1) => System.MathF.Atan2(p0, p1);
 
     /// <summary>
     /// Frees the GCHandle whose value is stored in the slot, then zeroes the slot. After this the

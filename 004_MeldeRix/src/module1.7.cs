@@ -13,7 +13,6 @@ internal partial class Module1
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("mwPropertyUtil.dll",SetLastError=true,CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     extern internal static unsafe cncsim.mwNodeType atoo(cncsim.mwMachineItemNode *p0);
 
    /// <summary>
@@ -23,7 +22,6 @@ internal partial class Module1
    [System.Security.SuppressUnmanagedCodeSecurity]
    [return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     [System.Runtime.InteropServices.DllImport("mwPropertyUtil.dll",SetLastError=true,CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     extern internal static unsafe bool atot(cncsim.mwMachineItemNode *p0);
 
     /// <summary>

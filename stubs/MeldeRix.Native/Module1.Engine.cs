@@ -209,3 +209,27 @@ internal unsafe partial class Module1
     internal static void NativeRendererStartZoom(MeldeRix.SimStreamAbstractRendererNativeImpl* renderer) { }
     internal static void NativeRendererEndZoom(MeldeRix.SimStreamAbstractRendererNativeImpl* renderer) { }
 }
+
+internal unsafe partial class Module1
+{
+    /// <summary>Compares an engine string with a C string (three-way, ordinal).</summary>
+    internal static int ahyg(NativeLayouts.NativeStringKey* a, char* b)
+    {
+        return string.CompareOrdinal(NativeHeap.GetPayload<string>(a), b == null ? null : new string(b));
+    }
+}
+
+internal unsafe partial class Module1
+{
+    /// <summary>Moves the points [first, last) to dest (three floats a point) and returns the end
+    /// of the moved range.</summary>
+    internal static cadcam.Point3* MovePointRange(cadcam.Point3* first, cadcam.Point3* last, cadcam.Point3* dest, NativeLayouts.PointAllocator* allocator)
+    {
+        long bytes = (byte*)last - (byte*)first;
+        if (bytes > 0)
+        {
+            System.Buffer.MemoryCopy(first, dest, bytes, bytes);
+        }
+        return (cadcam.Point3*)((byte*)dest + bytes);
+    }
+}

@@ -96,7 +96,7 @@ public partial struct NativeDdsObject { }
 public partial struct NativeFrameCache { }
 public partial struct NativeMachineNode { }
 public partial struct NativeQualityDrawNotifier { }
-public partial struct NativeRefineLayout { }
+
 public partial struct NativeTempResults { }
 public partial struct NativeVerifier { }
 public partial struct NativeVisibilityMap { }

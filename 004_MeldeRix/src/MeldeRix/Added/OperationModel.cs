@@ -156,7 +156,7 @@ namespace MeldeRix
     /// duration.
     /// </summary>
     [Serializable]
-    public class MachineMoveSegment
+    public partial class MachineMoveSegment
     {
         public MachineMoveSegment(List<AxisValue> axisValues)
         {

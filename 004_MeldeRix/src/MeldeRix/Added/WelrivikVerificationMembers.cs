@@ -109,7 +109,7 @@ namespace MeldeRix
 
         public void RemoveCollisionMesh(int id) { m_collisionMeshes.Remove(id); }
 
-        internal unsafe void UpdateAutoRefineLayout(NativeRefineLayout* layout) { m_isAutoRefine = layout != null; }
+        internal unsafe void UpdateAutoRefineLayout(NativeLayouts.NativeRefineLayout* layout) { m_isAutoRefine = layout != null; }
 
         public void GetSectionPlane(out Vectorf normal, out float shift, out bool enabled, out Color color)
         {

@@ -6,7 +6,7 @@ namespace MeldeRix.Util
     /// <summary>
     /// Comparisons within a tolerance and angle conversion.
     /// </summary>
-    public static class MathUtil
+    public static partial class MathUtil
     {
         public static bool IsEq(float a, float b, float tolerance)
         {

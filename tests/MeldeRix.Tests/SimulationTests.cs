@@ -315,3 +315,35 @@ namespace MeldeRix.Tests
         }
     }
 }
+
+namespace MeldeRix.Tests
+{
+    public class ToolpathPositionTests
+    {
+        [Fact]
+        public void PositionAppliesWireHeightToolCenterOffsetAndRotaryTurnInOrder()
+        {
+            VerifyMove move = Moves.Linear(10, 0, 0);
+            move.MoveData.Value.UpperWireHolderZENNOMEXData = Optional.Some(new ZENNOMEXData { Position = new Vectorf(10, 0, 10), Orientation = Vectorf.UnitZ });
+            var info = new OperationInfo(1, "Wire") { XYWireHeight = 0.5f, toolCenterCompOffset = 2f };
+            Vectorf p = ToolpathGeometry.GetPosition(move, info, false);
+            Assert.Equal(new Vectorf(10, 0, 7), p);
+
+            move.MoveData.Value.RotaryData = Optional.Some(new RotaryData { Angle = 90, Axis = Vectorf.UnitZ, BasePoint = new Vectorf() });
+            Vectorf turned = ToolpathGeometry.GetPosition(move, new OperationInfo(1, "Rotary"), false);
+            Assert.Equal(0f, turned.X, 4);
+            Assert.Equal(-10f, turned.Y, 4);
+        }
+
+        [Theory]
+        [InlineData(new string[0], "[]")]
+        [InlineData(new[] { "X" }, "[(X, 1.5)]")]
+        [InlineData(new[] { "X", "C" }, "[(X, 1.5);(C, 1.5)]")]
+        public void AxisValuesAreListedInBrackets(string[] axes, string expected)
+        {
+            var values = axes.Select(a => new Pair<string, float>(a, 1.5f)).ToList();
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            Assert.Equal(expected, Module1.FormatAxisValues(values));
+        }
+    }
+}

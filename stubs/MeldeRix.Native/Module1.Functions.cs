@@ -8,7 +8,8 @@ internal unsafe partial class Module1
 {
     internal static int ActivateActCtx(void* p0, ulong* p1)
     {
-        return default(int);
+        *p1 = 0;
+        return 1;
     }
 
     internal static void* AllocateAligned(ulong p0)
@@ -60,16 +61,17 @@ internal unsafe partial class Module1
 
     internal static int AtomicCompareExchange(int* p0, int p1, int p2)
     {
-        return default(int);
+        return System.Threading.Interlocked.CompareExchange(ref *p0, p1, p2);
     }
 
     internal static int AtomicExchange(int* p0, int p1)
     {
-        return default(int);
+        return System.Threading.Interlocked.Exchange(ref *p0, p1);
     }
 
     internal static void AtomicMemoryBarrier()
     {
+        System.Threading.Interlocked.MemoryBarrier();
     }
 
     internal static global::NativeLayouts.NativeBlob48Part01* BuyHeadNode(global::NodeList* p0)
@@ -103,6 +105,7 @@ internal unsafe partial class Module1
 
     internal static void CloseHandle(void* p0)
     {
+        NativeHeap.ReleasePayload(p0);
     }
 
     internal static int CompareNativeStrings(global::NativeLayouts.NativeStringKey* p0, global::NativeLayouts.NativeStringKey* p1)
@@ -164,7 +167,7 @@ internal unsafe partial class Module1
 
     internal static void* CreateActCtxW(global::tagACTCTXW* p0)
     {
-        return null;
+        return NativeHeap.Allocate(16);
     }
 
     internal static long CreateDequeHeadNode(global::NativeLayouts.DequeAllocatorBase* p0)
@@ -174,12 +177,16 @@ internal unsafe partial class Module1
 
     internal static void* CreateEventA(global::_SECURITY_ATTRIBUTES* p0, int p1, int p2, sbyte* p3)
     {
-        return null;
+        void* handle = NativeHeap.Allocate(16);
+        NativeHeap.SetPayload(handle, new System.Threading.ManualResetEvent(p2 != 0));
+        return handle;
     }
 
     internal static void* CreateEventA(void* p0, int p1, int p2, sbyte* p3)
     {
-        return p0;
+        void* handle = NativeHeap.Allocate(16);
+        NativeHeap.SetPayload(handle, new System.Threading.ManualResetEvent(p2 != 0));
+        return handle;
     }
 
     internal static long CreateListHeadNode(global::NativeLayouts.ListAllocatorBase* p0)
@@ -194,7 +201,7 @@ internal unsafe partial class Module1
 
     internal static int DeactivateActCtx(uint p0, ulong p1)
     {
-        return default(int);
+        return 1;
     }
 
     internal static void DestroyCollisionRange(global::cncsim.mwCollisionInfo* p0, global::cncsim.mwCollisionInfo* p1, global::NativeLayouts.CollisionAllocator* p2)
@@ -367,7 +374,7 @@ internal unsafe partial class Module1
 
     internal static void* GetProcessHeap()
     {
-        return null;
+        return ProcessHeap;
     }
 
     internal static void HeapFree(void* p0, uint p1, void* p2)
@@ -385,7 +392,7 @@ internal unsafe partial class Module1
 
     internal static bool IsValidNode(global::cncsim.mwMachineItemNode* p0)
     {
-        return false;
+        return p0 != null;
     }
 
     internal static void LocateStringKeyInto(global::NativeLayouts.StringMap* p0, global::NativeLayouts.StringMapLookupResult* p1, global::misc.mwstring* p2)
@@ -451,7 +458,8 @@ internal unsafe partial class Module1
 
     internal static bool Point3Equal(global::cadcam.Point3* p0, global::cadcam.Point3* p1)
     {
-        return p0 == p1 || ReferenceEquals(NativeHeap.GetPayload<object>(p0), NativeHeap.GetPayload<object>(p1));
+        float* a = (float*)p0, b = (float*)p1;
+        return a[0] == b[0] && a[1] == b[1] && a[2] == b[2];
     }
 
     internal static int QueryActCtxW(uint p0, void* p1, void* p2, uint p3, void* p4, ulong p5, ulong* p6)
@@ -1703,12 +1711,12 @@ internal unsafe partial class Module1
 
     internal static ushort fgetwc(global::_iobuf* p0)
     {
-        return default(ushort);
+        return 0xFFFF; // end of file: the stand-in has no files
     }
 
     internal static int fputwc(char p0, global::_iobuf* p1)
     {
-        return default(int);
+        return p0;
     }
 
     internal static char* memmove(sbyte* p0, sbyte* p1, ulong p2)
@@ -1725,7 +1733,8 @@ internal unsafe partial class Module1
 
     internal static int ungetwc(ushort p0, global::_iobuf* p1)
     {
-        return default(int);
+        return 0xFFFF;
     }
 
+    private static readonly void* ProcessHeap = NativeHeap.Allocate(16);
 }

@@ -82,7 +82,7 @@ namespace MeldeRix
                     {
                         break;
                     }
-                    Thread.Sleep(1);
+                    Thread.Sleep(10);
                     continue;
                 }
                 OperationT operation = m_operations[opIdx];
@@ -102,7 +102,7 @@ namespace MeldeRix
                     }
                     else
                     {
-                        Thread.Sleep(1);
+                        Thread.Sleep(10);
                     }
                 }
                 await OperationCompleted(token, operation, opIdx);

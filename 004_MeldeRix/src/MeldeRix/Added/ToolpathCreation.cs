@@ -168,7 +168,7 @@ namespace MeldeRix
                     {
                         break;
                     }
-                    Thread.Sleep(1);
+                    Thread.Sleep(10);
                     continue;
                 }
                 MachineOperation op = m_operations[opIdx];
@@ -178,7 +178,7 @@ namespace MeldeRix
                 {
                     if (moveIdx >= op.Count)
                     {
-                        Thread.Sleep(1);
+                        Thread.Sleep(10);
                         continue;
                     }
                     var polyline = new List<Vectorf>();

@@ -9,13 +9,13 @@ using VerifierUtil;
 
 internal partial class Module1
 {
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal unsafe static extern void delete(void* p0, ulong p1);
+#endif
 
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal unsafe static extern void DestroyViewUpdater(mwRefineHelpers.ViewUpdater* p0);
+    internal unsafe static void DestroyViewUpdater(mwRefineHelpers.ViewUpdater* p0) => NativeHeap.ReleasePayload(p0);
 
     [SecurityCritical]
     [DebuggerStepThrough]

@@ -7,25 +7,19 @@ using System.Security;
 
 internal partial class Module1
 {
+#if MODULE1_DUPLICATE // delete is given a body by the native stand-in
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void delete(void* p0, ulong p1);
+#endif
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern float Sin(float p0);
+	internal static float Sin(float p0) => System.MathF.Sin(p0);
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern unsafe VerifierUtil.mwvColor* AssignColor(VerifierUtil.mwvColor* p0, VerifierUtil.mwvColor* p1);
+	internal static unsafe VerifierUtil.mwvColor* AssignColor(VerifierUtil.mwvColor* p0, VerifierUtil.mwvColor* p1) { for (int i = 0; i < 4; i++) ((float*)p0)[i] = ((float*)p1)[i]; return p0; }
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern double Cos(double p0);
+	internal static double Cos(double p0) => System.Math.Cos(p0);
 
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	internal static extern double Sin(double p0);
+	internal static double Sin(double p0) => System.Math.Sin(p0);
 
 	internal unsafe static NativeLayouts.IteratorBase* ResetIterator(NativeLayouts.IteratorBase* self)
 	{
@@ -778,17 +772,21 @@ internal partial class Module1
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException23 stands in another Module1 piece
 	internal static void LogBackupException23(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException33 stands in another Module1 piece
 	internal static void LogBackupException33(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	internal unsafe static misc.mwstring* AssignStringIfDifferent(misc.mwstring* self, misc.mwstring* str)
 	{
@@ -948,21 +946,25 @@ internal partial class Module1
 		return u as MeldeRix.ToolpathSliceLinesRenderer != null;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException14 stands in another Module1 piece
 	internal static void LogBackupException14(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	internal static void DoNothing()
 	{
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException15 stands in another Module1 piece
 	internal static void LogBackupException15(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	/// <summary>
 	/// Formats pairs as "[(name, value);(name, value)]" with the final ";" replaced by "]". For
@@ -990,23 +992,29 @@ internal partial class Module1
 		return stringBuilder.ToString();
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException16 stands in another Module1 piece
 	internal static void LogBackupException16(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException17 stands in another Module1 piece
 	internal static void LogBackupException17(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException18 stands in another Module1 piece
 	internal static void LogBackupException18(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	[SecuritySafeCritical]
 	internal unsafe static MeldeRix.ManagedTool GetManagedToolTarget(msclr.GawHandle* handle)
@@ -1018,17 +1026,21 @@ internal partial class Module1
 		return (MeldeRix.ManagedTool)gchandle.Target;
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException19 stands in another Module1 piece
 	internal static void LogBackupException19(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException20 stands in another Module1 piece
 	internal static void LogBackupException20(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsBeyondTolerance(double* val, double* prec)
@@ -1051,11 +1063,13 @@ internal partial class Module1
 		return Math.Abs(*rValue);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException21 stands in another Module1 piece
 	internal static void LogBackupException21(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	/// <summary>
 	/// Moves the point along the move by the wire height of the chosen holder: the upper holder
@@ -1268,11 +1282,13 @@ internal partial class Module1
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
 
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException24 stands in another Module1 piece
 	internal static void LogBackupException24(Exception exp)
 	{
 		string str = MeldeRix.Util.ExceptionUtils.GetExtendedStackTrace(exp);
 		MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + str);
 	}
+#endif
 
 	internal unsafe static void NoOpCheckRevolvedTool(cadcam.mwToolCaster.mwCasting2RevolvedChecker* checker, cadcam.mwRevolvedTool* tool)
 	{

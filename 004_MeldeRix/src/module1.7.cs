@@ -13,7 +13,6 @@ internal partial class Module1
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
     [System.Runtime.InteropServices.DllImport("mwPropertyUtil.dll",SetLastError=true,CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     extern internal static unsafe cncsim.mwNodeType atoo(cncsim.mwMachineItemNode *p0);
 
    /// <summary>
@@ -23,17 +22,18 @@ internal partial class Module1
    [System.Security.SuppressUnmanagedCodeSecurity]
    [return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     [System.Runtime.InteropServices.DllImport("mwPropertyUtil.dll",SetLastError=true,CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     extern internal static unsafe bool atot(cncsim.mwMachineItemNode *p0);
 
     /// <summary>
     /// Writes the extended stack trace, not just the message, to the debug window.
     /// </summary>
+#if MODULE1_DUPLICATE // a fuller copy of LogBackupException34 stands in another Module1 piece
     static internal void LogBackupException34(Exception exp)
     {
         string errorMsg = ExceptionUtils.GetExtendedStackTrace(exp);
         DebugWin.WriteLine("Backup Exception: " + errorMsg);
     }
+#endif
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     static internal unsafe bool AreTranslationAxisIterNotEqual(NativeLayouts.Block8Slot24 *self, NativeLayouts.Block8Slot24 *_Right)

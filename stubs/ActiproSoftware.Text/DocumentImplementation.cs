@@ -118,16 +118,19 @@ namespace ActiproSoftware.Text.Implementation
         protected virtual void OnTextChanged(TextSnapshotChangedEventArgs e) => TextChanged?.Invoke(this, e);
     }
 
-    /// <summary>A document that lexes with its language's lexer and parses with its language's parser after each change.</summary>
-    public class CodeDocument : TextDocument, ICodeDocument
+    /// <summary>
+    /// A code document: it lexes with its language's lexer and parses with its language's parser after each change.
+    /// (Named apart from the module's own CodeDocument model, which the same files import.)
+    /// </summary>
+    public class CodeTextDocument : TextDocument, ICodeDocument
     {
         private ISyntaxLanguage language = SyntaxLanguage.PlainText;
 
-        public CodeDocument()
+        public CodeTextDocument()
         {
         }
 
-        public CodeDocument(string text) : base(text)
+        public CodeTextDocument(string text) : base(text)
         {
         }
 

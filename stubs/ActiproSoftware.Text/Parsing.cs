@@ -36,7 +36,7 @@ namespace ActiproSoftware.Text.Parsing
         {
             if (language == null)
                 throw new ArgumentNullException(nameof(language));
-            var document = new CodeDocument(text ?? string.Empty) { Language = language };
+            var document = new CodeTextDocument(text ?? string.Empty) { Language = language };
             return document.ParseData;
         }
     }

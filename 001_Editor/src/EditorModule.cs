@@ -1,3 +1,4 @@
+using Editor.Common.SyntaxLanguages.NC;
 using Editor.ImportExport;
 using Editor.Services.BlockNumbering;
 using Editor.Services.Encoding;
@@ -54,6 +55,7 @@ namespace Editor
             var documentManager = host.GetService<IDocumentWorkspaceManager>();
 
             host.RegisterService<IBlockNumberingManager>(new BlockNumberingManager());
+            host.RegisterService(new NCSyntaxLanguage());
 
             host.RegisterService<IEncodingOptions>(new ApplicationOptionsEncodingOptions(host.GetService<IApplicationOptionsManager>()));
 

@@ -2,6 +2,12 @@
 // file through the formats it registered and exports the NC document again.
 using System;
 using System.IO;
+using System.Linq;
+using ActiproSoftware.Text.Implementation;
+using Editor.Common.SyntaxLanguages.NC;
+using Editor.Common.SyntaxLanguages.NC.Parser;
+using Editor.Services.BlockNumbering;
+using NcConfig = Editor.NCConfiguration.NCConfiguration;
 using DorririaExtensions.ImportExport;
 using DorririaExtensions.Infrastructure;
 using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
@@ -32,6 +38,30 @@ internal static class Program
         var exportPath = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), exporter.FileFormat.DefaultFilePath);
         exporter.Export(nc, exportPath);
         Console.WriteLine($"exported {exportPath}: {new FileInfo(exportPath).Length} bytes");
+
+        // The NC jobs on the editor's text model, with the default NC configuration.
+        var configuration = new NcConfig();
+        configuration.BlockNumbering.LineSkipPrefixes.Add("%");
+        var language = host.GetService<NCSyntaxLanguage>();
+        var text = new CodeTextDocument(nc.Text);
+        var blockNumbering = host.GetService<IBlockNumberingManager>();
+        blockNumbering.InsertBlockNumbers(text, configuration);
+        Console.WriteLine("block numbers inserted:");
+        foreach (var line in text.CurrentSnapshot.Lines.Take(4))
+        {
+            Console.WriteLine("  " + line.Text);
+        }
+        blockNumbering.RemoveBlockNumbers(text, configuration);
+        Console.WriteLine($"block numbers removed: {text.CurrentSnapshot.Lines[1].Text}");
+
+        language.ExtentAddressCharacters[text] = configuration.ExtentAddressCharacters.Split(';');
+        text.Language = language;
+        var parseData = (NCParseData)text.ParseData;
+        foreach (var extent in parseData.Extents)
+        {
+            Console.WriteLine($"extents {extent.FindText}: {extent.Minimum} .. {extent.Maximum}");
+        }
+        Console.WriteLine("sync points: " + string.Join(", ", parseData.SyncPoints.Select(r => $"{r.Text} (line {r.StartLine.Index + 1})")));
 
         Console.WriteLine("default file names:");
         foreach (var importer in formats.Importers)

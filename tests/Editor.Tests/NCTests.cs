@@ -1,6 +1,5 @@
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Implementation;
-using Editor.Common.SyntaxLanguages.NC;
 using Editor.Services.BlockNumbering;
 using Xunit;
 using NcConfig = Editor.NCConfiguration.NCConfiguration;
@@ -46,27 +45,6 @@ namespace Editor.Tests
 
             BlockNumbering.RemoveBlockNumbers(first, configuration);
             Assert.Equal("G1\nG2", first.CurrentSnapshot.Text);
-        }
-
-        [Theory]
-        [InlineData(null, null, "(G1 X1)\n(  G0 Y2)\n")]
-        [InlineData(";", "", ";G1 X1\n;  G0 Y2\n")]
-        [InlineData("[", "]", "[G1 X1]\n[  G0 Y2]\n")]
-        public void Lines_are_commented_and_uncommented_with_the_delimiters(string start, string end, string commented)
-        {
-            const string text = "G1 X1\n  G0 Y2\n";
-            var commenter = new NCLineBasedCommenter();
-            if (start != null)
-            {
-                (commenter.StartDelimiter, commenter.EndDelimiter) = (start, end);
-            }
-            var document = new TextDocument(text);
-
-            commenter.Comment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
-            Assert.Equal(commented, document.CurrentSnapshot.Text);
-
-            commenter.Uncomment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
-            Assert.Equal(text, document.CurrentSnapshot.Text);
         }
     }
 }

@@ -3,9 +3,15 @@ using System.Collections.Generic;
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Text.Lexing.Implementation;
+using ActiproSoftware.Text.Lexing;
 using ActiproSoftware.Text.Parsing;
+using ActiproSoftware.Text.Tagging.Implementation;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting;
 using Editor.Common.SyntaxLanguages.NC.Lexer;
+using Editor.Common.SyntaxLanguages.NC.Parser;
+using Editor.Common.SyntaxLanguages.NC.Taggers;
+using ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementation;
+using Editor.Models;
 using Editor.NCConfiguration;
 using NcConfig = Editor.NCConfiguration.NCConfiguration;
 
@@ -20,6 +26,33 @@ namespace Editor.Common.SyntaxLanguages.NC
         private readonly Editor.Common.SyntaxLanguages.NC.Lexer.NCClassificationTypeProvider classificationTypeProvider;
         private readonly NCLexer nclexer;
         private NcConfig ncconfiguration;
+
+        public NCSyntaxLanguage()
+            : this(new NcConfig())
+        {
+        }
+
+        /// <summary>
+        /// Creates the lexer from the embedded NC definition, the parser, the line commenter and
+        /// the taggers, then takes the comment delimiters and sync-point pattern of the
+        /// configuration.
+        /// </summary>
+        public NCSyntaxLanguage(NcConfig configuration)
+            : base(LanguageKey.NC.ToString())
+        {
+            this.classificationTypeProvider = new Editor.Common.SyntaxLanguages.NC.Lexer.NCClassificationTypeProvider(new HighlightingStyleRegistry());
+            this.nclexer = new NCLexer();
+            this.RegisterService<ILexer>(this.nclexer);
+            InitializeLanguageFromResourceStream(this, LanguageKey.NC.ToString());
+
+            this.RegisterService<IParser>(new NCParser());
+            this.RegisterService<ILineCommenter>(new NCLineBasedCommenter());
+            this.RegisterService(new NCTokenTaggerProvider(this.classificationTypeProvider));
+            this.RegisterService(new CodeDocumentTaggerProvider<SyncPointTagger>(document => new SyncPointTagger(document)));
+
+            this.ExtentAddressCharacters = new Dictionary<IParseTarget, IEnumerable<string>>();
+            UpdateFromNCConfiguration(configuration);
+        }
 
         public CommandPattern SyncPointPattern => this.ncconfiguration.SyncPointPattern;
         public Dictionary<IParseTarget, IEnumerable<string>> ExtentAddressCharacters { get; }
@@ -80,8 +113,8 @@ namespace Editor.Common.SyntaxLanguages.NC
                             {
                                 if (lexicalScope.StartLexicalPatternGroup.TokenKey == "SingleLineCommentStartDelimiter")
                                     ReplacePattern(lexicalScope.StartLexicalPatternGroup, new CommandPattern(configuration.CommentStart, false));
-                                else if (lexicalScope.StartLexicalPatternGroup.TokenKey == "SingleLineCommentEndDelimiter")
-                                    ReplacePattern(lexicalScope.StartLexicalPatternGroup, new CommandPattern(configuration.CommentEnd, false));
+                                if (lexicalScope.EndLexicalPatternGroup?.TokenKey == "SingleLineCommentEndDelimiter")
+                                    ReplacePattern(lexicalScope.EndLexicalPatternGroup, new CommandPattern(configuration.CommentEnd, false));
                             }
                             break;
                         case "Default":

@@ -1,0 +1,74 @@
+using System.Linq;
+using ActiproSoftware.Text;
+using ActiproSoftware.Text.Implementation;
+using ActiproSoftware.Text.Lexing;
+using Editor.Common.SyntaxLanguages.NC;
+using Editor.Common.SyntaxLanguages.NC.Parser;
+using Editor.NCConfiguration;
+using Xunit;
+using NcConfig = Editor.NCConfiguration.NCConfiguration;
+
+namespace Editor.Tests
+{
+    public class NCLanguageTests
+    {
+        private static NCParseData Parse(NCSyntaxLanguage language, string text, params string[] addresses)
+        {
+            var document = new CodeTextDocument(text);
+            language.ExtentAddressCharacters[document] = addresses;
+            document.Language = language;
+            return (NCParseData)document.ParseData;
+        }
+
+        [Fact]
+        public void Extents_are_found_outside_comments()
+        {
+            var language = Host.Start().GetService<NCSyntaxLanguage>();
+
+            var extents = Parse(language, "G0 X-10.5 Y2 (X999 Z-50)\nX25.25 Z-1.\nG1 X.5", "X", "Z", "A").Extents;
+
+            Assert.Equal(new[] { ("X", "-10.5", "25.25"), ("Z", "-1.", "-1."), ("A", null, null) },
+                extents.Select(e => (e.FindText, e.Minimum, e.Maximum)));
+        }
+
+        [Theory]
+        [InlineData("!", false, "!")]
+        [InlineData(@"M\d{3}", true, "M100 M200")]
+        public void Sync_points_follow_the_configured_pattern(string pattern, bool isRegex, string expected)
+        {
+            var language = new NCSyntaxLanguage(new NcConfig { SyncPointPattern = new CommandPattern(pattern, isRegex) });
+
+            var syncPoints = Parse(language, "M100 X1 (WAIT)\nM30\n!2 M200\n").SyncPoints;
+
+            Assert.Equal(expected, string.Join(" ", syncPoints.Select(r => r.Text)));
+        }
+
+        [Fact]
+        public void A_changed_configuration_changes_what_the_lexer_marks_as_comment()
+        {
+            const string text = "G1 (A) X1 ;B\nG2 (C";
+            var language = new NCSyntaxLanguage();
+            string Comments() => string.Join("|", language.GetService<ILexer>().Lex(text).Where(t => t.Key == "SingleLineCommentText").Select(t => text.Substring(t.StartOffset, t.Length)));
+
+            Assert.Equal("A|C", Comments());
+            language.UpdateFromNCConfiguration(new NcConfig { CommentStart = ";", CommentEnd = "" });
+            Assert.Equal("B", Comments());
+        }
+
+        [Theory]
+        [InlineData("(", ")", "(G1 X1)\n(  G0 Y2)\n")]
+        [InlineData(";", "", ";G1 X1\n;  G0 Y2\n")]
+        public void Lines_are_commented_and_uncommented_with_the_configured_delimiters(string start, string end, string commented)
+        {
+            const string text = "G1 X1\n  G0 Y2\n";
+            var commenter = new NCSyntaxLanguage(new NcConfig { CommentStart = start, CommentEnd = end }).GetService<ILineCommenter>();
+            var document = new TextDocument(text);
+
+            commenter.Comment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
+            Assert.Equal(commented, document.CurrentSnapshot.Text);
+
+            commenter.Uncomment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
+            Assert.Equal(text, document.CurrentSnapshot.Text);
+        }
+    }
+}

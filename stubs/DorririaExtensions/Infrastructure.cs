@@ -2,7 +2,12 @@
 // notification, commands and settings. Only the members the editor module calls.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
 using System.Windows.Input;
 
 namespace DorririaExtensions.Infrastructure
@@ -33,13 +38,110 @@ namespace DorririaExtensions.Infrastructure
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected virtual void RaisePropertyChanged(string propertyName) =>
+        protected virtual void RaisePropertyChanged([CallerMemberName] string propertyName = null) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
+
+    /// <summary>Calls a handler when a named property of the source changes.</summary>
+    public class PropertyObserver<TSource> where TSource : INotifyPropertyChanged
+    {
+        private readonly Dictionary<string, Action<TSource>> handlers = new Dictionary<string, Action<TSource>>();
+        private readonly TSource source;
+
+        public PropertyObserver(TSource source)
+        {
+            this.source = source;
+            source.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName != null && handlers.TryGetValue(e.PropertyName, out var handler))
+                {
+                    handler(this.source);
+                }
+            };
+        }
+
+        public PropertyObserver<TSource> RegisterHandler(Expression<Func<TSource, object>> property, Action<TSource> handler)
+        {
+            var body = property.Body is UnaryExpression unary ? unary.Operand : property.Body;
+            handlers[((MemberExpression)body).Member.Name] = handler;
+            return this;
+        }
     }
 
     public static class DorririaSettings
     {
         public static string DefaultCommunicationsExecutable => "Communications.exe";
+    }
+}
+
+namespace DorririaExtensions.Infrastructure.ViewModels
+{
+    /// <summary>Base of the view models: a model object and change notification.</summary>
+    public class ViewModelBase : NotifyPropertyChangedBase
+    {
+        private object modelObject;
+
+        public ViewModelBase()
+        {
+        }
+
+        public ViewModelBase(object modelObject, ViewModelBase parent)
+        {
+            this.modelObject = modelObject;
+            Parent = parent;
+        }
+
+        public ViewModelBase Parent { get; }
+
+        public object ModelObject
+        {
+            get => modelObject;
+            set
+            {
+                if (!Equals(modelObject, value))
+                {
+                    modelObject = value;
+                    OnModelObjectChanged();
+                    RaisePropertyChanged(nameof(ModelObject));
+                }
+            }
+        }
+
+        protected virtual void OnModelObjectChanged()
+        {
+        }
+    }
+}
+
+namespace DorririaExtensions.Infrastructure.Collections
+{
+    /// <summary>View models over a model collection, kept in step with it.</summary>
+    public class ObservableWrapperCollection<TModel, TViewModel> : ReadOnlyObservableCollection<TViewModel>
+    {
+        public ObservableWrapperCollection(ObservableCollection<TModel> models, Func<TModel, TViewModel> createViewModel)
+            : base(new ObservableCollection<TViewModel>(models.Select(createViewModel)))
+        {
+            models.CollectionChanged += (sender, e) =>
+            {
+                var items = (ObservableCollection<TViewModel>)Items;
+                switch (e.Action)
+                {
+                    case NotifyCollectionChangedAction.Add:
+                        for (int i = 0; i < e.NewItems.Count; i++)
+                            items.Insert(e.NewStartingIndex + i, createViewModel((TModel)e.NewItems[i]));
+                        break;
+                    case NotifyCollectionChangedAction.Remove:
+                        for (int i = 0; i < e.OldItems.Count; i++)
+                            items.RemoveAt(e.OldStartingIndex);
+                        break;
+                    default:
+                        items.Clear();
+                        foreach (var model in models)
+                            items.Add(createViewModel(model));
+                        break;
+                }
+            };
+        }
     }
 }
 

@@ -37,13 +37,11 @@ namespace DorririaExtensions.Infrastructure.Services.ApplicationOptions
     }
 
     /// <summary>Base of an options page; the host hands the page its options model.</summary>
-    public class ApplicationOptionsViewModel : NotifyPropertyChangedBase
+    public class ApplicationOptionsViewModel : DorririaExtensions.Infrastructure.ViewModels.ViewModelBase
     {
         public ApplicationOptionsViewModel() { }
 
-        protected ApplicationOptionsViewModel(object model) => ModelObject = model;
-
-        public object ModelObject { get; set; }
+        protected ApplicationOptionsViewModel(object model) : base(model, null) { }
     }
 }
 
@@ -93,6 +91,14 @@ namespace DorririaExtensions.Infrastructure.Services
     {
         /// <summary>Shows a window of the view type over the view model; true when accepted.</summary>
         bool Show<TView>(object viewModel);
+    }
+}
+
+namespace DorririaExtensions.Infrastructure.Services.Environment
+{
+    // The module names this namespace but calls nothing in it.
+    internal static class EnvironmentNamespace
+    {
     }
 }
 

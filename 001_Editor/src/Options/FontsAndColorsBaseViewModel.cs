@@ -1,6 +1,5 @@
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting;
 using DorririaExtensions.Infrastructure.Collections;
-using Editor.Common.Properties;
 
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

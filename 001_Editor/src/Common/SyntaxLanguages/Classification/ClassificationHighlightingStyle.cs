@@ -3,7 +3,6 @@ using System;
 using System.Runtime.Serialization;
 using Editor.Models;
 using System.Windows.Media;
-using Editor.Properties;
 
 namespace Editor.Common.SyntaxLanguages.Classification {
     /// <summary>

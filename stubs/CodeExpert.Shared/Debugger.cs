@@ -145,3 +145,16 @@ namespace CodeExpert.Shared.Debugger
         }
     }
 }
+
+namespace CodeExpert.Shared.Debugger
+{
+    /// <summary>The debugger's text services for the post being debugged.</summary>
+    public interface IDebuggerTextServices
+    {
+        /// <summary>Shows where the word is defined; splitText is the word before it, such as "Sub".</summary>
+        void GoToDefinition(string word, string splitText);
+
+        /// <summary>Watches the post variable; index is the indexer value, or null for the whole variable.</summary>
+        void AddWatch(string name, string index);
+    }
+}

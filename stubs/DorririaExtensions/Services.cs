@@ -47,10 +47,20 @@ namespace DorririaExtensions.Infrastructure.Services.ApplicationOptions
 
 namespace DorririaExtensions.Infrastructure.Services.DocumentManagement
 {
+    using DorririaExtensions.ImportExport;
+
     public interface IDocumentContent
     {
         object Content { get; }
         void ClearIsModified();
+    }
+
+    /// <summary>Content kept in a file: its format, the exporter that saves it and when it was saved.</summary>
+    public interface IDocumentFileContent : IDocumentContent
+    {
+        IFileFormat FileFormat { get; set; }
+        IFileExporter DefaultExporter { get; set; }
+        DateTime LastSerialized { get; set; }
     }
 }
 

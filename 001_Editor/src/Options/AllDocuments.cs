@@ -1,5 +1,7 @@
 using System;
 using System.Text;
+using ActiproSoftware.Text;
+using ActiproSoftware.Windows.Controls.SyntaxEditor;
 
 namespace Editor.Options
 {
@@ -12,6 +14,23 @@ namespace Editor.Options
         {
             this.DefaultEncoding = Encoding.UTF8.WebName;
         }
+
+        public bool AreLineModificationMarksVisible { get; set; } = true;
+        public bool AreWordWrapGlyphsVisible { get; set; }
+        public bool AutoConvertTabsToSpaces { get; set; }
+        public bool CanCutCopyBlankLineWhenNoSelection { get; set; } = true;
+        public bool CanCutCopyDragWithHtml { get; set; } = true;
+        public bool CanCutCopyDragWithRtf { get; set; } = true;
+        public bool CanScrollPastDocumentEnd { get; set; } = true;
+        public bool IsWhitespaceVisible { get; set; }
+        public bool ScrollToCaretOnSelectAll { get; set; }
+        public WhitespaceTrimModes WhitespaceTrimModes { get; set; } = WhitespaceTrimModes.TrailingOnPaste;
+        public WordWrapMode WordWrapMode { get; set; } = WordWrapMode.None;
+        public bool IsIndicatorMarginVisible { get; set; } = true;
+        public bool IsLineNumberMarginVisible { get; set; } = true;
+        public bool IsRulerMarginVisible { get; set; }
+        public bool IsSelectionMarginVisible { get; set; } = true;
+        public bool IsCurrentLineHighlightingEnabled { get; set; } = true;
 
         /// <summary>The web name of the encoding that files are read with by default.</summary>
         public string DefaultEncoding { get; set; }

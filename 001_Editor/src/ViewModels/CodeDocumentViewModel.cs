@@ -10,7 +10,7 @@ namespace Editor.ViewModels
   using System.Runtime.CompilerServices;
   using System.Text.RegularExpressions;
   using CodeExpert.Shared.Debugger;
-  using CodeExpert.Shared.Debugger.MastercamProduct;
+  using static CodeExpert.Shared.Debugger.MastercamProduct;
   using CodeExpert.Shared.Events;
   using Editor.Common.SyntaxLanguages;
   using Editor.Common.SyntaxLanguages.Classification;

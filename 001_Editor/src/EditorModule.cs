@@ -1,5 +1,12 @@
+using System.Collections.Generic;
+using CodeExpert.Shared.Debugger;
+using Editor.Common.SyntaxLanguages.MastercamVBScript;
+using Editor.Common.SyntaxLanguages.MP;
+using Editor.Common.SyntaxLanguages.MPNET;
 using Editor.Common.SyntaxLanguages.NC;
 using Editor.ImportExport;
+using Editor.Models;
+using Editor.Services;
 using Editor.Services.BlockNumbering;
 using Editor.Services.Encoding;
 using Editor.Services.FileCompare;
@@ -9,6 +16,7 @@ using DorririaExtensions.Infrastructure.Services;
 using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 using DorririaExtensions.Infrastructure.Services.FileSystem;
 using DorririaExtensions.Infrastructure.Services.Help;
+using Prism.Events;
 
 namespace Editor
 {
@@ -21,11 +29,12 @@ namespace Editor
     {
         public void Initialize(IExtensionHost host)
         {
-            RegisterFileFormats(host.GetService<IFileFormatRegistry>());
+            var codeFileFormats = RegisterFileFormats(host.GetService<IFileFormatRegistry>());
             RegisterServices(host);
+            RegisterLanguages(host, codeFileFormats);
         }
 
-        private static void RegisterFileFormats(IFileFormatRegistry registry)
+        private static IEnumerable<CodeFileFormatBase> RegisterFileFormats(IFileFormatRegistry registry)
         {
             var ncFileFormat = new NCFileFormat();
             registry.RegisterImporter(new NCFileImporter(ncFileFormat));
@@ -38,16 +47,52 @@ namespace Editor
             registry.RegisterImporter(new NCConfigurationStateFileImporter());
             registry.RegisterExporter(new NCConfigurationStateFileExporter());
 
-            registry.RegisterImporter(new DorririaPostFileImporter(new DorririaPostFileFormat()));
-            registry.RegisterImporter(new GenericAptFileImporter(new GenericAptFileFormat()));
-            registry.RegisterImporter(new HeidenhainFileImporter(new HeidenhainFileFormat()));
-            registry.RegisterImporter(new LogFileImporter(new LogFileFormat()));
-            registry.RegisterImporter(new PostTextFileImporter(new PostTextFileFormat()));
-            registry.RegisterImporter(new TransferFileImporter(new TransferFileFormat()));
-            registry.RegisterImporter(new VisualBasicFileImporter(new VisualBasicFileFormat()));
-            registry.RegisterImporter(new XmlFileImporter(new XmlFileFormat()));
+            var postFileFormat = new DorririaPostFileFormat();
+            var aptFileFormat = new GenericAptFileFormat();
+            var heidenhainFileFormat = new HeidenhainFileFormat();
+            var logFileFormat = new LogFileFormat();
+            var postTextFileFormat = new PostTextFileFormat();
+            var transferFileFormat = new TransferFileFormat();
+            var visualBasicFileFormat = new VisualBasicFileFormat();
+            var xmlFileFormat = new XmlFileFormat();
+            var textFileFormat = new TextFileFormat();
+            registry.RegisterImporter(new DorririaPostFileImporter(postFileFormat));
+            registry.RegisterImporter(new GenericAptFileImporter(aptFileFormat));
+            registry.RegisterImporter(new HeidenhainFileImporter(heidenhainFileFormat));
+            registry.RegisterImporter(new LogFileImporter(logFileFormat));
+            registry.RegisterImporter(new PostTextFileImporter(postTextFileFormat));
+            registry.RegisterImporter(new TransferFileImporter(transferFileFormat));
+            registry.RegisterImporter(new VisualBasicFileImporter(visualBasicFileFormat));
+            registry.RegisterImporter(new XmlFileImporter(xmlFileFormat));
             // The text format takes every extension ("*"), so it goes last.
-            registry.RegisterImporter(new TextFileImporter(new TextFileFormat()));
+            registry.RegisterImporter(new TextFileImporter(textFileFormat));
+
+            return new CodeFileFormatBase[]
+            {
+                ncFileFormat, vbScriptFileFormat, postFileFormat, aptFileFormat, heidenhainFileFormat, logFileFormat,
+                postTextFileFormat, transferFileFormat, visualBasicFileFormat, xmlFileFormat, textFileFormat,
+            };
+        }
+
+        /// <summary>
+        /// Creates the syntax languages and the language manager that hands them out by key; a post
+        /// file is an MP post, a .vbs file a VBScript.
+        /// </summary>
+        private static void RegisterLanguages(IExtensionHost host, IEnumerable<CodeFileFormatBase> codeFileFormats)
+        {
+            var languageManager = new SyntaxLanguageManager(codeFileFormats);
+            var ncLanguage = new NCSyntaxLanguage();
+            var eventAggregator = host.GetService<IEventAggregator>();
+            var debuggerManager = host.GetService<DebuggerManager>();
+            var intellisenseManager = host.GetService<IntellisenseManager>();
+
+            languageManager.Register(() => ncLanguage, LanguageKey.NC);
+            languageManager.Register(() => new PostSyntaxLanguage(eventAggregator, debuggerManager), LanguageKey.MPNET);
+            languageManager.Register(() => new MPSyntaxLanguage(intellisenseManager), LanguageKey.MP, LanguageKey.Mill, LanguageKey.DorririaPost);
+            languageManager.Register(() => new VBScriptSyntaxLanguage(), LanguageKey.VBScript, LanguageKey.DorririaVBScript);
+
+            host.RegisterService<ISyntaxLanguageManager>(languageManager);
+            host.RegisterService(ncLanguage);
         }
 
         private static void RegisterServices(IExtensionHost host)
@@ -55,7 +100,6 @@ namespace Editor
             var documentManager = host.GetService<IDocumentWorkspaceManager>();
 
             host.RegisterService<IBlockNumberingManager>(new BlockNumberingManager());
-            host.RegisterService(new NCSyntaxLanguage());
 
             host.RegisterService<IEncodingOptions>(new ApplicationOptionsEncodingOptions(host.GetService<IApplicationOptionsManager>()));
 

@@ -28,6 +28,9 @@ internal static class Program
         var formats = new FileFormatRegistry();
         host.RegisterService<IFileFormatRegistry>(formats);
         host.RegisterService<IApplicationOptionsManager>(new ApplicationOptionsManager());
+        host.RegisterService<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
+        host.RegisterService(new CodeExpert.Shared.Debugger.DebuggerManager());
+        host.RegisterService(new CodeExpert.Shared.Debugger.IntellisenseManager());
         new EditorModule().Initialize(host);
         var options = new ImportExportOptionProvider(host);
 

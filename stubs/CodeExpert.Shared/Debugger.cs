@@ -37,6 +37,23 @@ namespace CodeExpert.Shared.Debugger
         string Prototype { get; }
     }
 
+    /// <summary>An MP item: its kind (Type), the product it belongs to, and its text.</summary>
+    public class IntellisenseMPItem : IIntellisenseMPItem
+    {
+        public IntellisenseMPItem(string name, string type, string product, string description = "")
+        {
+            Name = name;
+            Type = type;
+            Product = product;
+            Description = description;
+        }
+
+        public string Name { get; }
+        public string Type { get; }
+        public string Product { get; }
+        public string Description { get; }
+    }
+
     /// <summary>A keyword, token, format or postblock of the post language.</summary>
     public class IntellisensePostItem : IIntellisensePostItem
     {
@@ -130,6 +147,8 @@ namespace CodeExpert.Shared.Debugger
     /// <summary>Completion items shared by the script languages.</summary>
     public class IntellisenseManager
     {
+        /// <summary>The MP items: strings, operators and functions, and each product's postblocks and variables.</summary>
+        public List<IIntellisenseMPItem> MPItems { get; } = new List<IIntellisenseMPItem>();
     }
 
     public static class MastercamProduct

@@ -20,6 +20,9 @@ namespace Editor.Tests
             host.RegisterService<IFileFormatRegistry>(new FileFormatRegistry());
             host.RegisterService<IApplicationOptionsManager>(new ApplicationOptionsManager());
             host.RegisterService(documents);
+            host.RegisterService<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
+            host.RegisterService(new CodeExpert.Shared.Debugger.DebuggerManager());
+            host.RegisterService(new CodeExpert.Shared.Debugger.IntellisenseManager());
             new EditorModule().Initialize(host);
             return host;
         }

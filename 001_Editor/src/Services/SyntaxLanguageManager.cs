@@ -9,13 +9,13 @@ using Editor.Models;
 namespace Editor.Services
 {
     /// <summary>
-    /// Keeps one language per key: the languages the module creates, and for any other key the
-    /// embedded language definition of that name. File extensions map to keys through the file
-    /// formats.
+    /// Keeps one language per key: the languages the module registers, created on first use, and
+    /// for any other key the embedded language definition of that name. File extensions map to
+    /// keys through the file formats.
     /// </summary>
     internal class SyntaxLanguageManager : ISyntaxLanguageManager
     {
-        private readonly Dictionary<LanguageKey, ISyntaxLanguage> languages = new Dictionary<LanguageKey, ISyntaxLanguage>();
+        private readonly Dictionary<LanguageKey, Lazy<ISyntaxLanguage>> languages = new Dictionary<LanguageKey, Lazy<ISyntaxLanguage>>();
         private readonly IReadOnlyList<CodeFileFormatBase> fileFormats;
 
         public SyntaxLanguageManager(IEnumerable<CodeFileFormatBase> fileFormats)
@@ -23,23 +23,28 @@ namespace Editor.Services
             this.fileFormats = fileFormats.ToList();
         }
 
-        public void Register(LanguageKey key, ISyntaxLanguage language)
+        /// <summary>Registers the language of one or more keys; it is created when first loaded.</summary>
+        public void Register(Func<ISyntaxLanguage> createLanguage, params LanguageKey[] keys)
         {
-            this.languages[key] = language ?? throw new ArgumentNullException(nameof(language));
+            var language = new Lazy<ISyntaxLanguage>(createLanguage ?? throw new ArgumentNullException(nameof(createLanguage)));
+            foreach (var key in keys)
+            {
+                this.languages[key] = language;
+            }
         }
 
         public ISyntaxLanguage LoadLanguage(LanguageKey key)
         {
             if (!this.languages.TryGetValue(key, out var language))
             {
-                this.languages[key] = language = SyntaxLanguageBase.LoadLanguageDefinitionFromResourceStream(key);
+                this.languages[key] = language = new Lazy<ISyntaxLanguage>(SyntaxLanguageBase.LoadLanguageDefinitionFromResourceStream(key));
             }
-            return language;
+            return language.Value;
         }
 
         public LanguageKey GetLanguageKey(ISyntaxLanguage language)
         {
-            var pair = this.languages.FirstOrDefault(p => ReferenceEquals(p.Value, language));
+            var pair = this.languages.FirstOrDefault(p => p.Value.IsValueCreated && ReferenceEquals(p.Value.Value, language));
             return pair.Value != null ? pair.Key : LanguageKey.None;
         }
 

@@ -1,6 +1,5 @@
 using CodeExpert.Shared.Debugger;
 using CodeExpert.Shared.Events;
-using Editor.Common.Mvvm;
 using Editor.Common.SyntaxLanguages.MPNET.Lexer;
 using Editor.Common.SyntaxLanguages.MPNET.Parser;
 using Prism.Events;
@@ -43,6 +42,35 @@ namespace Editor.Common.SyntaxLanguages.MPNET
         private readonly PostClassificationTypeProvider classificationTypeProvider;
         private readonly PostLexer postLexer;
         private readonly IEventAggregator eventAggregator;
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Creates the lexer from the embedded MPNET definition, the classification types, the
+        /// parser and outliner, links the debugger's keywords and listens for post events.
+        /// </summary>
+        public PostSyntaxLanguage(IEventAggregator eventAggregator, CodeExpert.Shared.Debugger.DebuggerManager debuggerManager)
+            : base(Editor.Models.LanguageKey.MPNET.ToString())
+        {
+            this.eventAggregator = eventAggregator ?? throw new ArgumentNullException(nameof(eventAggregator));
+            this.DebuggerManager = debuggerManager ?? throw new ArgumentNullException(nameof(debuggerManager));
+
+            this.classificationTypeProvider = new PostClassificationTypeProvider(new ActiproSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementation.HighlightingStyleRegistry());
+            this.postLexer = new PostLexer();
+            this.RegisterService<ILexer>(this.postLexer);
+            InitializeLanguageFromResourceStream(this, Editor.Models.LanguageKey.MPNET.ToString());
+
+            this.RegisterService<IParser>(new PostParser(debuggerManager));
+            this.RegisterService(new Token.PostTokenTaggerProvider(this.classificationTypeProvider));
+            this.RegisterService<ActiproSoftware.Windows.Controls.SyntaxEditor.Outlining.IOutliner>(
+                new ActiproSoftware.Windows.Controls.SyntaxEditor.Outlining.Implementation.TokenOutliner(snapshot => new CodeOutlining.PostOutliningSource(snapshot)));
+            this.RegisterService<IEditorViewMouseInputEventSink>(this);
+            this.CanShowCompletionListForNewWords = true;
+
+            this.eventAggregator.GetEvent<PostEvent>().Subscribe(this.OnPostEvent, ThreadOption.PublisherThread, false);
+        }
+
         #endregion
 
         #region Overrides

@@ -6,7 +6,10 @@ using Editor.Common.SyntaxLanguages.MPNET;
 using Editor.Common.SyntaxLanguages.NC;
 using Editor.ImportExport;
 using Editor.Models;
+using Editor.Options;
 using Editor.Services;
+using Editor.ViewModels;
+using Editor.Views;
 using Editor.Services.BlockNumbering;
 using Editor.Services.Encoding;
 using Editor.Services.FileCompare;
@@ -16,6 +19,7 @@ using DorririaExtensions.Infrastructure.Services;
 using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
 using DorririaExtensions.Infrastructure.Services.FileSystem;
 using DorririaExtensions.Infrastructure.Services.Help;
+using DorririaExtensions.Infrastructure.Views;
 using Prism.Events;
 
 namespace Editor
@@ -32,6 +36,19 @@ namespace Editor
             var codeFileFormats = RegisterFileFormats(host.GetService<IFileFormatRegistry>());
             RegisterServices(host);
             RegisterLanguages(host, codeFileFormats);
+
+            // The pages and document views are registered only with a host that shows them.
+            var pages = host.GetService<IApplicationOptionsPageRegistry>();
+            if (pages != null)
+            {
+                RegisterOptionsPages(host, pages);
+            }
+
+            var documentTypes = host.GetService<IDocumentTypeRegistry>();
+            if (documentTypes != null)
+            {
+                RegisterDocumentTypes(host, documentTypes);
+            }
         }
 
         private static IEnumerable<CodeFileFormatBase> RegisterFileFormats(IFileFormatRegistry registry)
@@ -108,6 +125,45 @@ namespace Editor
             host.RegisterService<IReloadActiveDocumentWithEncoding>(new ReloadActiveDocumentWithEncoding(documentManager, encodingSelector));
             host.RegisterService<IFileCompareConfigurationManager>(
                 new FileCompareConfigurationManager(host.GetService<IFileSystemBrowser>(), host.GetService<IMessageBoxService>(), documentManager));
+        }
+    
+        /// <summary>
+        /// The editor's pages of the options dialog; the host hands each page its options model.
+        /// </summary>
+        private static void RegisterOptionsPages(IExtensionHost host, IApplicationOptionsPageRegistry pages)
+        {
+            var languageManager = host.GetService<ISyntaxLanguageManager>();
+            pages.Register("Editor/Default Text", typeof(DefaultText), () => new DefaultTextViewModel(), null);
+            pages.Register("Editor/Default Text/Tabs", typeof(DefaultTextTabs), () => new DefaultTextTabsViewModel(), null);
+            pages.Register("Editor/Default Text/Fonts and Colors", typeof(DefaultTextFontsAndColors), () => new DefaultTextFontsAndColorsViewModel(languageManager), typeof(FontsAndColorsView));
+            pages.Register("Editor/MP/Fonts and Colors", typeof(MPFontsAndColors), () => new MPFontsAndColorsViewModel(languageManager), typeof(FontsAndColorsView));
+            pages.Register("Editor/MP.NET/Fonts and Colors", typeof(MPNETFontsAndColors), () => new MPNETFontsAndColorsViewModel(languageManager), typeof(FontsAndColorsView));
+            pages.Register("Editor/VBScript/Fonts and Colors", typeof(VBScriptFontsAndColors), () => new VBScriptFontsAndColorsViewModel(languageManager), typeof(FontsAndColorsView));
+            pages.Register("Editor/External Application", typeof(ExternalApplicationOptions), () => new ExternalApplicationViewModel(host.GetService<IFileSystemBrowser>()), null);
+        }
+
+        /// <summary>
+        /// Code documents open in the editor document view over a CodeDocumentViewModel.
+        /// </summary>
+        private static void RegisterDocumentTypes(IExtensionHost host, IDocumentTypeRegistry documentTypes)
+        {
+            documentTypes.Register(typeof(CodeDocument), model => CreateCodeDocumentViewModel(host, model), typeof(EditorDocumentView));
+        }
+
+        private static CodeDocumentViewModel CreateCodeDocumentViewModel(IExtensionHost host, object model)
+        {
+            return new CodeDocumentViewModel(
+                host.GetService<DebuggerManager>(),
+                host.GetService<IMessageBoxService>(),
+                host.GetService<IEventAggregator>(),
+                host.GetService<IntellisenseManager>(),
+                host.GetService<IDocumentWorkspaceManager>(),
+                host.GetService<IApplicationOptionsManager>(),
+                host.GetService<ISyntaxLanguageManager>(),
+                host.GetService<IFileSystemBrowser>())
+            {
+                ModelObject = model,
+            };
         }
     }
 }

@@ -36,6 +36,21 @@ namespace DorririaExtensions.Infrastructure.Services.ApplicationOptions
         }
     }
 
+    /// <summary>The host's options dialog: its pages, each with its options model and view.</summary>
+    public interface IApplicationOptionsPageRegistry
+    {
+        void Register(string path, Type modelType, Func<ApplicationOptionsViewModel> createViewModel, Type viewType);
+    }
+
+    public class ApplicationOptionsPageRegistry : IApplicationOptionsPageRegistry
+    {
+        public List<(string Path, Type ModelType, Func<ApplicationOptionsViewModel> CreateViewModel, Type ViewType)> Pages { get; } =
+            new List<(string, Type, Func<ApplicationOptionsViewModel>, Type)>();
+
+        public void Register(string path, Type modelType, Func<ApplicationOptionsViewModel> createViewModel, Type viewType) =>
+            Pages.Add((path, modelType, createViewModel ?? throw new ArgumentNullException(nameof(createViewModel)), viewType));
+    }
+
     /// <summary>Base of an options page; the host hands the page its options model.</summary>
     public class ApplicationOptionsViewModel : DorririaExtensions.Infrastructure.ViewModels.ViewModelBase
     {

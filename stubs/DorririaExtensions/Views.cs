@@ -40,3 +40,33 @@ namespace DorririaExtensions.Infrastructure.Views
         }
     }
 }
+
+namespace DorririaExtensions.Infrastructure.Views
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>The host's document types: for a model type, how its view model and view are made.</summary>
+    public interface IDocumentTypeRegistry
+    {
+        void Register(Type modelType, Func<object, object> createViewModel, Type viewType);
+    }
+
+    public class DocumentTypeRegistry : IDocumentTypeRegistry
+    {
+        private readonly Dictionary<Type, (Func<object, object> CreateViewModel, Type ViewType)> types = new Dictionary<Type, (Func<object, object>, Type)>();
+
+        public void Register(Type modelType, Func<object, object> createViewModel, Type viewType) => types[modelType] = (createViewModel, viewType);
+
+        /// <summary>The registration of the model's type or of its nearest base type; null when none.</summary>
+        public (Func<object, object> CreateViewModel, Type ViewType)? Find(Type modelType)
+        {
+            for (var type = modelType; type != null; type = type.BaseType)
+            {
+                if (types.TryGetValue(type, out var found))
+                    return found;
+            }
+            return null;
+        }
+    }
+}

@@ -8,6 +8,11 @@ namespace Editor.NCConfiguration
     [DataContract(Namespace = "urn://Dorriria/Extensions/NCConfigurations")]
     public class CommandPattern
     {
+        public CommandPattern(CommandPattern other)
+            : this(other.Text, other.IsRegex)
+        {
+        }
+
         public CommandPattern(string text, bool isRegex)
         {
             Text = text ?? string.Empty;
@@ -15,9 +20,9 @@ namespace Editor.NCConfiguration
         }
 
         [DataMember]
-        public string Text { get; private set; }
+        public string Text { get; set; }
 
         [DataMember]
-        public bool IsRegex { get; private set; }
+        public bool IsRegex { get; set; }
     }
 }

@@ -32,7 +32,8 @@ namespace Editor.NCConfiguration
         }
 
         /// <summary>
-        /// Copy constructor. The block numbering settings are copied, the immutable patterns shared.
+        /// Copy constructor. The patterns and block numbering settings are copied, so later edits
+        /// of either configuration leave the other as it is.
         /// </summary>
         public NCConfiguration(NCConfiguration other)
         {
@@ -41,10 +42,10 @@ namespace Editor.NCConfiguration
             this.name = other.name;
             this.fileExtensions = other.fileExtensions;
             this.maximumStreamCount = other.maximumStreamCount;
-            this.streamStartPattern = other.streamStartPattern;
-            this.streamEndPattern = other.streamEndPattern;
-            this.syncPointPattern = other.syncPointPattern;
-            this.toolCalloutPattern = other.toolCalloutPattern;
+            this.streamStartPattern = new CommandPattern(other.streamStartPattern);
+            this.streamEndPattern = new CommandPattern(other.streamEndPattern);
+            this.syncPointPattern = new CommandPattern(other.syncPointPattern);
+            this.toolCalloutPattern = new CommandPattern(other.toolCalloutPattern);
             this.commentStart = other.commentStart;
             this.commentEnd = other.commentEnd;
             this.extentAddressCharacters = other.extentAddressCharacters;

@@ -11,7 +11,7 @@ namespace Editor.Views.MultiStreamDisplay.ViewerDocument
     {
         /// <summary>The command that updates state when the display element is entered.</summary>
         public static readonly DependencyProperty StreamFocusedCommandProperty = DependencyProperty.RegisterAttached(
-            $"{nameof(StreamFocusedCommand)}",
+            "StreamFocusedCommand",
             typeof(ICommand),
             typeof(ActiveStreamBehavior),
             new PropertyMetadata(default(ICommand), OnStreamFocusedCommandChanged));

@@ -1,5 +1,6 @@
 using ActiproSoftware.Windows.Controls.SyntaxEditor;
 using Editor.Common.SyntaxLanguages.NC;
+using Editor.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;

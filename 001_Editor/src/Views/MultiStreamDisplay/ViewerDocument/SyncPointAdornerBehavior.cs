@@ -18,7 +18,7 @@ namespace Editor.Views.MultiStreamDisplay.ViewerDocument
     {
         /// <summary>Specifies whether the control property is a top-level container.</summary>
         public static readonly DependencyProperty IsTopLevelContainerProperty = DependencyProperty.RegisterAttached(
-            $"{nameof(IsTopLevelContainer)}",
+            "IsTopLevelContainer",
             typeof(bool),
             typeof(SyncPointAdornerBehavior),
             new PropertyMetadata(false, OnIsTextContainerChanged));
@@ -28,7 +28,7 @@ namespace Editor.Views.MultiStreamDisplay.ViewerDocument
 
         /// <summary>The container of the code stream text that receives the highlight adorners.</summary>
         public static readonly DependencyProperty TextContainerProperty = DependencyProperty.RegisterAttached(
-            $"{nameof(TextContainer)}",
+            "TextContainer",
             typeof(ItemsControl),
             typeof(SyncPointAdornerBehavior));
 
@@ -37,7 +37,7 @@ namespace Editor.Views.MultiStreamDisplay.ViewerDocument
 
         /// <summary>The navigation list box that shows the sync point connections.</summary>
         public static readonly DependencyProperty NavigationContainerProperty = DependencyProperty.RegisterAttached(
-            $"{nameof(NavigationContainer)}",
+            "NavigationContainer",
             typeof(NavigationListBox),
             typeof(SyncPointAdornerBehavior));
 
@@ -46,7 +46,7 @@ namespace Editor.Views.MultiStreamDisplay.ViewerDocument
 
         /// <summary>The code streams that are searched for the sync point.</summary>
         public static readonly DependencyProperty CodeStreamsProperty = DependencyProperty.RegisterAttached(
-            $"{nameof(CodeStreams)}",
+            "CodeStreams",
             typeof(IEnumerable<NCCodeDocumentViewModel>),
             typeof(SyncPointAdornerBehavior));
 

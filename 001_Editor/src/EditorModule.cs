@@ -4,10 +4,18 @@ using Editor.Common.SyntaxLanguages.MastercamVBScript;
 using Editor.Common.SyntaxLanguages.MP;
 using Editor.Common.SyntaxLanguages.MPNET;
 using Editor.Common.SyntaxLanguages.NC;
+using Editor.Common.SyntaxLanguages.NC.Adornments;
+using Editor.Common.SyntaxLanguages.NC.Lexer;
+using Editor.Common.SyntaxLanguages.NC.Taggers;
+using ActiproSoftware.Text.Tagging.Implementation;
 using Editor.ImportExport;
 using Editor.Models;
 using Editor.Options;
+using Editor.NCConfiguration;
 using Editor.Services;
+using Editor.Services.MultiStreamDisplay;
+using Editor.ViewModels.MultiStreamDisplay;
+using Editor.Views.MultiStreamDisplay.ViewerDocument;
 using Editor.ViewModels;
 using Editor.Views;
 using Editor.Services.BlockNumbering;
@@ -118,6 +126,11 @@ namespace Editor
 
             host.RegisterService<IBlockNumberingManager>(new BlockNumberingManager());
 
+            // The NC configurations in use; the host may replace them from a .ncconfig file.
+            var ncConfigurationState = new NCConfigurationState();
+            ncConfigurationState.Configurations.Add(new Editor.NCConfiguration.NCConfiguration());
+            host.RegisterService(ncConfigurationState);
+
             host.RegisterService<IEncodingOptions>(new ApplicationOptionsEncodingOptions(host.GetService<IApplicationOptionsManager>()));
 
             var encodingSelector = new EncodingSelector(host.GetService<IModalWindowRunner>(), host.GetService<IHelpBrowser>());
@@ -148,6 +161,58 @@ namespace Editor
         private static void RegisterDocumentTypes(IExtensionHost host, IDocumentTypeRegistry documentTypes)
         {
             documentTypes.Register(typeof(CodeDocument), model => CreateCodeDocumentViewModel(host, model), typeof(EditorDocumentView));
+            documentTypes.Register(typeof(NCCodeDocument), model => CreateNCCodeDocumentViewModel(host, model), typeof(NCCodeDocumentView));
+            documentTypes.Register(typeof(MultiStreamViewerViewModel), viewer => viewer, typeof(MultiStreamViewerDocumentView));
+            RegisterNCViewServices(host.GetService<NCSyntaxLanguage>());
+            DocumentViewBase.RegisterContextualTabGroup("NCCodeDocumentContextualTabGroup", () => new NCContextualTabGroupView());
+        }
+
+        /// <summary>
+        /// What the NC language adds to the editor's views: tool-change glyphs, sync-point
+        /// spacers that align the streams of the multi-stream viewer, connection lines and line
+        /// highlights.
+        /// </summary>
+        private static void RegisterNCViewServices(NCSyntaxLanguage language)
+        {
+            var classificationTypes = new NCClassificationTypeProvider(language.GetHighlightingStyleRegistry());
+            var registry = language.GetHighlightingStyleRegistry();
+
+            language.RegisterService(new CodeDocumentTaggerProvider<ToolChangeIndicatorTagger>(document => new ToolChangeIndicatorTagger(document)));
+            language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointIntraLineAdornmentManager>(view =>
+            {
+                // The spacer tagger of each view keeps the view's aligned-line mapper up to date.
+                new SyncPointIntraLineTagger(view);
+                return new SyncPointIntraLineAdornmentManager(view);
+            }));
+            language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointConnectionLineAdornmentManager>(
+                view => new SyncPointConnectionLineAdornmentManager(view, registry[classificationTypes.SyncPointConnectionLine])));
+            language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointMultiStreamLineHighlightAdornmentManager>(
+                view => new SyncPointMultiStreamLineHighlightAdornmentManager(view, registry[classificationTypes.SyncPointMultiStreamLineHighlight])));
+        }
+
+        private static NCCodeDocumentViewModel CreateNCCodeDocumentViewModel(IExtensionHost host, object model)
+        {
+            var viewModel = new NCCodeDocumentViewModel(
+                host.GetService<DebuggerManager>(),
+                host.GetService<IMessageBoxService>(),
+                host.GetService<IEventAggregator>(),
+                host.GetService<IntellisenseManager>(),
+                host.GetService<IDocumentWorkspaceManager>(),
+                host.GetService<IApplicationOptionsManager>(),
+                host.GetService<ISyntaxLanguageManager>(),
+                host.GetService<IFileSystemBrowser>(),
+                host.GetService<IBlockNumberingManager>(),
+                host.GetService<IModalWindowRunner>(),
+                host.GetService<NCConfigurationState>())
+            {
+                ModelObject = model,
+            };
+
+            // Each stream of the viewer is an NC file imported as the NC format imports it.
+            viewModel.MultiStreamViewer = new MultiStreamViewerService(
+                path => CreateNCCodeDocumentViewModel(host, new NCFileImporter(new NCFileFormat()).Import(path, host.GetService<IImportExportOptionProvider>())),
+                host.GetService<IDocumentWorkspaceManager>());
+            return viewModel;
         }
 
         private static CodeDocumentViewModel CreateCodeDocumentViewModel(IExtensionHost host, object model)

@@ -6,7 +6,11 @@ using System.Linq;
 using ActiproSoftware.Text.Implementation;
 using Editor.Common.SyntaxLanguages.NC;
 using Editor.Common.SyntaxLanguages.NC.Parser;
+using Editor.ImportExport;
+using Editor.NCConfiguration;
+using Editor.Services;
 using Editor.Services.BlockNumbering;
+using Editor.ViewModels.NCConfigurationManagement;
 using NcConfig = Editor.NCConfiguration.NCConfiguration;
 using DorririaExtensions.ImportExport;
 using DorririaExtensions.Infrastructure;
@@ -33,6 +37,7 @@ internal static class Program
         host.RegisterService(new CodeExpert.Shared.Debugger.IntellisenseManager());
         new EditorModule().Initialize(host);
         var options = new ImportExportOptionProvider(host);
+        host.RegisterService<IImportExportOptionProvider>(options);
 
         var nc = Import(formats, options, args[0]);
         Import(formats, options, args[1]);
@@ -65,6 +70,18 @@ internal static class Program
             Console.WriteLine($"extents {extent.FindText}: {extent.Minimum} .. {extent.Maximum}");
         }
         Console.WriteLine("sync points: " + string.Join(", ", parseData.SyncPoints.Select(r => $"{r.Text} (line {r.StartLine.Index + 1})")));
+
+        // The language manager's key for each file, and the NC configurations saved as .ncconfig.
+        var languages = host.GetService<ISyntaxLanguageManager>();
+        Console.WriteLine($"language keys: {Path.GetExtension(args[0])} {languages.GetLanguageKey(Path.GetExtension(args[0]))}, {Path.GetExtension(args[1])} {languages.GetLanguageKey(Path.GetExtension(args[1]))}");
+        var state = host.GetService<NCConfigurationState>();
+        var configurationEditor = new ConfigurationEditorViewModel(state, null);
+        configurationEditor.Copy("Lathe");
+        configurationEditor.SelectedConfiguration.CommentStart = ";";
+        configurationEditor.SelectedConfiguration.CommentEnd = "";
+        var statePath = Path.Combine(Path.GetTempPath(), new NCConfigurationStateFileFormat().DefaultFilePath);
+        formats.FindExporter(state).Export(state, statePath);
+        Console.WriteLine($"NC configurations ({string.Join(", ", state.Configurations.Select(c => c.Name))}) saved to {statePath}");
 
         Console.WriteLine("default file names:");
         foreach (var importer in formats.Importers)

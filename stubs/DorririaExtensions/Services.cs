@@ -105,6 +105,9 @@ namespace DorririaExtensions.Infrastructure.Services
 
         /// <summary>Closes the document; false when the user keeps it open.</summary>
         bool Close(IDocumentViewModel document);
+
+        /// <summary>Opens a document over the view model, in the view registered for its type.</summary>
+        void Open(object documentViewModel);
     }
 
     public interface IMessageBoxService

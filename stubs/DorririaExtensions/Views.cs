@@ -1,6 +1,8 @@
 // Stand-in for the host program's extension SDK: the base of document views, which shows the
 // document's contextual ribbon tab group while the view is loaded. Only the members the editor
 // module calls.
+using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Prism.Regions;
@@ -21,22 +23,37 @@ namespace DorririaExtensions.Infrastructure.Views
             Unloaded += (sender, e) => RemoveContextualTabGroup();
         }
 
+        private static readonly Dictionary<string, Func<FrameworkElement>> TabGroups = new Dictionary<string, Func<FrameworkElement>>();
+        private FrameworkElement tabGroup;
+
+        /// <summary>Names the content of a contextual tab group, made when a view shows it.</summary>
+        public static void RegisterContextualTabGroup(string contextualTabGroupId, Func<FrameworkElement> createTabGroup) =>
+            TabGroups[contextualTabGroupId] = createTabGroup;
+
         /// <summary>The ribbon region that shows the contextual tab groups.</summary>
         public IRegion RibbonRegion { get; }
 
         /// <summary>The id of the tab group shown with this document; none when null.</summary>
         public string ContextualTabGroupId { get; }
 
+        /// <summary>Adds the tab group over this view's data context to the ribbon region.</summary>
         protected virtual void InsertContextualTabGroup()
         {
-            if (RibbonRegion != null && ContextualTabGroupId != null)
-                RibbonRegion.Add(ContextualTabGroupId);
+            if (RibbonRegion != null && ContextualTabGroupId != null && TabGroups.TryGetValue(ContextualTabGroupId, out var create))
+            {
+                tabGroup = create();
+                tabGroup.DataContext = DataContext;
+                RibbonRegion.Add(tabGroup);
+            }
         }
 
         protected virtual void RemoveContextualTabGroup()
         {
-            if (RibbonRegion != null && ContextualTabGroupId != null)
-                RibbonRegion.Remove(ContextualTabGroupId);
+            if (RibbonRegion != null && tabGroup != null)
+            {
+                RibbonRegion.Remove(tabGroup);
+                tabGroup = null;
+            }
         }
     }
 }

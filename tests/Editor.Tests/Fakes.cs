@@ -53,5 +53,7 @@ namespace Editor.Tests
             Closed++;
             return true;
         }
+
+        public void Open(object documentViewModel) => throw new System.NotSupportedException();
     }
 }

@@ -18,6 +18,7 @@ namespace Editor.ViewModels
   using Editor.NCConfiguration;
   using Editor.Services;
   using Editor.Services.BlockNumbering;
+  using Editor.Services.MultiStreamDisplay;
   using Editor.ViewModels.GoToNavigation;
   using Editor.ViewModels.MultiStreamDisplay;
   using Editor.ViewModels.NCConfigurationManagement;
@@ -145,12 +146,12 @@ namespace Editor.ViewModels
 
       if (this.modalWindowRunner.Show<ConfigureViewerSessionView>(session))
       {
-        this.ViewerSession = session;
+        this.MultiStreamViewer?.Open(session);
       }
     }
 
-    /// <summary>The session of the multi-stream viewer last configured from this document.</summary>
-    public ConfigureViewerSessionViewModel ViewerSession { get; private set; }
+    /// <summary>Opens the multi-stream viewer; set by whoever creates the document.</summary>
+    public IMultiStreamViewerService MultiStreamViewer { get; set; }
 
     /// <summary>Moves the caret to the sync point chosen from their start offsets; none when none fits.</summary>
     private void MoveToSyncPoint(Func<IList<int?>, int?> choose, int none)

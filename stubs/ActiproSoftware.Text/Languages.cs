@@ -105,7 +105,7 @@ namespace ActiproSoftware.Text.Implementation
     /// &lt;/LanguageDefinition&gt;
     /// </code>
     /// The first state is the default one; without a ChildStates list it holds all other states. Type defaults
-    /// to Explicit, CaseSensitive to true; a scope without End ends with its line.
+    /// to Explicit, CaseSensitive to true; a scope without an End pattern ends with its line.
     /// </summary>
     public class SyntaxLanguageDefinitionSerializer
     {

@@ -103,7 +103,7 @@ namespace ActiproSoftware.Text.Lexing.Implementation
         internal int Match(string text, int offset) => Patterns.Select(p => p.Match(text, offset, PatternType, CaseSensitive)).DefaultIfEmpty(0).Max();
     }
 
-    /// <summary>How a state is entered from its parent and left; without an end group the state ends with the line.</summary>
+    /// <summary>How a state is entered from its parent and left; without an end pattern the state ends with the line.</summary>
     public class DynamicLexicalScope
     {
         public DynamicLexicalPatternGroup StartLexicalPatternGroup { get; set; }
@@ -133,7 +133,7 @@ namespace ActiproSoftware.Text.Lexing.Implementation
     /// scope end, then the longest match among its child states' scope starts and its own pattern groups
     /// (earlier wins a tie) gives the token; unmatched text forms tokens of the state's default key, split
     /// into runs of whitespace, of word characters and single other characters. Line terminators are
-    /// tokens of their own ("LineTerminator").
+    /// tokens of their own ("LineTerminator"); a state whose scope has no end pattern ends with its line.
     /// </summary>
     public class DynamicLexer : ILexer
     {
@@ -185,7 +185,7 @@ namespace ActiproSoftware.Text.Lexing.Implementation
                     tokens.Add(new Token(0, "LineTerminator", pos, pos + length));
                     pos += length;
                     runStart = pos;
-                    while (stack.Count > 1 && stack.Peek().Scope.EndLexicalPatternGroup == null)
+                    while (stack.Count > 1 && !(stack.Peek().Scope.EndLexicalPatternGroup?.Patterns.Any(p => p.Pattern.Length > 0) ?? false))
                         stack.Pop();
                     continue;
                 }

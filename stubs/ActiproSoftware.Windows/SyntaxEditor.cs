@@ -234,6 +234,7 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
             Document = new EditorDocument();
             ActiveView = new EditorView(this);
             Caret = (ICaret)ActiveView.Selection;
+            Loaded += (sender, e) => ViewOpened?.Invoke(this, new TextViewEventArgs(ActiveView));
         }
 
         public IEditorDocument Document
@@ -251,6 +252,7 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
                 document.TextChanged += OnDocumentTextChanged;
                 document.IsModifiedChanged += OnDocumentIsModifiedChanged;
                 document.ParseDataChanged += OnDocumentParseDataChanged;
+                (ActiveView as EditorView)?.SelectRange(0, 0);
                 (ActiveView as EditorView)?.OnLayoutChanged();
             }
         }

@@ -3,7 +3,6 @@
 // lines are laid out at a fixed height from the font size.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

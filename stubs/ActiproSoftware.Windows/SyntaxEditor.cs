@@ -3,7 +3,6 @@
 // lines are laid out at a fixed height from the font size.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -234,6 +233,7 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
             Document = new EditorDocument();
             ActiveView = new EditorView(this);
             Caret = (ICaret)ActiveView.Selection;
+            Loaded += (sender, e) => ViewOpened?.Invoke(this, new TextViewEventArgs(ActiveView));
         }
 
         public IEditorDocument Document
@@ -251,6 +251,7 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
                 document.TextChanged += OnDocumentTextChanged;
                 document.IsModifiedChanged += OnDocumentIsModifiedChanged;
                 document.ParseDataChanged += OnDocumentParseDataChanged;
+                (ActiveView as EditorView)?.SelectRange(0, 0);
                 (ActiveView as EditorView)?.OnLayoutChanged();
             }
         }

@@ -2,6 +2,16 @@
 // file through the formats it registered and exports the NC document again.
 using System;
 using System.IO;
+using System.Linq;
+using ActiproSoftware.Text.Implementation;
+using Editor.Common.SyntaxLanguages.NC;
+using Editor.Common.SyntaxLanguages.NC.Parser;
+using Editor.ImportExport;
+using Editor.NCConfiguration;
+using Editor.Services;
+using Editor.Services.BlockNumbering;
+using Editor.ViewModels.NCConfigurationManagement;
+using NcConfig = Editor.NCConfiguration.NCConfiguration;
 using DorririaExtensions.ImportExport;
 using DorririaExtensions.Infrastructure;
 using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
@@ -22,8 +32,12 @@ internal static class Program
         var formats = new FileFormatRegistry();
         host.RegisterService<IFileFormatRegistry>(formats);
         host.RegisterService<IApplicationOptionsManager>(new ApplicationOptionsManager());
+        host.RegisterService<Prism.Events.IEventAggregator>(new Prism.Events.EventAggregator());
+        host.RegisterService(new CodeExpert.Shared.Debugger.DebuggerManager());
+        host.RegisterService(new CodeExpert.Shared.Debugger.IntellisenseManager());
         new EditorModule().Initialize(host);
         var options = new ImportExportOptionProvider(host);
+        host.RegisterService<IImportExportOptionProvider>(options);
 
         var nc = Import(formats, options, args[0]);
         Import(formats, options, args[1]);
@@ -32,6 +46,42 @@ internal static class Program
         var exportPath = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), exporter.FileFormat.DefaultFilePath);
         exporter.Export(nc, exportPath);
         Console.WriteLine($"exported {exportPath}: {new FileInfo(exportPath).Length} bytes");
+
+        // The NC jobs on the editor's text model, with the default NC configuration.
+        var configuration = new NcConfig();
+        configuration.BlockNumbering.LineSkipPrefixes.Add("%");
+        var language = host.GetService<NCSyntaxLanguage>();
+        var text = new CodeTextDocument(nc.Text);
+        var blockNumbering = host.GetService<IBlockNumberingManager>();
+        blockNumbering.InsertBlockNumbers(text, configuration);
+        Console.WriteLine("block numbers inserted:");
+        foreach (var line in text.CurrentSnapshot.Lines.Take(4))
+        {
+            Console.WriteLine("  " + line.Text);
+        }
+        blockNumbering.RemoveBlockNumbers(text, configuration);
+        Console.WriteLine($"block numbers removed: {text.CurrentSnapshot.Lines[1].Text}");
+
+        language.ExtentAddressCharacters[text] = configuration.ExtentAddressCharacters.Split(';');
+        text.Language = language;
+        var parseData = (NCParseData)text.ParseData;
+        foreach (var extent in parseData.Extents)
+        {
+            Console.WriteLine($"extents {extent.FindText}: {extent.Minimum} .. {extent.Maximum}");
+        }
+        Console.WriteLine("sync points: " + string.Join(", ", parseData.SyncPoints.Select(r => $"{r.Text} (line {r.StartLine.Index + 1})")));
+
+        // The language manager's key for each file, and the NC configurations saved as .ncconfig.
+        var languages = host.GetService<ISyntaxLanguageManager>();
+        Console.WriteLine($"language keys: {Path.GetExtension(args[0])} {languages.GetLanguageKey(Path.GetExtension(args[0]))}, {Path.GetExtension(args[1])} {languages.GetLanguageKey(Path.GetExtension(args[1]))}");
+        var state = host.GetService<NCConfigurationState>();
+        var configurationEditor = new ConfigurationEditorViewModel(state, null);
+        configurationEditor.Copy("Lathe");
+        configurationEditor.SelectedConfiguration.CommentStart = ";";
+        configurationEditor.SelectedConfiguration.CommentEnd = "";
+        var statePath = Path.Combine(Path.GetTempPath(), new NCConfigurationStateFileFormat().DefaultFilePath);
+        formats.FindExporter(state).Export(state, statePath);
+        Console.WriteLine($"NC configurations ({string.Join(", ", state.Configurations.Select(c => c.Name))}) saved to {statePath}");
 
         Console.WriteLine("default file names:");
         foreach (var importer in formats.Importers)

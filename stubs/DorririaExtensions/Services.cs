@@ -36,23 +36,46 @@ namespace DorririaExtensions.Infrastructure.Services.ApplicationOptions
         }
     }
 
+    /// <summary>The host's options dialog: its pages, each with its options model and view.</summary>
+    public interface IApplicationOptionsPageRegistry
+    {
+        void Register(string path, Type modelType, Func<ApplicationOptionsViewModel> createViewModel, Type viewType);
+    }
+
+    public class ApplicationOptionsPageRegistry : IApplicationOptionsPageRegistry
+    {
+        public List<(string Path, Type ModelType, Func<ApplicationOptionsViewModel> CreateViewModel, Type ViewType)> Pages { get; } =
+            new List<(string, Type, Func<ApplicationOptionsViewModel>, Type)>();
+
+        public void Register(string path, Type modelType, Func<ApplicationOptionsViewModel> createViewModel, Type viewType) =>
+            Pages.Add((path, modelType, createViewModel ?? throw new ArgumentNullException(nameof(createViewModel)), viewType));
+    }
+
     /// <summary>Base of an options page; the host hands the page its options model.</summary>
-    public class ApplicationOptionsViewModel : NotifyPropertyChangedBase
+    public class ApplicationOptionsViewModel : DorririaExtensions.Infrastructure.ViewModels.ViewModelBase
     {
         public ApplicationOptionsViewModel() { }
 
-        protected ApplicationOptionsViewModel(object model) => ModelObject = model;
-
-        public object ModelObject { get; set; }
+        protected ApplicationOptionsViewModel(object model) : base(model, null) { }
     }
 }
 
 namespace DorririaExtensions.Infrastructure.Services.DocumentManagement
 {
+    using DorririaExtensions.ImportExport;
+
     public interface IDocumentContent
     {
         object Content { get; }
         void ClearIsModified();
+    }
+
+    /// <summary>Content kept in a file: its format, the exporter that saves it and when it was saved.</summary>
+    public interface IDocumentFileContent : IDocumentContent
+    {
+        IFileFormat FileFormat { get; set; }
+        IFileExporter DefaultExporter { get; set; }
+        DateTime LastSerialized { get; set; }
     }
 }
 
@@ -82,6 +105,9 @@ namespace DorririaExtensions.Infrastructure.Services
 
         /// <summary>Closes the document; false when the user keeps it open.</summary>
         bool Close(IDocumentViewModel document);
+
+        /// <summary>Opens a document over the view model, in the view registered for its type.</summary>
+        void Open(object documentViewModel);
     }
 
     public interface IMessageBoxService
@@ -93,6 +119,14 @@ namespace DorririaExtensions.Infrastructure.Services
     {
         /// <summary>Shows a window of the view type over the view model; true when accepted.</summary>
         bool Show<TView>(object viewModel);
+    }
+}
+
+namespace DorririaExtensions.Infrastructure.Services.Environment
+{
+    // The module names this namespace but calls nothing in it.
+    internal static class EnvironmentNamespace
+    {
     }
 }
 

@@ -20,6 +20,31 @@ namespace MeldeRix
             return VerifyMoveUtil.GetMove(data.VerifyOperations, position);
         }
 
+        /// <summary>
+        /// The rotary turn of the move at <paramref name="position"/>, kept in
+        /// <paramref name="cached"/> while the position stays <paramref name="previous"/>.
+        /// </summary>
+        internal static ManagedTransformationMatrix RotationMatrix(DataProvider data, SimulationPosition position,
+            ref ManagedTransformationMatrix cached, ref SimulationPosition previous)
+        {
+            if (cached == null || !Equals(position, previous))
+            {
+                VerifyMove move = CurrentMove(data, position);
+                cached = move == null ? new ManagedTransformationMatrix() : move.GetRotationMatrix();
+                previous = position;
+            }
+            return cached;
+        }
+
+        /// <summary>
+        /// The tool placement of the move at <paramref name="position"/>; null without move data.
+        /// </summary>
+        internal static ManagedTransformationMatrix ToolMatrix(DataProvider data, SimulationPosition position)
+        {
+            VerifyMove move = CurrentMove(data, position);
+            return move == null || !move.MoveData.HasValue ? null : move.GetToolMatrix();
+        }
+
         internal static void DrawAll(List<RenderableItem> transparentItems, params RenderingComponent[] components)
         {
             foreach (RenderingComponent c in components)
@@ -61,20 +86,13 @@ namespace MeldeRix
         /// </summary>
         public override ManagedTransformationMatrix GetStockTransform(string stockId)
         {
-            SimulationPosition position = m_simulation.CurrentPosition;
-            if (m_cachedRotationMatrix == null || !Equals(position, m_previousSimulationPosition))
-            {
-                VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, position);
-                m_cachedRotationMatrix = move == null ? new ManagedTransformationMatrix() : move.GetRotationMatrix();
-                m_previousSimulationPosition = position;
-            }
-            return m_cachedRotationMatrix;
+            return SimulationRenderingUtil.RotationMatrix(SimulationData, m_simulation.CurrentPosition,
+                ref m_cachedRotationMatrix, ref m_previousSimulationPosition);
         }
 
         protected override ManagedTransformationMatrix GetToolFocusTransform()
         {
-            VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, m_simulation.CurrentPosition);
-            return move == null || !move.MoveData.HasValue ? null : move.GetToolMatrix();
+            return SimulationRenderingUtil.ToolMatrix(SimulationData, m_simulation.CurrentPosition);
         }
 
         protected override ManagedTransformationMatrix GetStockFocusTransform(string stockId)
@@ -107,20 +125,13 @@ namespace MeldeRix
 
         public override ManagedTransformationMatrix GetStockTransform(string stockId)
         {
-            SimulationPosition position = m_simulation.CurrentPosition;
-            if (m_cachedRotationMatrix == null || !Equals(position, m_previousSimulationPosition))
-            {
-                VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, position);
-                m_cachedRotationMatrix = move == null ? new ManagedTransformationMatrix() : move.GetRotationMatrix();
-                m_previousSimulationPosition = position;
-            }
-            return m_cachedRotationMatrix;
+            return SimulationRenderingUtil.RotationMatrix(SimulationData, m_simulation.CurrentPosition,
+                ref m_cachedRotationMatrix, ref m_previousSimulationPosition);
         }
 
         protected override ManagedTransformationMatrix GetToolFocusTransform()
         {
-            VerifyMove move = SimulationRenderingUtil.CurrentMove(SimulationData, m_simulation.CurrentPosition);
-            return move == null || !move.MoveData.HasValue ? null : move.GetToolMatrix();
+            return SimulationRenderingUtil.ToolMatrix(SimulationData, m_simulation.CurrentPosition);
         }
 
         protected override ManagedTransformationMatrix GetStockFocusTransform(string stockId)

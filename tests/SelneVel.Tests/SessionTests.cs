@@ -161,5 +161,31 @@ namespace SelneVel.Tests
         settings.CoroPlusLicenseAddress = saved;
       }
     }
+
+    [Fact]
+    public async Task Factory_retries_while_nothing_listens_until_the_service_is_up_or_its_timeout()
+    {
+      var settings = Properties.Settings.Default;
+      string saved = settings.CoroPlusLicenseAddress;
+      try
+      {
+        int port = StandInFixture.FreePort();
+        settings.CoroPlusLicenseAddress = "http://127.0.0.1:" + port + "/Services/License";
+        var request = Task.Run(() => new LicensingClientFactory().CreateClientInstance());
+        Assert.NotSame(request, await Task.WhenAny(request, Task.Delay(TimeSpan.FromSeconds(1))));
+        using (StandInFixture.Start(port))
+        {
+          Assert.NotNull(await request);
+        }
+
+        settings.CoroPlusLicenseAddress = "http://127.0.0.1:" + StandInFixture.FreePort() + "/Services/License";
+        var e = Assert.Throws<EldatixCommunicationException>(() => new LicensingClientFactory().CreateClientInstance());
+        Assert.Equal(EldatixCommunicationErrorCode.ConnectionInitializationTimeout, e.ErrorCode);
+      }
+      finally
+      {
+        settings.CoroPlusLicenseAddress = saved;
+      }
+    }
   }
 }

@@ -37,16 +37,9 @@ namespace SelneVel.Tests
       if (!OperatingSystem.IsWindows()) File.SetUnixFileMode(browser, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
       Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
 
-      var listener = new TcpListener(IPAddress.Loopback, 0);
-      listener.Start();
-      Port = ((IPEndPoint) listener.LocalEndpoint).Port;
-      listener.Stop();
+      Port = FreePort();
 
-      server = Server.StandInServer.Build(Port, Server.StandInServer.CuttingDataPort);
-      if (!server.StartAsync().Wait(Timeout))
-      {
-        throw new TimeoutException("stand-in server did not start");
-      }
+      server = Start(Port, Server.StandInServer.CuttingDataPort);
 
       var settings = Properties.Settings.Default;
       settings.RegistrationAddress           = Address("Services/Registration");
@@ -56,6 +49,27 @@ namespace SelneVel.Tests
     }
 
     public int Port { get; private set; }
+
+    /// <summary>A loopback port where nothing listens.</summary>
+    public static int FreePort()
+    {
+      var listener = new TcpListener(IPAddress.Loopback, 0);
+      listener.Start();
+      int port = ((IPEndPoint) listener.LocalEndpoint).Port;
+      listener.Stop();
+      return port;
+    }
+
+    /// <summary>Starts the stand-in services on 127.0.0.1 on each port given.</summary>
+    public static WebApplication Start(params int[] ports)
+    {
+      var server = Server.StandInServer.Build(ports);
+      if (!server.StartAsync().Wait(Timeout))
+      {
+        throw new TimeoutException("stand-in server did not start");
+      }
+      return server;
+    }
 
     public Server.LicenseStandIn License
     {

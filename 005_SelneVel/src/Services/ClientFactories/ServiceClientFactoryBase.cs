@@ -72,7 +72,7 @@ namespace SelneVel.Services.ClientFactories
             createTime = endTime - createStartTime;
             openTime = endTime - startTime;
           }
-          catch(EndpointNotFoundException)
+          catch(CommunicationException e) when (e is EndpointNotFoundException || e.InnerException is System.Net.Http.HttpRequestException)
           {
              TimeSpan exceptionTime = (DateTime.Now - createStartTime) ;
             

@@ -22,7 +22,7 @@ namespace SelneVel.Example
   {
     static int Main(string[] args)
     {
-      if (args.Length < 3)
+      if (args.Length < 3 || (args.Length > 3 && !Enum.GetNames(typeof(CoolantStyle)).Contains(args[3], StringComparer.OrdinalIgnoreCase)))
       {
         Console.Error.WriteLine("usage: SelneVel.Example DIAMETER_MM CUTTING_SPEED_M_MIN FEED_MM_REV [DRY|INT|EXT]");
         return 2;
@@ -49,7 +49,15 @@ namespace SelneVel.Example
       };
 
       var registration = new RegistrationSession(new RegistrationClientFactory(), sessionParams);
-      registration.Register(false);
+      try
+      {
+        registration.Register(false);
+      }
+      catch (EldatixCommunicationException e)
+      {
+        Console.WriteLine("Registration: failed (" + e.Message + ")");
+        return 1;
+      }
       Console.WriteLine("Instance id: " + registration.InstanceId);
 
       using (var hub = new NotificationHub())
@@ -69,11 +77,18 @@ namespace SelneVel.Example
 
       using (var cuttingData = new CoroGuideConnectSession(sessionParams))
       {
-        DrillingOutput output = cuttingData.RetrieveData(input);
-        Console.WriteLine(output == null
-          ? "Cutting data: no answer"
-          : string.Format(CultureInfo.InvariantCulture, "Cutting data: {0}, spindle speed {1} 1/min, feed rate {2} mm/min, coolant {3}",
-                          output.CuttingResponseData.QueryResultState, output.SpindleSpeed, output.FeedRate, output.CoolantStyle));
+        try
+        {
+          DrillingOutput output = cuttingData.RetrieveData(input);
+          Console.WriteLine(output == null
+            ? "Cutting data: no answer"
+            : string.Format(CultureInfo.InvariantCulture, "Cutting data: {0}, spindle speed {1} 1/min, feed rate {2} mm/min, coolant {3}",
+                            output.CuttingResponseData.QueryResultState, output.SpindleSpeed, output.FeedRate, output.CoolantStyle));
+        }
+        catch (EldatixCommunicationException e)
+        {
+          Console.WriteLine("Cutting data: failed (" + e.Message + ")");
+        }
       }
 
       using (var assemblies = new CoroPlusConnectSession(sessionParams))

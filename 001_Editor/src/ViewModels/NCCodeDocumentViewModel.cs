@@ -5,6 +5,7 @@ namespace Editor.ViewModels
   using System.Collections.ObjectModel;
   using System.IO;
   using System.Linq;
+  using System.Text.RegularExpressions;
   using System.Windows.Input;
   using ActiproSoftware.Text;
   using CodeExpert.Shared.Debugger;
@@ -52,6 +53,9 @@ namespace Editor.ViewModels
       this.RemoveBlockNumbersCommand = new DelegateCommand(() => this.blockNumberingManager.RemoveBlockNumbers(this.SyntaxEditor.Document, this.Configuration));
       this.GoToCommand = new DelegateCommand(() => this.modalWindowRunner.Show<GoToView>(new GoToTargetViewModel(this)));
       this.FindExtentsCommand = new DelegateCommand(this.FindExtents);
+      // The results grid passes the address and value, as "X-12.5"; the search takes the caret to
+      // the next line holding them, not to a longer number such as "X-12.55".
+      this.GoToExtentCommand = new DelegateCommand<string>(extent => this.SearchFirst("^.*?" + Regex.Escape(extent) + "(?![0-9.])", extent));
       this.EditNCConfigurationsCommand = new DelegateCommand(this.EditNCConfigurations);
       this.DisplayMultiStreamCommand = new DelegateCommand(this.DisplayMultiStream);
       this.FirstSyncPointCommand = new DelegateCommand(() => this.MoveToSyncPoint(offsets => offsets.FirstOrDefault(), -1));
@@ -88,6 +92,7 @@ namespace Editor.ViewModels
     public ICommand RemoveBlockNumbersCommand { get; }
     public ICommand GoToCommand { get; }
     public ICommand FindExtentsCommand { get; }
+    public ICommand GoToExtentCommand { get; }
     public ICommand EditNCConfigurationsCommand { get; }
     public ICommand DisplayMultiStreamCommand { get; }
     public ICommand FirstSyncPointCommand { get; }

@@ -6,8 +6,9 @@ namespace Editor.Views
     public partial class FindExtentsView : UserControl
     {
         /// <summary>
-        /// The grid it loads is named in XAML and holds no columns or source there, so anything it
-        /// shows comes from outside this file.
+        /// The grid shows the NC document's find-extents results. Its columns are generated from
+        /// FindExtentsResult's properties, in the order that DataGridFindExtentsBehavior reads:
+        /// find text, minimum, maximum.
         /// </summary>
         public FindExtentsView()
         {

@@ -78,6 +78,22 @@ namespace Editor.Tests
             Assert.Single(state.Configurations);
         }
 
+        [Fact]
+        public void Configuration_editor_edits_the_line_skip_prefixes_as_text()
+        {
+            var state = new NCConfigurationState();
+            state.Configurations.Add(new NcConfig { Name = "Mill" });
+            state.Configurations.Add(new NcConfig { Name = "Lathe" });
+            var editor = new ConfigurationEditorViewModel(state, null);
+
+            editor.LineSkipPrefixes = "% ; /";
+            Assert.Equal(new[] { "%", "/" }, state.Configurations[0].BlockNumbering.LineSkipPrefixes);
+            editor.SelectedConfiguration = state.Configurations[1];
+            Assert.Equal("", editor.LineSkipPrefixes);
+            editor.SelectedConfiguration = state.Configurations[0];
+            Assert.Equal("%;/", editor.LineSkipPrefixes);
+        }
+
         private class Target : IGoToTarget
         {
             public IEditorDocument Document { get; } = new EditorDocument();

@@ -37,7 +37,25 @@ namespace Editor.ViewModels.NCConfigurationManagement
         public NcConfig SelectedConfiguration
         {
             get => this.selectedConfiguration;
-            set { this.selectedConfiguration = value; RaisePropertyChanged(); }
+            set { this.selectedConfiguration = value; RaisePropertyChanged(); RaisePropertyChanged(nameof(LineSkipPrefixes)); }
+        }
+
+        /// <summary>
+        /// The selected configuration's line-skip prefixes as the dialog's box shows them, separated
+        /// by ';'; setting it replaces the prefixes in the configuration's collection.
+        /// </summary>
+        public string LineSkipPrefixes
+        {
+            get => SelectedConfiguration == null ? null : string.Join(";", SelectedConfiguration.BlockNumbering.LineSkipPrefixes);
+            set
+            {
+                var prefixes = SelectedConfiguration.BlockNumbering.LineSkipPrefixes;
+                prefixes.Clear();
+                foreach (var prefix in (value ?? string.Empty).Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+                {
+                    prefixes.Add(prefix);
+                }
+            }
         }
 
         public ICommand NewCommand { get; }

@@ -13,5 +13,9 @@ namespace Editor.Views.MultiStreamDisplay.ConfigureViewer {
 		public ConfigureViewerSessionView() {
 			this.InitializeComponent();
 		}
+
+		private void OnOkClick(object sender, RoutedEventArgs e) {
+			DialogResult = true;
+		}
 	}
 }

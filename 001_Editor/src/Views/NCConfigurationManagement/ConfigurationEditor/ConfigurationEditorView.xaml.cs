@@ -11,5 +11,9 @@ namespace Editor.Views.NCConfigurationManagement.ConfigurationEditor {
 		public ConfigurationEditorView() {
 			this.InitializeComponent();
 		}
+
+		private void OnOkClick(object sender, RoutedEventArgs e) {
+			DialogResult = true;
+		}
 	}
 }

@@ -13,5 +13,9 @@ namespace Editor.Views.NCConfigurationManagement.ConfigurationEditor {
 			this.InitializeComponent();
 		}
 
+		private void OnOkClick(object sender, RoutedEventArgs e) {
+			DialogResult = true;
+		}
+
 	}
 }

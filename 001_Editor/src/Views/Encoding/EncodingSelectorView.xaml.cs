@@ -13,5 +13,10 @@ namespace Editor.Views.Encoding
         {
             InitializeComponent();
         }
+
+        private void OnOkClick(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

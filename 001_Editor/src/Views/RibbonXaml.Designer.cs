@@ -635,6 +635,12 @@ namespace Editor.Views {
             }
         }
         
+        public static string RibbonEditorNCFunctionsUtilitiesFindExtents_Label {
+            get {
+                return ResourceManager.GetString("RibbonEditorNCFunctionsUtilitiesFindExtents_Label", resourceCulture);
+            }
+        }
+        
         public static string RibbonEditorNCFunctionsUtilitiesEditNCConfiguration_ScreenTipDescription {
             get {
                 return ResourceManager.GetString("RibbonEditorNCFunctionsUtilitiesEditNCConfiguration_ScreenTipDescription", resourceCulture);

@@ -101,23 +101,24 @@ namespace Editor
 
         /// <summary>
         /// Creates the syntax languages and the language manager that hands them out by key; a post
-        /// file is an MP post, a .vbs file a VBScript.
+        /// file is an MP post, a .vbs file a VBScript. Each NC document applies its own
+        /// configuration to its language, so each gets its own, with the NC view services where
+        /// the host shows views.
         /// </summary>
         private static void RegisterLanguages(IExtensionHost host, IEnumerable<CodeFileFormatBase> codeFileFormats)
         {
             var languageManager = new SyntaxLanguageManager(codeFileFormats);
-            var ncLanguage = new NCSyntaxLanguage();
+            var showsViews = host.GetService<IDocumentTypeRegistry>() != null;
             var eventAggregator = host.GetService<IEventAggregator>();
             var debuggerManager = host.GetService<DebuggerManager>();
             var intellisenseManager = host.GetService<IntellisenseManager>();
 
-            languageManager.Register(() => ncLanguage, LanguageKey.NC);
+            languageManager.RegisterPerDocument(() => showsViews ? RegisterNCViewServices(new NCSyntaxLanguage()) : new NCSyntaxLanguage(), LanguageKey.NC);
             languageManager.Register(() => new PostSyntaxLanguage(eventAggregator, debuggerManager), LanguageKey.MPNET);
             languageManager.Register(() => new MPSyntaxLanguage(intellisenseManager), LanguageKey.MP, LanguageKey.Mill, LanguageKey.DorririaPost);
             languageManager.Register(() => new VBScriptSyntaxLanguage(), LanguageKey.VBScript, LanguageKey.DorririaVBScript);
 
             host.RegisterService<ISyntaxLanguageManager>(languageManager);
-            host.RegisterService(ncLanguage);
         }
 
         private static void RegisterServices(IExtensionHost host)
@@ -163,7 +164,6 @@ namespace Editor
             documentTypes.Register(typeof(CodeDocument), model => CreateCodeDocumentViewModel(host, model), typeof(EditorDocumentView));
             documentTypes.Register(typeof(NCCodeDocument), model => CreateNCCodeDocumentViewModel(host, model), typeof(NCCodeDocumentView));
             documentTypes.Register(typeof(MultiStreamViewerViewModel), viewer => viewer, typeof(MultiStreamViewerDocumentView));
-            RegisterNCViewServices(host.GetService<NCSyntaxLanguage>());
             DocumentViewBase.RegisterContextualTabGroup("NCCodeDocumentContextualTabGroup", () => new NCContextualTabGroupView());
         }
 
@@ -172,7 +172,7 @@ namespace Editor
         /// spacers that align the streams of the multi-stream viewer, connection lines and line
         /// highlights.
         /// </summary>
-        private static void RegisterNCViewServices(NCSyntaxLanguage language)
+        private static NCSyntaxLanguage RegisterNCViewServices(NCSyntaxLanguage language)
         {
             var classificationTypes = new NCClassificationTypeProvider(language.GetHighlightingStyleRegistry());
             var registry = language.GetHighlightingStyleRegistry();
@@ -188,6 +188,7 @@ namespace Editor
                 view => new SyncPointConnectionLineAdornmentManager(view, registry[classificationTypes.SyncPointConnectionLine])));
             language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointMultiStreamLineHighlightAdornmentManager>(
                 view => new SyncPointMultiStreamLineHighlightAdornmentManager(view, registry[classificationTypes.SyncPointMultiStreamLineHighlight])));
+            return language;
         }
 
         private static NCCodeDocumentViewModel CreateNCCodeDocumentViewModel(IExtensionHost host, object model)

@@ -50,7 +50,7 @@ internal static class Program
         // The NC jobs on the editor's text model, with the default NC configuration.
         var configuration = new NcConfig();
         configuration.BlockNumbering.LineSkipPrefixes.Add("%");
-        var language = host.GetService<NCSyntaxLanguage>();
+        var language = (NCSyntaxLanguage)host.GetService<ISyntaxLanguageManager>().LoadLanguage(LanguageKey.NC);
         var text = new CodeTextDocument(nc.Text);
         var blockNumbering = host.GetService<IBlockNumberingManager>();
         blockNumbering.InsertBlockNumbers(text, configuration);

@@ -32,10 +32,10 @@ namespace Editor.Tests
         {
             var languages = Host.Start().GetService<ISyntaxLanguageManager>();
 
-            var nc = languages.LoadLanguage(LanguageKey.NC);
+            var vbScript = languages.LoadLanguage(LanguageKey.VBScript);
 
-            Assert.Same(nc, languages.LoadLanguage(LanguageKey.NC));
-            Assert.Equal(LanguageKey.NC, languages.GetLanguageKey(nc));
+            Assert.Same(vbScript, languages.LoadLanguage(LanguageKey.VBScript));
+            Assert.Equal(LanguageKey.VBScript, languages.GetLanguageKey(vbScript));
             Assert.Equal(LanguageKey.None, languages.GetLanguageKey(new ActiproSoftware.Text.Implementation.SyntaxLanguage("Other")));
         }
 

@@ -4,7 +4,9 @@ using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Text.Lexing;
 using Editor.Common.SyntaxLanguages.NC;
 using Editor.Common.SyntaxLanguages.NC.Parser;
+using Editor.Models;
 using Editor.NCConfiguration;
+using Editor.Services;
 using Xunit;
 using NcConfig = Editor.NCConfiguration.NCConfiguration;
 
@@ -23,7 +25,7 @@ namespace Editor.Tests
         [Fact]
         public void Extents_are_found_outside_comments()
         {
-            var language = Host.Start().GetService<NCSyntaxLanguage>();
+            var language = (NCSyntaxLanguage)Host.Start().GetService<ISyntaxLanguageManager>().LoadLanguage(LanguageKey.NC);
 
             var extents = Parse(language, "G0 X-10.5 Y2 (X999 Z-50)\nX25.25 Z-1.\nG1 X.5", "X", "Z", "A").Extents;
 
@@ -41,6 +43,28 @@ namespace Editor.Tests
             var syncPoints = Parse(language, "M100 X1 (WAIT)\nM30\n!2 M200\n").SyncPoints;
 
             Assert.Equal(expected, string.Join(" ", syncPoints.Select(r => r.Text)));
+        }
+
+        [Fact]
+        public void Two_NC_documents_keep_the_sync_points_of_their_own_configurations()
+        {
+            var languages = Host.Start().GetService<ISyntaxLanguageManager>();
+            CodeTextDocument Open(string syncCode)
+            {
+                // As an NC document view model does: the language from the manager, then the configuration.
+                var document = new CodeTextDocument("M100 X1\n!\nM30\n") { Language = languages.LoadLanguage(LanguageKey.NC) };
+                ((NCSyntaxLanguage)document.Language).UpdateFromNCConfiguration(new NcConfig { SyncPointPattern = new CommandPattern(syncCode, false) });
+                return document;
+            }
+
+            var documents = new[] { Open("M100"), Open("!") };
+            foreach (var document in documents)
+            {
+                document.QueueParseRequest();
+            }
+
+            Assert.Equal(new[] { "M100", "!" }, documents.Select(d => string.Join(" ", ((NCParseData)d.ParseData).SyncPoints.Select(r => r.Text))));
+            Assert.All(documents, d => Assert.Equal(LanguageKey.NC, languages.GetLanguageKey(d.Language)));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace Editor.Services
     /// </summary>
     public interface ISyntaxLanguageManager
     {
-        /// <summary>The language of the key; the same instance on every call.</summary>
+        /// <summary>The language of the key; the same instance on every call, except for a key whose documents each get their own.</summary>
         ISyntaxLanguage LoadLanguage(LanguageKey key);
 
         /// <summary>The key of a language this manager loaded; None for any other.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using ActiproSoftware.Text;
 using Editor.Common.SyntaxLanguages;
 using Editor.ImportExport;
@@ -10,12 +11,15 @@ namespace Editor.Services
 {
     /// <summary>
     /// Keeps one language per key: the languages the module registers, created on first use, and
-    /// for any other key the embedded language definition of that name. File extensions map to
-    /// keys through the file formats.
+    /// for any other key the embedded language definition of that name; a key registered per
+    /// document gets a new language on each load. File extensions map to keys through the file
+    /// formats.
     /// </summary>
     internal class SyntaxLanguageManager : ISyntaxLanguageManager
     {
         private readonly Dictionary<LanguageKey, Lazy<ISyntaxLanguage>> languages = new Dictionary<LanguageKey, Lazy<ISyntaxLanguage>>();
+        private readonly Dictionary<LanguageKey, Func<ISyntaxLanguage>> documentLanguages = new Dictionary<LanguageKey, Func<ISyntaxLanguage>>();
+        private readonly ConditionalWeakTable<ISyntaxLanguage, object> documentLanguageKeys = new ConditionalWeakTable<ISyntaxLanguage, object>();
         private readonly IReadOnlyList<CodeFileFormatBase> fileFormats;
 
         public SyntaxLanguageManager(IEnumerable<CodeFileFormatBase> fileFormats)
@@ -33,8 +37,20 @@ namespace Editor.Services
             }
         }
 
+        /// <summary>Registers the language of a key whose documents each get their own, created on each load.</summary>
+        public void RegisterPerDocument(Func<ISyntaxLanguage> createLanguage, LanguageKey key)
+        {
+            this.documentLanguages[key] = createLanguage ?? throw new ArgumentNullException(nameof(createLanguage));
+        }
+
         public ISyntaxLanguage LoadLanguage(LanguageKey key)
         {
+            if (this.documentLanguages.TryGetValue(key, out var createLanguage))
+            {
+                var created = createLanguage();
+                this.documentLanguageKeys.Add(created, key);
+                return created;
+            }
             if (!this.languages.TryGetValue(key, out var language))
             {
                 this.languages[key] = language = new Lazy<ISyntaxLanguage>(SyntaxLanguageBase.LoadLanguageDefinitionFromResourceStream(key));
@@ -44,6 +60,10 @@ namespace Editor.Services
 
         public LanguageKey GetLanguageKey(ISyntaxLanguage language)
         {
+            if (language != null && this.documentLanguageKeys.TryGetValue(language, out var key))
+            {
+                return (LanguageKey)key;
+            }
             var pair = this.languages.FirstOrDefault(p => p.Value.IsValueCreated && ReferenceEquals(p.Value.Value, language));
             return pair.Value != null ? pair.Key : LanguageKey.None;
         }

@@ -178,12 +178,9 @@ namespace Editor
             var registry = language.GetHighlightingStyleRegistry();
 
             language.RegisterService(new CodeDocumentTaggerProvider<ToolChangeIndicatorTagger>(document => new ToolChangeIndicatorTagger(document)));
-            language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointIntraLineAdornmentManager>(view =>
-            {
-                // The spacer tagger of each view keeps the view's aligned-line mapper up to date.
-                new SyncPointIntraLineTagger(view);
-                return new SyncPointIntraLineAdornmentManager(view);
-            }));
+            // The spacer tagger of each view keeps the view's aligned-line mapper up to date.
+            language.RegisterService(new TextViewTaggerProvider<SyncPointIntraLineTagger>(view => new SyncPointIntraLineTagger(view)));
+            language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointIntraLineAdornmentManager>(view => new SyncPointIntraLineAdornmentManager(view)));
             language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointConnectionLineAdornmentManager>(
                 view => new SyncPointConnectionLineAdornmentManager(view, registry[classificationTypes.SyncPointConnectionLine])));
             language.RegisterService(new DelegatingAdornmentManagerFactory<SyncPointMultiStreamLineHighlightAdornmentManager>(

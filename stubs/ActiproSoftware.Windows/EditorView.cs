@@ -1,5 +1,6 @@
 // Stands in for the editor library's WPF side: the editor view, its lines, caret and selection, scroller,
-// searcher, margins, hit tests and adornment layers. Lines are laid out at a fixed height; nothing is drawn.
+// searcher, margins, hit tests, adornment layers and the view taggers of its language (the spacers of its
+// lines). Lines are laid out at a fixed height; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +12,7 @@ using ActiproSoftware.Text;
 using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Text.Searching;
 using ActiproSoftware.Text.Searching.Implementation;
+using ActiproSoftware.Text.Tagging;
 using ActiproSoftware.Text.Utility;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Adornments;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Adornments.Implementation;
@@ -23,6 +25,7 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
     {
         private readonly Dictionary<string, AdornmentLayer> adornmentLayers = new Dictionary<string, AdornmentLayer>();
         private readonly List<IAdornmentManager> adornmentManagers = new List<IAdornmentManager>();
+        private readonly List<ITagger<IIntraLineSpacerTag>> spacerTaggers = new List<ITagger<IIntraLineSpacerTag>>();
         private readonly MarginCollection margins;
         private ISyntaxLanguage managersLanguage;
         private int anchorOffset;
@@ -263,20 +266,26 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
 
         #endregion
 
-        /// <summary>Re-creates the adornment managers of a new language and raises the layout event.</summary>
+        /// <summary>Re-creates the adornment managers and spacer taggers of a new language and raises the layout event.</summary>
         internal void OnLayoutChanged()
         {
             ISyntaxLanguage language = SyntaxEditor.Document.Language;
             if (managersLanguage != language)
             {
-                foreach (var manager in adornmentManagers.OfType<IDisposable>())
-                    manager.Dispose();
+                foreach (var closing in adornmentManagers.OfType<IDisposable>().Concat(spacerTaggers.OfType<IDisposable>()))
+                    closing.Dispose();
                 adornmentManagers.Clear();
+                spacerTaggers.Clear();
                 managersLanguage = language;
                 adornmentManagers.AddRange(language.GetServices<IAdornmentManagerProvider>().Select(p => p.GetAdornmentManager(this)).Where(m => m != null));
+                spacerTaggers.AddRange(language.GetServices<ITextViewTaggerProvider>().Select(p => p.GetTagger<IIntraLineSpacerTag>(this)).Where(t => t != null));
             }
             TextAreaLayout?.Invoke(this, new TextViewTextAreaLayoutEventArgs(this));
         }
+
+        /// <summary>The space that the spacer tags of the line ask for above or below it.</summary>
+        internal double SpacerMargin(ITextSnapshotLine line, Func<IIntraLineSpacerTag, double> margin)
+            => spacerTaggers.SelectMany(t => t.GetTags(new NormalizedTextSnapshotRangeCollection(line.SnapshotRange), null)).Sum(r => margin(r.Tag));
 
         private class HitTestResult : IHitTestResult
         {
@@ -316,8 +325,8 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
         public int DisplayLineNumber => line.Index + 1;
         public bool IsLastLine => line.IsLastLine;
         public Rect Bounds => new Rect(view.TextAreaViewportBounds.Left, Top, Math.Max(0, view.TextAreaViewportBounds.Width), Height);
-        public double TopMargin => 0;
-        public double BottomMargin => 0;
+        public double TopMargin => view.SpacerMargin(line, tag => tag.TopMargin);
+        public double BottomMargin => view.SpacerMargin(line, tag => tag.BottomMargin);
         public string Text => line.Text;
         public int StartOffset => line.StartOffset;
         public TextSnapshotRange SnapshotRange => line.SnapshotRange;
@@ -399,5 +408,32 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor.Margins
             public double Width => Math.Max(width, VisualElement.MinWidth);
             public FrameworkElement VisualElement { get; } = new Border();
         }
+    }
+}
+
+namespace ActiproSoftware.Text.Tagging
+{
+    using ActiproSoftware.Windows.Controls.SyntaxEditor;
+
+    /// <summary>A language service that gives an editor view its tagger of a tag type.</summary>
+    public interface ITextViewTaggerProvider
+    {
+        ITagger<T> GetTagger<T>(ITextView view) where T : ITag;
+    }
+}
+
+namespace ActiproSoftware.Text.Tagging.Implementation
+{
+    using ActiproSoftware.Windows.Controls.SyntaxEditor;
+
+    /// <summary>Gives an editor view a tagger made by the factory, for the tag types that tagger serves.</summary>
+    public class TextViewTaggerProvider<TTagger> : TaggerProviderBase<TTagger>, ITextViewTaggerProvider where TTagger : class
+    {
+        private readonly Func<IEditorView, TTagger> factory;
+
+        public TextViewTaggerProvider(Func<IEditorView, TTagger> factory) => this.factory = factory ?? throw new ArgumentNullException(nameof(factory));
+
+        public ITagger<T> GetTagger<T>(ITextView view) where T : ITag
+            => view is IEditorView editorView && typeof(ITagger<T>).IsAssignableFrom(typeof(TTagger)) ? (ITagger<T>)factory(editorView) : null;
     }
 }

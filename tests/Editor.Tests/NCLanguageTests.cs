@@ -68,6 +68,20 @@ namespace Editor.Tests
         }
 
         [Fact]
+        public void Tool_callouts_of_a_parsed_document_follow_its_tool_callout_pattern()
+        {
+            // The tool-change tagger marks the lines of these; its tag type needs WPF to load.
+            var language = (NCSyntaxLanguage)Host.Start().GetService<ISyntaxLanguageManager>().LoadLanguage(LanguageKey.NC);
+            var document = new CodeTextDocument("T1 M06\nG0 X1\nT12 M6\n") { Language = language };
+            string ToolCallouts() => string.Join(" ", ((NCParseData)document.ParseData).ToolCallouts.Select(r => $"{r.Text}@{r.StartLine.Index}"));
+
+            Assert.Equal("T1@0 T12@2", ToolCallouts());
+            language.UpdateFromNCConfiguration(new NcConfig { ToolCalloutPattern = new CommandPattern("M06", false) });
+            document.QueueParseRequest();
+            Assert.Equal("M06@0", ToolCallouts());
+        }
+
+        [Fact]
         public void A_changed_configuration_changes_what_the_lexer_marks_as_comment()
         {
             const string text = "G1 (A) X1 ;B\nG2 (C";

@@ -55,6 +55,7 @@ namespace Editor.Common.SyntaxLanguages.NC
         }
 
         public CommandPattern SyncPointPattern => this.ncconfiguration.SyncPointPattern;
+        public CommandPattern ToolCalloutPattern => this.ncconfiguration.ToolCalloutPattern;
         public Dictionary<IParseTarget, IEnumerable<string>> ExtentAddressCharacters { get; }
         public CommandPattern CommentPattern => this.ncconfiguration.GetCommentPattern();
 

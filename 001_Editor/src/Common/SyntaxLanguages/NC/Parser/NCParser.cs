@@ -19,6 +19,7 @@ namespace Editor.Common.SyntaxLanguages.NC.Parser
         /// <summary>
         /// Builds parse data with every sync point and, when the request target has configured
         /// address characters, the extents of those axes.
+        /// Every tool callout goes in as well.
         /// </summary>
         public override IParseData Parse(IParseRequest request)
         {
@@ -29,6 +30,7 @@ namespace Editor.Common.SyntaxLanguages.NC.Parser
             }
 
             IList<TextSnapshotRange> syncPoints = ParseFromPattern(language.SyncPointPattern, request.Snapshot);
+            IList<TextSnapshotRange> toolCallouts = ParseFromPattern(language.ToolCalloutPattern, request.Snapshot);
 
             IEnumerable<FindExtentsResult> extents = Enumerable.Empty<FindExtentsResult>();
             // Without an entry for this target, the extents stay empty.
@@ -52,7 +54,7 @@ namespace Editor.Common.SyntaxLanguages.NC.Parser
                 extents = ParseExtents(addressCharacters, text);
             }
 
-            return new NCParseData(syncPoints, extents);
+            return new NCParseData(syncPoints, extents, toolCallouts);
         }
 
         private static IList<TextSnapshotRange> ParseFromPattern(NCConfiguration.CommandPattern pattern, ITextSnapshot snapshot)
@@ -131,16 +133,19 @@ namespace Editor.Common.SyntaxLanguages.NC.Parser
 
     /// <summary>
     /// Parse result with a read-only view of the sync points and a copy of the extents.
+    /// The tool callouts are a read-only view as well.
     /// </summary>
     internal class NCParseData : IParseData
     {
-        public NCParseData(IList<TextSnapshotRange> syncPoints, IEnumerable<FindExtentsResult> extents)
+        public NCParseData(IList<TextSnapshotRange> syncPoints, IEnumerable<FindExtentsResult> extents, IList<TextSnapshotRange> toolCallouts)
         {
             SyncPoints = new System.Collections.ObjectModel.ReadOnlyCollection<TextSnapshotRange>(syncPoints);
             Extents = new List<FindExtentsResult>(extents);
+            ToolCallouts = new System.Collections.ObjectModel.ReadOnlyCollection<TextSnapshotRange>(toolCallouts);
         }
 
         public IReadOnlyList<TextSnapshotRange> SyncPoints { get; }
+        public IReadOnlyList<TextSnapshotRange> ToolCallouts { get; }
         public List<FindExtentsResult> Extents { get; }
     }
 }

@@ -73,6 +73,24 @@ namespace Editor.Tests
             Assert.False(document.IsModified);
         }
 
+        [Theory]
+        [InlineData("G01 X1. (Größe)\nM30\n", false)]
+        [InlineData("", false)]
+        [InlineData("M30\n", true)]
+        public void NC_file_exports_back_byte_identical_with_a_mark_only_when_it_had_one(string text, bool mark)
+        {
+            var host = Host.Start();
+            var dir = Directory.CreateTempSubdirectory().FullName;
+            var source = Path.Combine(dir, "part.nc");
+            var target = Path.Combine(dir, "copy.nc");
+            File.WriteAllBytes(source, new UTF8Encoding(mark).GetPreamble().Concat(Encoding.UTF8.GetBytes(text)).ToArray());
+
+            var document = (CodeDocument)host.Formats().FindImporter(source).Import(source, new ImportExportOptionProvider(host));
+            Assert.True(host.Formats().FindExporter(document).Export(document, target));
+
+            Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(target));
+        }
+
         [Fact]
         public void NCConfig_state_round_trips_as_indented_utf8_without_bom()
         {

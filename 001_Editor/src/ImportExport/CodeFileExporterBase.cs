@@ -56,7 +56,7 @@ namespace Editor.ImportExport
                 throw new ArgumentNullException("outputStream");
             }
 
-            // The writer emits the encoding's preamble, so a reader can tell the encoding again.
+            // The writer emits the encoding's preamble, which is empty for a file read without one.
             using (var writer = new StreamWriter(outputStream, codeDocument.Encoding, 1024, true))
             {
                 writer.Write(codeDocument.Text);

@@ -102,13 +102,18 @@ namespace Editor.ImportExport
         }
 
         /// <summary>
-        /// By default the whole stream is decoded with the option encoding, and that same encoding
-        /// is recorded on the document.
+        /// By default the whole stream is decoded with the option encoding, and the encoding it was
+        /// read with is recorded on the document: with a byte-order mark only when the file has one.
         /// </summary>
         protected virtual void SetTextAndEncoding(CodeDocument codeDocument, Stream inputStream, Encoding defaultEncoding)
         {
-            codeDocument.Text = ReadStreamToEnd(inputStream, defaultEncoding);
-            codeDocument.Encoding = defaultEncoding;
+            // UTF-8 is read without a mark of its own; a mark the file starts with sets the reader's
+            // encoding, so the file is written back as it was read.
+            using (var textReader = new StreamReader(inputStream, defaultEncoding.CodePage == Encoding.UTF8.CodePage ? new UTF8Encoding(false) : defaultEncoding))
+            {
+                codeDocument.Text = textReader.ReadToEnd();
+                codeDocument.Encoding = textReader.CurrentEncoding;
+            }
         }
     }
 }

@@ -43,9 +43,16 @@ internal static class Program
         Import(formats, options, args[1]);
 
         var exporter = formats.FindExporter(nc);
-        var exportPath = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), exporter.FileFormat.DefaultFilePath);
-        exporter.Export(nc, exportPath);
-        Console.WriteLine($"exported {exportPath}: {new FileInfo(exportPath).Length} bytes");
+        if (exporter == null)
+        {
+            Console.WriteLine($"{Path.GetFileName(args[0])}: not exported, its format has no exporter");
+        }
+        else
+        {
+            var exportPath = args.Length > 2 ? args[2] : Path.Combine(Path.GetTempPath(), exporter.FileFormat.DefaultFilePath);
+            exporter.Export(nc, exportPath);
+            Console.WriteLine($"exported {exportPath}: {new FileInfo(exportPath).Length} bytes");
+        }
 
         // The NC jobs on the editor's text model, with the default NC configuration.
         var configuration = new NcConfig();
@@ -60,7 +67,7 @@ internal static class Program
             Console.WriteLine("  " + line.Text);
         }
         blockNumbering.RemoveBlockNumbers(text, configuration);
-        Console.WriteLine($"block numbers removed: {text.CurrentSnapshot.Lines[1].Text}");
+        Console.WriteLine($"block numbers removed: {text.CurrentSnapshot.Lines[Math.Min(1, text.CurrentSnapshot.Lines.Count - 1)].Text}");
 
         language.ExtentAddressCharacters[text] = configuration.ExtentAddressCharacters.Split(';');
         text.Language = language;
@@ -95,7 +102,7 @@ internal static class Program
     {
         var importer = formats.FindImporter(path);
         var document = (CodeDocument)importer.Import(path, options);
-        var lines = document.Text.Split('\n').Length - (document.Text.EndsWith("\n") ? 1 : 0);
+        var lines = document.Text.Split('\n').Length - (document.Text.Length == 0 || document.Text.EndsWith("\n") ? 1 : 0);
         Console.WriteLine($"{Path.GetFileName(path)}: {importer.FileFormat.Name}, language {document.LanguageKey}, encoding {document.Encoding.WebName}, {lines} lines");
         return document;
     }

@@ -48,25 +48,25 @@ namespace MeldeRix
         /// an arc is split into chords no farther than <paramref name="arcTolerance"/> from it.
         /// None when either move has no motion data.
         /// </summary>
-        public static Optional<IEnumerable<Vectorf>> GetPolyline(VerifyMove fromMove, VerifyMove toMove, bool isUpperWireHolder, float arcTolerance)
+        public static Optional<IEnumerable<Vectorf>> GetPolyline(VerifyMove fromMove, VerifyMove toMove, bool isLowerWireHolder, float arcTolerance)
         {
             if (!fromMove.MoveData.HasValue || !toMove.MoveData.HasValue)
             {
                 return Optional.None<IEnumerable<Vectorf>>();
             }
-            var points = new List<Vectorf> { fromMove.GetPosition(isUpperWireHolder) };
+            var points = new List<Vectorf> { fromMove.GetPosition(!isLowerWireHolder) };
             if (toMove.MoveData.Value.ArcData.HasValue && arcTolerance > 0)
             {
                 var interpolator = new VerifyMoveInterpolator(fromMove, toMove);
                 int steps = interpolator.GetNumArcSegments(arcTolerance);
                 foreach (VerifyMove m in interpolator.GetInterpolatedMoves(steps))
                 {
-                    points.Add(m.GetPosition(isUpperWireHolder));
+                    points.Add(m.GetPosition(!isLowerWireHolder));
                 }
             }
             else
             {
-                points.Add(toMove.GetPosition(isUpperWireHolder));
+                points.Add(toMove.GetPosition(!isLowerWireHolder));
             }
             return Optional.Some<IEnumerable<Vectorf>>(points);
         }
@@ -74,17 +74,17 @@ namespace MeldeRix
         /// <summary>
         /// The end position of <paramref name="toMove"/>; None without motion data.
         /// </summary>
-        public static Optional<Vectorf> GetPosition(VerifyMove fromMove, VerifyMove toMove, bool isUpperWireHolder, float arcTolerance)
+        public static Optional<Vectorf> GetPosition(VerifyMove fromMove, VerifyMove toMove, bool isLowerWireHolder, float arcTolerance)
         {
-            return toMove.MoveData.HasValue ? Optional.Some(toMove.GetPosition(isUpperWireHolder)) : Optional.None<Vectorf>();
+            return toMove.MoveData.HasValue ? Optional.Some(toMove.GetPosition(!isLowerWireHolder)) : Optional.None<Vectorf>();
         }
 
         /// <summary>
         /// The tool orientation at the end of <paramref name="toMove"/>; None without motion data.
         /// </summary>
-        public static Optional<Vectorf> GetOrientation(VerifyMove fromMove, VerifyMove toMove, bool isUpperWireHolder, float arcTolerance)
+        public static Optional<Vectorf> GetOrientation(VerifyMove fromMove, VerifyMove toMove, bool isLowerWireHolder, float arcTolerance)
         {
-            return toMove.MoveData.HasValue ? Optional.Some(GetOrientation(toMove, isUpperWireHolder)) : Optional.None<Vectorf>();
+            return toMove.MoveData.HasValue ? Optional.Some(GetOrientation(toMove, !isLowerWireHolder)) : Optional.None<Vectorf>();
         }
     }
 }

@@ -127,6 +127,26 @@ namespace MeldeRix.Tests
                 Assert.Equal(50.0, op.TotalLength);
             }
         }
+
+        [Fact]
+        public void EachRotaryAxisCountsItsOwnTurn()
+        {
+            using (var data = new DataProvider())
+            {
+                var op = new MachineOperation { OperationInfo = new OperationInfo(1, "Op") };
+                data.MachineOperations.AddOperation(op);
+                foreach (double[] v in new[] { new double[] { 0, 0, 0, 0, 0 }, new double[] { 6, 8, 0, 0, 0 }, new double[] { 6, 8, 0, 30, 30 }, new double[] { 6, 8, 0, 40, 20 } })
+                {
+                    var axes = new List<AxisValue> { new AxisValue("X", v[0]), new AxisValue("Y", v[1]), new AxisValue("Z", v[2]), new AxisValue("A", v[3]), new AxisValue("C", v[4]) };
+                    op.AddMove(new MachineMove(new MoveInfo(1, 1), new List<MachineMoveSegment> { new MachineMoveSegment(axes) }, 0));
+                }
+                op.Complete();
+                data.MachineOperations.Complete();
+                Assert.True(data.LengthCalculator.Walking.Wait(5000));
+                Assert.Equal(new[] { 0.0, 10.0, 60.0, 20.0 }, Enumerable.Range(0, 4).Select(i => op.GetLength(i)));
+                Assert.Equal(90.0, op.TotalLength);
+            }
+        }
     }
 
     public class StopConditionTests

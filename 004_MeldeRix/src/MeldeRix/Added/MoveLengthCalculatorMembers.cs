@@ -8,11 +8,12 @@ namespace MeldeRix
     /// <summary>
     /// The per-move part of the move length calculator: a move's length is the distance its tool
     /// tip travels, taken from the linear axes X, Y and Z of each segment; where the tip does not
-    /// move, the turn of the rotary axes A, B and C in degrees counts instead.
+    /// move, the turns of the rotary axes A, B and C in degrees count instead.
     /// </summary>
     public partial class MoveLengthCalculator
     {
         const int TipKey = 0;
+        static readonly string[] RotaryAxes = { "A", "B", "C" };
 
         /// <summary>
         /// Starts computing the lengths of the moves of <paramref name="operations"/> as they
@@ -43,9 +44,9 @@ namespace MeldeRix
                 var current = new RelevantMovementValues
                 {
                     TipPosition = new Point3d<float>(AxisOf(segment, "X"), AxisOf(segment, "Y"), AxisOf(segment, "Z")),
-                    Angle = RotaryAngleOf(segment),
                     MovementValuesComputed = true,
                 };
+                double turn = TurnOfRotaryAxes(segment);
                 RelevantMovementValues previous;
                 if (m_relevantAxisValues.TryGetValue(TipKey, out previous) && previous.MovementValuesComputed
                     && !(IsTheFirstAxisChangeInCurrentOperation(moveIdx, segIdx) && previous.ToolName == null && opIdx > 0 && m_iofFlavour))
@@ -54,10 +55,7 @@ namespace MeldeRix
                     float dy = current.TipPosition.Y - previous.TipPosition.Y;
                     float dz = current.TipPosition.Z - previous.TipPosition.Z;
                     current.LengthUsingTipPosition = System.Math.Sqrt(dx * dx + dy * dy + dz * dz);
-                    if (current.Angle.HasValue && previous.Angle.HasValue)
-                    {
-                        current.LengthUsingAngle = System.Math.Abs(current.Angle.Value - previous.Angle.Value);
-                    }
+                    current.LengthUsingAngle = turn;
                     moveLength += current.LengthUsingTipPosition > 0.0 ? current.LengthUsingTipPosition : current.LengthUsingAngle;
                 }
                 current.ToolName = operation.OperationInfo == null ? string.Empty : operation.OperationInfo.Name ?? string.Empty;
@@ -80,19 +78,27 @@ namespace MeldeRix
             return 0f;
         }
 
-        static Util.Optional<float> RotaryAngleOf(MachineMoveSegment segment)
+        /// <summary>
+        /// The turn in degrees of the rotary axes A, B and C since their values before, each axis
+        /// counting its own change; each axis keeps its value under its own key after the tip's.
+        /// </summary>
+        double TurnOfRotaryAxes(MachineMoveSegment segment)
         {
-            float sum = 0f;
-            bool any = false;
+            double turn = 0.0;
             foreach (AxisValue v in segment.AxisValues)
             {
-                if (v.Name == "A" || v.Name == "B" || v.Name == "C")
+                int key = Array.IndexOf(RotaryAxes, v.Name) + 1;
+                if (key > TipKey)
                 {
-                    sum += (float)v.Value;
-                    any = true;
+                    RelevantMovementValues previous;
+                    if (m_relevantAxisValues.TryGetValue(key, out previous))
+                    {
+                        turn += System.Math.Abs(v.Value - previous.Angle.Value);
+                    }
+                    m_relevantAxisValues[key] = new RelevantMovementValues { Angle = Util.Optional.Some((float)v.Value), MovementValuesComputed = true };
                 }
             }
-            return any ? Util.Optional.Some(sum) : Util.Optional.None<float>();
+            return turn;
         }
     }
 }

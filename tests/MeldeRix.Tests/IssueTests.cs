@@ -24,3 +24,22 @@ namespace MeldeRix.Tests
         }
     }
 }
+
+namespace MeldeRix.Tests
+{
+    public class MachineSimulationTests
+    {
+        [Fact]
+        public void MachineSimulationHasTheAddedStock()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Meshf.FromVertices(new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 }));
+                var simulation = new MachineSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
+                simulation.Initialize();
+                Assert.Equal("LEFT_STOCK", Assert.IsAssignableFrom<IOFStock>(Assert.Single(simulation.Stocks).Value).Name);
+            }
+        }
+    }
+}

@@ -175,7 +175,12 @@ namespace MeldeRix
         {
             m_moveBuffer.Clear();
             m_cachedBoundingBoxes.Clear();
-            return new List<Stock>();
+            var stocks = new List<Stock>();
+            foreach (KeyValuePair<LatheComponents, KinematicTree.StockInfo> stock in SimulationData.Kinematics.Stocks)
+            {
+                stocks.Add(new IOFStock((int)stock.Key, this, stock.Key.ToString(), stock.Value.Mesh));
+            }
+            return stocks;
         }
 
         protected override void InternalResetSimulation()

@@ -302,13 +302,37 @@ namespace MeldeRix.Tests
                     collided.Add(r.Value.IsInCollision);
                 }
                 Assert.Equal(new[] { new Vectorf(0, 0, 10), new Vectorf(0, 0, 0), new Vectorf(5, 0, 0) }, tips);
-                Assert.Equal(new[] { false, true, false }, collided);
-                Assert.Equal((1, 1), Intervals(sim.CollisionReport));
+                Assert.Equal(new[] { false, true, true }, collided);
+                Assert.Equal((1, 2), Intervals(sim.CollisionReport));
                 Assert.Equal(2, sim.CurrentPosition.Index);
 
                 sim.Reset();
                 Assert.Null(sim.CurrentPosition);
                 Assert.Equal(0, sim.CollisionReport.Count);
+            }
+        }
+
+        [Fact]
+        public void FixtureCrossedInTheMiddleOfALineOrAnArcIsFound()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.Settings.Instance.Tolerances.ArcInterpolationTolerance = 0.01f;
+                data.VerifyOperations = Moves.List(new[]
+                {
+                    Moves.Linear(-10, 0, 0), Moves.Linear(10, 0, 0), Moves.Linear(10, -10, 0), Moves.Arc(-10, -10, new Vectorf(0, -10, 0), 180),
+                });
+                data.Kinematics.AddFixture(LatheComponents.LEFT_CHUCK, Cube(1));
+                var sim = new CollisionCheckingSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null) { CollisionCheckingEnabled = true };
+                sim.Initialize();
+                var collided = new List<bool>();
+                Optional<SimulationStepResult> r;
+                while ((r = sim.Step(0)).HasValue)
+                {
+                    collided.Add(r.Value.IsInCollision);
+                }
+                Assert.Equal(new[] { false, true, false, true }, collided);
             }
         }
 

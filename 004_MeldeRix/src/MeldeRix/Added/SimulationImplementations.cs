@@ -6,7 +6,8 @@ namespace MeldeRix
 {
     /// <summary>
     /// Steps through the verification moves and checks the tool against the fixtures: a tool
-    /// tip that enters the box of a fixture is reported as a collision of the tool with it.
+    /// tip whose path from the previous tip crosses the box of a fixture is reported as a
+    /// collision of the tool with it.
     /// </summary>
     public partial class CollisionCheckingSimulation
     {
@@ -63,7 +64,7 @@ namespace MeldeRix
             m_stepNumber++;
             if (m_collisionCheckingEnabled && toolTipPos.HasValue)
             {
-                CheckToolAgainstFixtures(nextPos, toolTipPos.Value);
+                CheckToolAgainstFixtures(nextPos, currentPos, previousToolTipPos, toolTipPos.Value);
             }
             m_curCollisionCheckedSimulationPosition = nextPos;
         }
@@ -119,8 +120,60 @@ namespace MeldeRix
                 : Optional.None<Vectorf>();
         }
 
-        private void CheckToolAgainstFixtures(SimulationPosition position, Vectorf tip)
+        /// <summary>
+        /// The tool tip's path to the move at <paramref name="position"/>: from the previous tip
+        /// through the interpolated points of an arc, else straight to the tip.
+        /// </summary>
+        private List<Vectorf> Path(SimulationPosition position, SimulationPosition previous, Optional<Vectorf> previousTip, Vectorf tip)
         {
+            var path = new List<Vectorf> { previousTip.HasValue ? previousTip.Value : tip };
+            VerifyOperation op = SimulationData.VerifyOperations[position.OperationIndex];
+            VerifyMove move = op[position.MoveIndex];
+            float arcTolerance = SimulationParameters.GetArcInterpolationTolerance();
+            if (previousTip.HasValue && move.MoveData.Value.ArcData.HasValue && arcTolerance > 0)
+            {
+                var interpolator = new VerifyMoveInterpolator(SimulationData.VerifyOperations[previous.OperationIndex][previous.MoveIndex], move);
+                foreach (VerifyMove m in interpolator.GetInterpolatedMoves(interpolator.GetNumArcSegments(arcTolerance)))
+                {
+                    path.Add(ToolpathGeometry.GetPosition(m, op.OperationInfo, false));
+                }
+            }
+            else
+            {
+                path.Add(tip);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Whether the segment from <paramref name="a"/> to <paramref name="b"/> passes through the box.
+        /// </summary>
+        private static bool Crosses(Vectorf a, Vectorf b, BoundingBoxf box)
+        {
+            float[] from = { a.X, a.Y, a.Z }, to = { b.X, b.Y, b.Z };
+            float[] low = { box.LowerLeft.X, box.LowerLeft.Y, box.LowerLeft.Z }, high = { box.UpperRight.X, box.UpperRight.Y, box.UpperRight.Z };
+            float enter = 0f, leave = 1f;
+            for (int i = 0; i < 3; i++)
+            {
+                float d = to[i] - from[i];
+                if (d == 0f)
+                {
+                    if (from[i] < low[i] || from[i] > high[i])
+                    {
+                        return false;
+                    }
+                    continue;
+                }
+                float t0 = (low[i] - from[i]) / d, t1 = (high[i] - from[i]) / d;
+                enter = System.Math.Max(enter, System.Math.Min(t0, t1));
+                leave = System.Math.Min(leave, System.Math.Max(t0, t1));
+            }
+            return enter <= leave;
+        }
+
+        private void CheckToolAgainstFixtures(SimulationPosition position, SimulationPosition previous, Optional<Vectorf> previousTip, Vectorf tip)
+        {
+            List<Vectorf> path = Path(position, previous, previousTip, tip);
             foreach (KeyValuePair<LatheComponents, Meshf> fixture in SimulationData.Kinematics.Fixtures)
             {
                 BoundingBoxf box = fixture.Value == null ? null : fixture.Value.GetBoundingBox();
@@ -128,10 +181,13 @@ namespace MeldeRix
                 {
                     continue;
                 }
-                if (tip.X >= box.LowerLeft.X && tip.X <= box.UpperRight.X && tip.Y >= box.LowerLeft.Y && tip.Y <= box.UpperRight.Y
-                    && tip.Z >= box.LowerLeft.Z && tip.Z <= box.UpperRight.Z && m_reportCollisions)
+                for (int i = 1; i < path.Count; i++)
                 {
-                    ReportCollision(position.Index, MachinePart.Tool, MachinePart.Fixture);
+                    if (Crosses(path[i - 1], path[i], box) && m_reportCollisions)
+                    {
+                        ReportCollision(position.Index, MachinePart.Tool, MachinePart.Fixture);
+                        break;
+                    }
                 }
             }
         }

@@ -43,3 +43,20 @@ namespace MeldeRix.Tests
         }
     }
 }
+
+namespace MeldeRix.Tests
+{
+    public class VerificationTests
+    {
+        [Fact]
+        public void GougeAndExcessLabelsFollowThePrecision()
+        {
+            using (var verification = new WelrivikVerification(LatheComponents.LEFT_STOCK) { Precision = 0.01f })
+            {
+                verification.MakeGougeExcessLabels(true);
+                Assert.Equal((-0.01f, 0.01f), (verification.GougeThreshold, verification.ExcessThreshold));
+                Assert.True(verification.myLabelHandler.ShowGougeLabels && verification.myLabelHandler.ShowExcessLabels);
+            }
+        }
+    }
+}

@@ -55,6 +55,8 @@ namespace MeldeRix
             m_progress = new VerifierProgress();
             stockIsVisible = true;
             toolIsVisible = true;
+            myLabelHandler = new SimStreamLabelHandler(this);
+            myAbstractRenderer = new SimStreamAbstractRenderer(this);
         }
     }
 }

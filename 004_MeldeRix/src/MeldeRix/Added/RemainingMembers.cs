@@ -153,6 +153,21 @@ namespace MeldeRix
 
     public partial class SimStreamAbstractRenderer
     {
+        /// <summary>
+        /// A renderer of the triangulation of <paramref name="verifier"/>, with its section plane
+        /// renderer; it draws again when the verifier asks for a redraw.
+        /// </summary>
+        public SimStreamAbstractRenderer(WelrivikVerification verifier)
+        {
+            this.verifier = verifier;
+            glDataByGroupsForTriangles = new Dictionary<int, GlData>();
+            glDataByGroupsForLines = new Dictionary<int, GlData>();
+            triangulationInfo = new TriangulationInfo();
+            m_sectionPlaneRenderer = new SectionPlaneRenderer();
+            m_sectionPlaneRenderer.OnDraw += OnSectionPlaneDraw;
+            verifier.RedrawNeeded += verifier_RedrawNeeded;
+        }
+
         /// <summary>Whether the verifier's triangulation is drawn by this renderer.</summary>
         public bool AbstractRendering
         {
@@ -269,6 +284,11 @@ namespace MeldeRix
 
     public partial class SimStreamLabelHandler
     {
+        public SimStreamLabelHandler(WelrivikVerification verifier)
+        {
+            m_verifier = verifier;
+        }
+
         private bool m_showGougeLabels;
         private bool m_showExcessLabels;
 

@@ -469,6 +469,8 @@ namespace MeldeRix
       this.machineRenderAdapterMap = new Dictionary<ISimulation, IMachineDisplayAttributes>();
       this.cleanOnNextDraw = new ConcurrentBag<SimulationRendering>();
       this.m_tpCreatorProvider = new ToolpathCreatorProvider(dataProvider);
+      this.m_paramAdapter = new SimulationSettingsParameterAdapter(dataProvider.Settings);
+      this.m_options = new RenderingOptions();
     }
 
     #endregion

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using MeldeRix.Util;
 
 namespace MeldeRix
 {
     /// <summary>
-    /// What the simulation renderings share: the placement of the current move.
+    /// What the simulation renderings share: the placement of the current move and the
+    /// backplotter of the verification moves.
     /// </summary>
     internal static class SimulationRenderingUtil
     {
@@ -45,6 +47,22 @@ namespace MeldeRix
             return move == null || !move.MoveData.HasValue ? null : move.GetToolMatrix();
         }
 
+        /// <summary>
+        /// A backplotter of the verification moves that draws through the verification toolpath
+        /// creators: the tool's for the toolpath, the wire creator's for the upper wire holder.
+        /// </summary>
+        internal static BackPlotter Backplotter(Rendering mainRender, ToolpathCreatorProvider tpCreatorProvider)
+        {
+            VerifyOperationToolpathCreator creator = tpCreatorProvider.GetVerifyTPCreator();
+            VerifyOperationToolpathCreator wireCreator = tpCreatorProvider.GetVerifyWireTPCreator();
+            return new BackPlotter(mainRender.dataProvider.VerifyOperations, mainRender.dataProvider.Settings, mainRender.m_paramAdapter,
+                mainRender.pickingIdTable, mainRender.broadcaster, Optional.None<ArmOrTurretAxisGroup>())
+            {
+                LineCreator = creator, PointCreator = creator, VectorCreator = creator, QuickVerifyCreator = creator,
+                UpperWireHolderLineCreator = wireCreator, UpperWireHolderPointCreator = wireCreator, WireVectorCreator = wireCreator,
+            };
+        }
+
         internal static void DrawAll(List<RenderableItem> transparentItems, params RenderingComponent[] components)
         {
             foreach (RenderingComponent c in components)
@@ -69,6 +87,8 @@ namespace MeldeRix
             m_toolComponent = new ToolRendering(SimulationData, SimulationParameters, mainRender);
             m_fixtureComponent = new StockRelatedObjectRendering(SimulationData, SimulationParameters, mainRender);
             m_wireframeComponent = new WireframeRendering(SimulationData, SimulationParameters, mainRender, false);
+            m_backplotter = SimulationRenderingUtil.Backplotter(mainRender, tpCreatorProvider);
+            m_toolpathComponent = new ToolpathRendering(SimulationData, SimulationParameters, mainRender, m_backplotter, false);
         }
 
         internal override void Draw(List<RenderableItem> transparentItems)
@@ -115,6 +135,9 @@ namespace MeldeRix
             m_fixtureComponent = new StockRelatedObjectRendering(SimulationData, SimulationParameters, mainRender);
             m_sectionPlaneComponent = new SectionPlaneRendering(SimulationData, simulation, SimulationParameters, mainRender);
             m_wireframeComponent = new WireframeRendering(SimulationData, SimulationParameters, mainRender, true);
+            m_backplotter = SimulationRenderingUtil.Backplotter(mainRender, tpCreatorProvider);
+            m_toolpathComponent = new ToolpathRendering(SimulationData, SimulationParameters, mainRender, m_backplotter, false);
+            m_stockCompareRendering = new StockCompareStlMeshRendering(SimulationData, SimulationParameters, mainRender, simulation.Verifier);
         }
 
         internal override void Draw(List<RenderableItem> transparentItems)

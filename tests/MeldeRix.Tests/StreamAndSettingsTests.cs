@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using MeldeRix;
@@ -119,13 +120,16 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
-        public void MachineDefinitionIsPackedWithItsReferencedFiles()
+        public void MachineDefinitionIsPackedWithEachOfItsReferencedFiles()
         {
             string dir = Path.Combine(Path.GetTempPath(), "mdf-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "parts"));
-            File.WriteAllText(Path.Combine(dir, "parts", "head.stl"), "solid head");
+            foreach (string part in new[] { "a", "b" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, part));
+                File.WriteAllText(Path.Combine(dir, part, "part.stl"), "solid " + part);
+            }
             string main = Path.Combine(dir, "mill" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(main, "<machine><part file=\"parts/head.stl\"/></machine>");
+            File.WriteAllText(main, "<machine><part file=\"a/part.stl\"/><part file=\"b/part.stl\"/></machine>");
 
 #pragma warning disable SYSLIB0011
             var formatter = new BinaryFormatter();
@@ -137,8 +141,8 @@ namespace MeldeRix.Tests
 
             string folder = Path.GetDirectoryName(restored.MainFilePath);
             Assert.NotEqual(dir, folder);
-            Assert.Equal("solid head", File.ReadAllText(Path.Combine(folder, "head.stl")));
-            Assert.Contains("file=\"head.stl\"", File.ReadAllText(restored.MainFilePath));
+            var references = System.Xml.Linq.XDocument.Load(restored.MainFilePath).Descendants("part").Select(p => (string)p.Attribute("file")).ToList();
+            Assert.Equal(new[] { "solid a", "solid b" }, references.Select(f => File.ReadAllText(Path.Combine(folder, f))));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace MeldeRix
 {
@@ -42,12 +41,13 @@ namespace MeldeRix
     public sealed partial class MachineDefinitionFile
     {
         /// <summary>
-        /// The name under which a referenced file is written into the flat folder: its file name
-        /// without folders.
+        /// The name under which a referenced file is written into the flat folder: its path with
+        /// the escape character, the folder separators and the drive colon escaped as in a URI
+        /// ("parts/head.stl" gives "parts%2Fhead.stl"), so that different paths keep different names.
         /// </summary>
         private static string GetFlatPath(string fileName)
         {
-            return Path.GetFileName(fileName.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar));
+            return fileName.Replace("%", "%25").Replace('\\', '/').Replace("/", "%2F").Replace(":", "%3A");
         }
     }
 

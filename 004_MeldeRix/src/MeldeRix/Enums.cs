@@ -1,4 +1,4 @@
-// Enumerations that the simulation classes name and that the first commit does not hold.
+// Enumerations that the simulation classes name.
 // Members are the ones the classes use.
 using System;
 

@@ -1,4 +1,4 @@
-// The first commit's files import these namespaces, which hold no type of their own in this part;
+// The simulation classes import these namespaces, which hold no type of their own in this part;
 // each needs one declaration to exist.
 
 namespace MeldeRix.Math

@@ -346,6 +346,19 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
+        public void MachineSimulationHasTheAddedStock()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Cube(3));
+                var simulation = new MachineSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
+                simulation.Initialize();
+                Assert.Equal("LEFT_STOCK", Assert.IsAssignableFrom<IOFStock>(Assert.Single(simulation.Stocks).Value).Name);
+            }
+        }
+
+        [Fact]
         public void PickingColoursIdentifyTheirObjects()
         {
             var table = new MeldeRix.Graphics.OpenGL.PickingColorTable();
@@ -377,6 +390,20 @@ namespace MeldeRix.Tests
             Vectorf turned = ToolpathGeometry.GetPosition(move, new OperationInfo(1, "Rotary"), false);
             Assert.Equal(0f, turned.X, 4);
             Assert.Equal(-10f, turned.Y, 4);
+        }
+
+        [Fact]
+        public void VerifyCreatorGivesTheToolPointsAndLines()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.VerifyOperations = Moves.List(new[] { Moves.Linear(10, 0, 20), Moves.Linear(10, 0, 5), Moves.Linear(0, 0, 5), Moves.Linear(0, 0, 20) });
+                VerifyOperationToolpathCreator creator = new ToolpathCreatorProvider(data).GetVerifyTPCreator();
+                Assert.Equal(new[] { new Vectorf(10, 0, 20), new Vectorf(10, 0, 5), new Vectorf(0, 0, 5), new Vectorf(0, 0, 20) },
+                    creator.GetPointsAsync(0, 0, 3).Result.Select(p => p.Value));
+                Assert.Equal(new[] { new Vectorf(10, 0, 20), new Vectorf(10, 0, 5) }, creator.GetPolylinesAsync(0, 0, 1).Result.Single().Value);
+            }
         }
 
         [Theory]

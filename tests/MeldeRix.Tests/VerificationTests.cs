@@ -1,48 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using MeldeRix;
 using MeldeRix.Util;
 using Xunit;
-
-namespace MeldeRix.Tests
-{
-    public class ToolpathCreatorTests
-    {
-        [Fact]
-        public void VerifyCreatorGivesTheToolPointsAndLines()
-        {
-            using (var data = new DataProvider())
-            {
-                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
-                data.VerifyOperations = Moves.List(new[] { Moves.Linear(10, 0, 20), Moves.Linear(10, 0, 5), Moves.Linear(0, 0, 5), Moves.Linear(0, 0, 20) });
-                VerifyOperationToolpathCreator creator = new ToolpathCreatorProvider(data).GetVerifyTPCreator();
-                Assert.Equal(new[] { new Vectorf(10, 0, 20), new Vectorf(10, 0, 5), new Vectorf(0, 0, 5), new Vectorf(0, 0, 20) },
-                    creator.GetPointsAsync(0, 0, 3).Result.Select(p => p.Value));
-                Assert.Equal(new[] { new Vectorf(10, 0, 20), new Vectorf(10, 0, 5) }, creator.GetPolylinesAsync(0, 0, 1).Result.Single().Value);
-            }
-        }
-    }
-}
-
-namespace MeldeRix.Tests
-{
-    public class MachineSimulationTests
-    {
-        [Fact]
-        public void MachineSimulationHasTheAddedStock()
-        {
-            using (var data = new DataProvider())
-            {
-                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
-                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Meshf.FromVertices(new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 }));
-                var simulation = new MachineSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
-                simulation.Initialize();
-                Assert.Equal("LEFT_STOCK", Assert.IsAssignableFrom<IOFStock>(Assert.Single(simulation.Stocks).Value).Name);
-            }
-        }
-    }
-}
 
 namespace MeldeRix.Tests
 {

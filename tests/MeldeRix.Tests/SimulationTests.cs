@@ -346,7 +346,7 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
-        public void MachineSimulationHasTheAddedStock()
+        public void MachineSimulationHasAStockForEachStockOfTheData()
         {
             using (var data = new DataProvider())
             {

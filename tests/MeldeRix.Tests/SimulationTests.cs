@@ -127,6 +127,26 @@ namespace MeldeRix.Tests
                 Assert.Equal(50.0, op.TotalLength);
             }
         }
+
+        [Fact]
+        public void EachRotaryAxisCountsItsOwnTurn()
+        {
+            using (var data = new DataProvider())
+            {
+                var op = new MachineOperation { OperationInfo = new OperationInfo(1, "Op") };
+                data.MachineOperations.AddOperation(op);
+                foreach (double[] v in new[] { new double[] { 0, 0, 0, 0, 0 }, new double[] { 6, 8, 0, 0, 0 }, new double[] { 6, 8, 0, 30, 30 }, new double[] { 6, 8, 0, 40, 20 } })
+                {
+                    var axes = new List<AxisValue> { new AxisValue("X", v[0]), new AxisValue("Y", v[1]), new AxisValue("Z", v[2]), new AxisValue("A", v[3]), new AxisValue("C", v[4]) };
+                    op.AddMove(new MachineMove(new MoveInfo(1, 1), new List<MachineMoveSegment> { new MachineMoveSegment(axes) }, 0));
+                }
+                op.Complete();
+                data.MachineOperations.Complete();
+                Assert.True(data.LengthCalculator.Walking.Wait(5000));
+                Assert.Equal(new[] { 0.0, 10.0, 60.0, 20.0 }, Enumerable.Range(0, 4).Select(i => op.GetLength(i)));
+                Assert.Equal(90.0, op.TotalLength);
+            }
+        }
     }
 
     public class StopConditionTests
@@ -282,13 +302,37 @@ namespace MeldeRix.Tests
                     collided.Add(r.Value.IsInCollision);
                 }
                 Assert.Equal(new[] { new Vectorf(0, 0, 10), new Vectorf(0, 0, 0), new Vectorf(5, 0, 0) }, tips);
-                Assert.Equal(new[] { false, true, false }, collided);
-                Assert.Equal((1, 1), Intervals(sim.CollisionReport));
+                Assert.Equal(new[] { false, true, true }, collided);
+                Assert.Equal((1, 2), Intervals(sim.CollisionReport));
                 Assert.Equal(2, sim.CurrentPosition.Index);
 
                 sim.Reset();
                 Assert.Null(sim.CurrentPosition);
                 Assert.Equal(0, sim.CollisionReport.Count);
+            }
+        }
+
+        [Fact]
+        public void FixtureCrossedInTheMiddleOfALineOrAnArcIsFound()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.Settings.Instance.Tolerances.ArcInterpolationTolerance = 0.01f;
+                data.VerifyOperations = Moves.List(new[]
+                {
+                    Moves.Linear(-10, 0, 0), Moves.Linear(10, 0, 0), Moves.Linear(10, -10, 0), Moves.Arc(-10, -10, new Vectorf(0, -10, 0), 180),
+                });
+                data.Kinematics.AddFixture(LatheComponents.LEFT_CHUCK, Cube(1));
+                var sim = new CollisionCheckingSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null) { CollisionCheckingEnabled = true };
+                sim.Initialize();
+                var collided = new List<bool>();
+                Optional<SimulationStepResult> r;
+                while ((r = sim.Step(0)).HasValue)
+                {
+                    collided.Add(r.Value.IsInCollision);
+                }
+                Assert.Equal(new[] { false, true, false, true }, collided);
             }
         }
 
@@ -299,6 +343,19 @@ namespace MeldeRix.Tests
                 return (i.From, i.To);
             }
             return (-1, -1);
+        }
+
+        [Fact]
+        public void MachineSimulationHasAStockForEachStockOfTheData()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Cube(3));
+                var simulation = new MachineSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
+                simulation.Initialize();
+                Assert.Equal("LEFT_STOCK", Assert.IsAssignableFrom<IOFStock>(Assert.Single(simulation.Stocks).Value).Name);
+            }
         }
 
         [Fact]
@@ -333,6 +390,20 @@ namespace MeldeRix.Tests
             Vectorf turned = ToolpathGeometry.GetPosition(move, new OperationInfo(1, "Rotary"), false);
             Assert.Equal(0f, turned.X, 4);
             Assert.Equal(-10f, turned.Y, 4);
+        }
+
+        [Fact]
+        public void VerifyCreatorGivesTheToolPointsAndLines()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                data.VerifyOperations = Moves.List(new[] { Moves.Linear(10, 0, 20), Moves.Linear(10, 0, 5), Moves.Linear(0, 0, 5), Moves.Linear(0, 0, 20) });
+                VerifyOperationToolpathCreator creator = new ToolpathCreatorProvider(data).GetVerifyTPCreator();
+                Assert.Equal(new[] { new Vectorf(10, 0, 20), new Vectorf(10, 0, 5), new Vectorf(0, 0, 5), new Vectorf(0, 0, 20) },
+                    creator.GetPointsAsync(0, 0, 3).Result.Select(p => p.Value));
+                Assert.Equal(new[] { new Vectorf(10, 0, 20), new Vectorf(10, 0, 5) }, creator.GetPolylinesAsync(0, 0, 1).Result.Single().Value);
+            }
         }
 
         [Theory]

@@ -69,13 +69,32 @@ namespace Editor.Tests
             Assert.False(editor.New("lathe"));
             Assert.False(editor.Rename(" "));
             Assert.True(editor.Rename("Mill"));
-            Assert.Equal(new[] { ("Lathe", ";"), ("Mill", ";") }, state.Configurations.Select(c => (c.Name, c.CommentStart)));
+            Assert.Equal(new[] { ("Lathe", ";"), ("Mill", ";") }, editor.Configurations.Select(c => (c.Name, c.CommentStart)));
 
             editor.SelectedConfiguration.CommentStart = "(";
-            Assert.Equal(";", state.Configurations[0].CommentStart);
+            Assert.Equal(";", editor.Configurations[0].CommentStart);
             editor.Delete();
             Assert.Equal("Lathe", editor.SelectedConfiguration.Name);
-            Assert.Single(state.Configurations);
+            Assert.Single(editor.Configurations);
+        }
+
+        [Fact]
+        public void Configuration_editor_changes_the_state_only_when_applied()
+        {
+            var state = new NCConfigurationState();
+            state.Configurations.Add(new NcConfig { Name = "Default" });
+
+            var cancelled = new ConfigurationEditorViewModel(state, null);
+            cancelled.Rename("Mill");
+            cancelled.LineSkipPrefixes = "/";
+            Assert.Equal("Default", state.Configurations.Single().Name);
+            Assert.Empty(state.Configurations.Single().BlockNumbering.LineSkipPrefixes);
+
+            var applied = new ConfigurationEditorViewModel(state, null);
+            applied.Rename("Mill");
+            applied.Apply();
+            Assert.Same(applied.SelectedConfiguration, state.Configurations.Single());
+            Assert.Equal("Mill", state.Configurations.Single().Name);
         }
 
         [Fact]
@@ -87,10 +106,10 @@ namespace Editor.Tests
             var editor = new ConfigurationEditorViewModel(state, null);
 
             editor.LineSkipPrefixes = "% ; /";
-            Assert.Equal(new[] { "%", "/" }, state.Configurations[0].BlockNumbering.LineSkipPrefixes);
-            editor.SelectedConfiguration = state.Configurations[1];
+            Assert.Equal(new[] { "%", "/" }, editor.Configurations[0].BlockNumbering.LineSkipPrefixes);
+            editor.SelectedConfiguration = editor.Configurations[1];
             Assert.Equal("", editor.LineSkipPrefixes);
-            editor.SelectedConfiguration = state.Configurations[0];
+            editor.SelectedConfiguration = editor.Configurations[0];
             Assert.Equal("%;/", editor.LineSkipPrefixes);
         }
 

@@ -150,6 +150,7 @@ namespace Editor.ViewModels
       this.RunToCursorCommand = new DelegateCommand(this.OnRunToCursorCommand, this.CanRunToCursorCommandExecute);
 
       this.ToggleBookmarkCommand = new DelegateCommand(this.OnToggleBookmarkCommand);
+      this.ToggleBookmarkCurrentLineCommand = new DelegateCommand(this.OnToggleBookmarkCurrentLineCommand);
       this.PreviousBookmarkThisDocumentCommand = new DelegateCommand(this.OnPreviousBookmarkThisDocumentCommand, this.CanNavigateBookmarkThisDocumentCommand);
       this.NextBookmarkThisDocumentCommand = new DelegateCommand(this.OnNextBookmarkThisDocumentCommand, this.CanNavigateBookmarkThisDocumentCommand);
       this.ClearBookmarkCommand = new DelegateCommand(this.OnClearBookmarkCommand, this.CanBookmarkCommand);
@@ -1269,6 +1270,11 @@ namespace Editor.ViewModels
       this.SyntaxEditor.Document.IndicatorManager.Bookmarks.Toggle(this.SyntaxEditor.ActiveView.Selection.EndSnapshotOffset.Line);
     }
     
+    private void OnToggleBookmarkCurrentLineCommand()
+    {
+      this.SyntaxEditor.Document.IndicatorManager.Bookmarks.Toggle(this.SyntaxEditor.Document.CurrentSnapshot.Lines[this.GetCurrentLineForCommands()]);
+    }
+
     private void OnClearBookmarkCommand()
     {
       this.SyntaxEditor.Document.IndicatorManager.Bookmarks.Clear();

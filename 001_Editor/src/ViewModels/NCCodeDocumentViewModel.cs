@@ -136,6 +136,7 @@ namespace Editor.ViewModels
       var editor = new ConfigurationEditorViewModel(this.ConfigurationState, this.modalWindowRunner);
       if (this.modalWindowRunner.Show<ConfigurationEditorView>(editor))
       {
+        editor.Apply();
         (this.SyntaxEditor.Document.Language as NCSyntaxLanguage)?.UpdateFromNCConfiguration(this.Configuration);
         this.SyntaxEditor.Document.QueueParseRequest();
       }

@@ -13,6 +13,7 @@ namespace Editor.ViewModels.NCConfigurationManagement
     /// <summary>
     /// The NC configuration editor over an NCConfigurationState: the list of configurations, the
     /// one being edited, and new, copy, rename and delete. Names are unique, compared without case.
+    /// The dialog edits copies of the configurations; Apply hands them to the state on OK.
     /// </summary>
     public class ConfigurationEditorViewModel : NotifyPropertyChangedBase
     {
@@ -23,7 +24,8 @@ namespace Editor.ViewModels.NCConfigurationManagement
         {
             State = state ?? throw new ArgumentNullException(nameof(state));
             this.modalWindowRunner = modalWindowRunner;
-            this.selectedConfiguration = state.Configurations.FirstOrDefault();
+            Configurations = new ObservableCollection<NcConfig>(state.Configurations.Select(c => new NcConfig(c)));
+            this.selectedConfiguration = Configurations.FirstOrDefault();
             NewCommand = new DelegateCommand(() => PromptName(string.Empty, name => New(name)));
             CopyCommand = new DelegateCommand(() => PromptName(SelectedConfiguration.Name, name => Copy(name)), () => SelectedConfiguration != null);
             RenameCommand = new DelegateCommand(() => PromptName(SelectedConfiguration.Name, name => Rename(name)), () => SelectedConfiguration != null);
@@ -32,7 +34,7 @@ namespace Editor.ViewModels.NCConfigurationManagement
 
         public NCConfigurationState State { get; }
 
-        public ObservableCollection<NcConfig> Configurations => State.Configurations;
+        public ObservableCollection<NcConfig> Configurations { get; }
 
         public NcConfig SelectedConfiguration
         {
@@ -92,6 +94,16 @@ namespace Editor.ViewModels.NCConfigurationManagement
 
             Configurations.RemoveAt(index);
             SelectedConfiguration = Configurations.Count == 0 ? null : Configurations[Math.Min(index, Configurations.Count - 1)];
+        }
+
+        /// <summary>Replaces the state's configurations with the edited ones.</summary>
+        public void Apply()
+        {
+            State.Configurations.Clear();
+            foreach (var configuration in Configurations)
+            {
+                State.Configurations.Add(configuration);
+            }
         }
 
         private bool Add(NcConfig configuration, string name)

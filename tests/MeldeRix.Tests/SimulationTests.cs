@@ -346,15 +346,27 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
-        public void MachineSimulationHasAStockForEachStockOfTheData()
+        public void MachineSimulationHasAStockForEachStockOfTheIOFData()
         {
             using (var data = new DataProvider())
             {
                 data.Settings = new SimulationSettingsProvider(new SimulationSettings());
-                data.Kinematics.AddStock(LatheComponents.LEFT_STOCK, Cube(3));
+                Meshf blank = Meshf.FromVertices(new float[] { 0, 0, 0, 10, 0, 0, 10, 10, 10 });
+                data.IOFData.Stocks = new Dictionary<string, Meshf> { { "blank", blank } };
+                var op = new MachineOperation { OperationInfo = new OperationInfo(1, "Op") };
+                data.IOFData.Operations.AddOperation(op);
+                op.AddMove(Moves.Axes(0, 0, 10));
+                op.AddMove(Moves.Axes(10, 0, 0));
+                op.Complete();
+                data.IOFData.Operations.Complete();
                 var simulation = new MachineSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
                 simulation.Initialize();
-                Assert.Equal("LEFT_STOCK", Assert.IsAssignableFrom<IOFStock>(Assert.Single(simulation.Stocks).Value).Name);
+                var stock = Assert.IsAssignableFrom<IOFStock>(Assert.Single(simulation.Stocks).Value);
+                Assert.Equal("blank", stock.Name);
+                Assert.Same(blank, stock.GetMesh(0));
+                data.IOFData.Stocks = null;
+                simulation.Initialize();
+                Assert.Empty(simulation.Stocks);
             }
         }
 

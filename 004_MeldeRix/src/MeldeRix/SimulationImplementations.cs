@@ -232,9 +232,9 @@ namespace MeldeRix
             m_moveBuffer.Clear();
             m_cachedBoundingBoxes.Clear();
             var stocks = new List<Stock>();
-            foreach (KeyValuePair<LatheComponents, KinematicTree.StockInfo> stock in SimulationData.Kinematics.Stocks)
+            foreach (KeyValuePair<string, Meshf> stock in SimulationData.IOFData.Stocks ?? new Dictionary<string, Meshf>())
             {
-                stocks.Add(new IOFStock((int)stock.Key, this, stock.Key.ToString(), stock.Value.Mesh));
+                stocks.Add(new IOFStock(stocks.Count, this, stock.Key, stock.Value));
             }
             return stocks;
         }

@@ -22,13 +22,13 @@ namespace MeldeRix.Tests
             return result;
         }
 
-        public static VerifyMove Linear(float x, float y, float z, float feed = 100)
+        public static VerifyMove Linear(float x, float y, float z, float feed = 100, MoveFlags flags = 0)
         {
             var data = new VerifyMoveData
             {
                 ZENNOMEXData = new ZENNOMEXData { Position = new Vectorf(x, y, z), Orientation = Vectorf.UnitZ, FeedRate = feed },
             };
-            return new VerifyMove(Optional.Some(new MoveInfo(1, 1)), 0, Optional.Some(data), Position);
+            return new VerifyMove(Optional.Some(new MoveInfo(1, 1)), flags, Optional.Some(data), Position);
         }
 
         public static VerifyMove Arc(float x, float y, Vectorf center, float sweep, bool clockwise = false, float height = 0)

@@ -39,5 +39,30 @@ namespace MeldeRix.Tests
                 }
             }
         }
+
+        [Fact]
+        public void BackplotterGivesTheBoxOfItsSlicesBeforeDrawing()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                var op = new VerifyOperation { OperationInfo = new OperationInfo(1, "Op"), Tool = Optional.Some(new ToolWithMetaData { ToolId = 1, Type = UBVSToolType.UBVS_MILL }) };
+                data.VerifyOperations.AddOperation(op);
+                op.AddMove(Moves.Linear(0, 0, 10, 1000, MoveFlags.Rapid));
+                op.AddMove(Moves.Linear(0, 0, -3));
+                op.AddMove(Moves.Linear(10, 0, -3));
+                op.Complete();
+                data.VerifyOperations.Complete();
+                var simulation = new CollisionCheckingSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
+                using (var rendering = new Rendering(data, 0.01f))
+                {
+                    rendering.Register(simulation, Optional.None<IMachineDisplayAttributes>());
+                    simulation.Initialize();
+                    BackPlotter backplotter = System.Linq.Enumerable.Single(rendering.GetSimulationRendering(simulation).BackPlotters);
+                    BoundingBoxf box = backplotter.GetBoundingBox(false);
+                    Assert.Equal((new Vectorf(0, 0, -3), new Vectorf(10, 0, 10)), (box?.LowerLeft, box?.UpperRight));
+                }
+            }
+        }
     }
 }

@@ -471,6 +471,8 @@ namespace MeldeRix
 						slicingSection.QuickVerifyCreator = m_quickVerifyCreator;
 						// The cast means the renderer must implement IRedrawRequiredNotifier.
 						m_redrawRequiredBroadcaster.Register((IRedrawRequiredNotifier)slicingSection);
+						// Slices are prepared in the background; Draw renders the section once they are.
+						slicingSection.PreprocessObject(false);
 						toolpathSection = slicingSection;
 					}
 					else

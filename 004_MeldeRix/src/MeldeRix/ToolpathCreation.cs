@@ -87,10 +87,64 @@ namespace MeldeRix
         }
 
         /// <summary>
-        /// The box of the slices, of the drawn range only when <paramref name="visibleOnly"/>.
+        /// Cuts the operation into slices of at most <see cref="SliceSize"/> moves, one slice
+        /// renderer for each creator that is set. Neighbouring slices share their end move, as a
+        /// move is drawn from the move before it.
+        /// </summary>
+        protected override void InternalPreprocessObject()
+        {
+            for (int first = 0; first < m_operation.Count - 1 && !stopPreparation; first += SliceSize)
+            {
+                int last = System.Math.Min(first + SliceSize, m_operation.Count - 1);
+                var slices = new List<ToolpathSliceRenderer>();
+                if (LineCreator != null)
+                {
+                    slices.Add(new ToolpathSliceLinesRenderer(this, first, last));
+                }
+                if (QuickVerifyCreator != null)
+                {
+                    slices.Add(new ToolpathSliceQuickVerifyRenderer(this, m_operation.Tool.Value, first, last));
+                }
+                if (WireVectorCreator != null)
+                {
+                    slices.Add(new ToolpathSliceWireVectorRenderer(this, first, last));
+                }
+                foreach (ToolpathSliceRenderer slice in slices)
+                {
+                    slice.PreprocessObject(true);
+                }
+                lock (m_slices)
+                {
+                    m_slices.AddRange(slices);
+                }
+            }
+            m_boundingBoxCache.Clear();
+        }
+
+        /// <summary>
+        /// Draws the slices of the drawn range; a slice that is not ready is prepared for a later frame.
+        /// </summary>
+        protected override void InternalDoRendering()
+        {
+            lock (m_slices)
+            {
+                foreach (ToolpathSliceRenderer slice in m_slices)
+                {
+                    if (slice.LastIndex >= PositionToStartFrom && (PositionToStopAfter < 0 || slice.FirstIndex <= PositionToStopAfter))
+                    {
+                        slice.Render(false);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The box of the slices, of the drawn range only when <paramref name="visibleOnly"/>. Waits
+        /// for the slices first, so that the view can fit to the toolpath before it is drawn.
         /// </summary>
         public BoundingBoxf GetBoundingBox(bool visibleOnly)
         {
+            PreprocessObject(true);
             var key = Tuple.Create(visibleOnly ? PositionToStartFrom : 0, visibleOnly ? PositionToStopAfter : -1, visibleOnly);
             return m_boundingBoxCache.GetOrAdd(key, k =>
             {

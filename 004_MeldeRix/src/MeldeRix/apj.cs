@@ -347,6 +347,13 @@ namespace MeldeRix
     #region Create/Destroy Methods
     public void DisposeSlices()
     {
+      lock (m_slices)
+      {
+        foreach (ToolpathSliceRenderer slice in m_slices)
+          slice.Dispose();
+        m_slices.Clear();
+      }
+      m_boundingBoxCache.Clear();
     }
 
     public void Dispose()
@@ -362,6 +369,7 @@ namespace MeldeRix
     {
       if (disposing)
       {
+        stopPreparation = true;
         try
         {
           this.DisposeSlices();

@@ -130,7 +130,7 @@ namespace MeldeRix
             {
                 foreach (ToolpathSliceRenderer slice in m_slices)
                 {
-                    if (slice.LastIndex >= PositionToStartFrom && (PositionToStopAfter < 0 || slice.FirstIndex <= PositionToStopAfter))
+                    if (IsInDrawnRange(slice))
                     {
                         slice.Render(false);
                     }
@@ -151,13 +151,18 @@ namespace MeldeRix
                 var calc = new BoundingBoxCalculator();
                 foreach (ToolpathSliceRenderer slice in m_slices)
                 {
-                    if (!visibleOnly || (slice.LastIndex >= PositionToStartFrom && (PositionToStopAfter < 0 || slice.FirstIndex <= PositionToStopAfter)))
+                    if (!visibleOnly || IsInDrawnRange(slice))
                     {
                         calc.Add(slice.BoundingBox);
                     }
                 }
                 return calc.BoundingBox;
             });
+        }
+
+        private bool IsInDrawnRange(ToolpathSliceRenderer slice)
+        {
+            return slice.LastIndex >= PositionToStartFrom && (PositionToStopAfter < 0 || slice.FirstIndex <= PositionToStopAfter);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using ActiproSoftware.Text;
 using DorririaExtensions.Infrastructure;
 using DorririaExtensions.Infrastructure.Commands;
 using DorririaExtensions.Infrastructure.Services;
@@ -100,10 +101,7 @@ namespace Editor.ViewModels.NCConfigurationManagement
         public void Apply()
         {
             State.Configurations.Clear();
-            foreach (var configuration in Configurations)
-            {
-                State.Configurations.Add(configuration);
-            }
+            State.Configurations.AddRange(Configurations);
         }
 
         private bool Add(NcConfig configuration, string name)

@@ -64,5 +64,55 @@ namespace MeldeRix.Tests
                 }
             }
         }
+
+        [Fact]
+        public void BackplotterCutsTheMovesOfAGrowingOperationOnceTheyCome()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                var op = new VerifyOperation { OperationInfo = new OperationInfo(1, "Op"), Tool = Optional.Some(new ToolWithMetaData { ToolId = 1, Type = UBVSToolType.UBVS_MILL }) };
+                data.VerifyOperations.AddOperation(op);
+                op.AddMove(Moves.Linear(0, 0, 10, 1000, MoveFlags.Rapid));
+                op.AddMove(Moves.Linear(0, 0, -3));
+                var simulation = new CollisionCheckingSimulation(data, new SimulationSettingsParameterAdapter(data.Settings), null);
+                using (var rendering = new Rendering(data, 0.01f))
+                {
+                    rendering.Register(simulation, Optional.None<IMachineDisplayAttributes>());
+                    simulation.Initialize();
+                    BackPlotter backplotter = System.Linq.Enumerable.Single(rendering.GetSimulationRendering(simulation).BackPlotters);
+                    backplotter.GetBoundingBox(false);
+                    op.AddMove(Moves.Linear(10, 0, -3));
+                    op.AddMove(Moves.Linear(10, 5, -3));
+                    op.Complete();
+                    data.VerifyOperations.Complete();
+                    BoundingBoxf box = backplotter.GetBoundingBox(false);
+                    Assert.Equal((new Vectorf(0, 0, -3), new Vectorf(10, 5, 10)), (box?.LowerLeft, box?.UpperRight));
+                }
+            }
+        }
+
+        [Fact]
+        public void WireVectorSliceBoxIsOfTheSlicesOwnMoves()
+        {
+            using (var data = new DataProvider())
+            {
+                data.Settings = new SimulationSettingsProvider(new SimulationSettings());
+                var moves = new VerifyMove[1500];
+                for (int i = 0; i < moves.Length; i++)
+                {
+                    moves[i] = Moves.Linear(i, 0, 0);
+                    moves[i].MoveData.Value.UpperWireHolderZENNOMEXData = Optional.Some(new ZENNOMEXData { Position = new Vectorf(i, 0, 0) });
+                }
+                data.VerifyOperations = Moves.List(moves);
+                using (var renderer = new SlicingToolpathRenderer(data.VerifyOperations[0], 0, 0, 0, null, null, Optional.None<ArmOrTurretAxisGroup>()))
+                {
+                    renderer.WireVectorCreator = new ToolpathCreatorProvider(data).GetVerifyWireTPCreator();
+                    renderer.PreprocessObject(true);
+                    BoundingBoxf box = System.Linq.Enumerable.Single(renderer.Items, s => s.FirstIndex == 1000).BoundingBox;
+                    Assert.Equal((new Vectorf(1000, 0, 0), new Vectorf(1498, 0, 0)), (box.LowerLeft, box.UpperRight));
+                }
+            }
+        }
     }
 }

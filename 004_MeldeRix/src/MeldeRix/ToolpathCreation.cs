@@ -89,13 +89,27 @@ namespace MeldeRix
         /// <summary>
         /// Cuts the operation into slices of at most <see cref="SliceSize"/> moves, one slice
         /// renderer for each creator that is set. Neighbouring slices share their end move, as a
-        /// move is drawn from the move before it.
+        /// move is drawn from the move before it. A slice is cut once the operation holds its last
+        /// move or is complete; in between the preparation yields. It ends once the operation is
+        /// complete and cut, or when stopPreparation is set.
         /// </summary>
         protected override void InternalPreprocessObject()
         {
-            for (int first = 0; first < m_operation.Count - 1 && !stopPreparation; first += SliceSize)
+            int first = 0;
+            while (!stopPreparation)
             {
+                // Read before the count: a complete operation's count is final.
+                bool isComplete = m_operation.IsComplete;
                 int last = System.Math.Min(first + SliceSize, m_operation.Count - 1);
+                if (last < first + SliceSize && !isComplete)
+                {
+                    System.Threading.Thread.Yield();
+                    continue;
+                }
+                if (last <= first)
+                {
+                    break;
+                }
                 var slices = new List<ToolpathSliceRenderer>();
                 if (LineCreator != null)
                 {
@@ -116,9 +130,10 @@ namespace MeldeRix
                 lock (m_slices)
                 {
                     m_slices.AddRange(slices);
+                    m_boundingBoxCache.Clear();
                 }
+                first = last;
             }
-            m_boundingBoxCache.Clear();
         }
 
         /// <summary>
@@ -140,24 +155,28 @@ namespace MeldeRix
 
         /// <summary>
         /// The box of the slices, of the drawn range only when <paramref name="visibleOnly"/>. Waits
-        /// for the slices first, so that the view can fit to the toolpath before it is drawn.
+        /// for the slices of a complete operation first, so that the view can fit to the toolpath
+        /// before it is drawn; while the operation grows it gives the box of the slices made so far.
         /// </summary>
         public BoundingBoxf GetBoundingBox(bool visibleOnly)
         {
-            PreprocessObject(true);
+            PreprocessObject(m_operation.IsComplete);
             var key = Tuple.Create(visibleOnly ? PositionToStartFrom : 0, visibleOnly ? PositionToStopAfter : -1, visibleOnly);
-            return m_boundingBoxCache.GetOrAdd(key, k =>
+            lock (m_slices)
             {
-                var calc = new BoundingBoxCalculator();
-                foreach (ToolpathSliceRenderer slice in m_slices)
+                return m_boundingBoxCache.GetOrAdd(key, k =>
                 {
-                    if (!visibleOnly || IsInDrawnRange(slice))
+                    var calc = new BoundingBoxCalculator();
+                    foreach (ToolpathSliceRenderer slice in m_slices)
                     {
-                        calc.Add(slice.BoundingBox);
+                        if (!visibleOnly || IsInDrawnRange(slice))
+                        {
+                            calc.Add(slice.BoundingBox);
+                        }
                     }
-                }
-                return calc.BoundingBox;
-            });
+                    return calc.BoundingBox;
+                });
+            }
         }
 
         private bool IsInDrawnRange(ToolpathSliceRenderer slice)

@@ -139,11 +139,11 @@ namespace MeldeRix
     {
       BoundingBoxCalculator calculator = new BoundingBoxCalculator();
 
-      // Unlike GenerateRenderData, indices here are relative to FirstIndex, and lastIndex itself
-      // is excluded.
+      // As in GenerateRenderData, the operation is indexed by move index; unlike there, lastIndex
+      // itself is excluded.
       for (int i = firstIndex; i < lastIndex; ++i)
       {
-        VerifyMove localMove = container.Operation[i - FirstIndex] as VerifyMove;
+        VerifyMove localMove = container.Operation[i] as VerifyMove;
         if (localMove == null)
           continue;
 

@@ -122,8 +122,7 @@ namespace MeldeRix
         protected override void DrawPlainData()
         {
             var points = new RenderDataCollector();
-            int last = System.Math.Min(creation_lastIndex, container.PositionToStopAfter < 0 ? creation_lastIndex : container.PositionToStopAfter);
-            GenerateRenderData(System.Math.Max(container.PositionToStartFrom, creation_firstIndex), last, points, null);
+            GenerateRenderData(System.Math.Max(container.PositionToStartFrom, creation_firstIndex), LastDrawnIndex, points, null);
             OpenTK.Graphics.OpenGL.GL.Begin(OpenTK.Graphics.OpenGL.PrimitiveType.Lines);
             for (int i = 0; i + 2 < points.Data.Count; i += 3)
             {

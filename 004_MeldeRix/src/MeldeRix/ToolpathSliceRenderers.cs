@@ -66,6 +66,14 @@ namespace MeldeRix
             get { return m_boundingBox ?? (m_boundingBox = CalculateBoundingBox(creation_firstIndex, creation_lastIndex)); }
         }
 
+        /// <summary>
+        /// The last move drawn: the slice's last, or the container's position to stop after when that is earlier.
+        /// </summary>
+        protected int LastDrawnIndex
+        {
+            get { return System.Math.Min(creation_lastIndex, container.PositionToStopAfter < 0 ? creation_lastIndex : container.PositionToStopAfter); }
+        }
+
         public abstract void GenerateRenderData(int firstIndex, int lastIndex, IRenderDataHandler vertexData, IRenderDataHandler colorData);
 
         protected abstract BoundingBoxf CalculateBoundingBox(int firstIndex, int lastIndex);
@@ -156,8 +164,7 @@ namespace MeldeRix
         {
             var vertices = new RenderDataCollector();
             var colors = new RenderDataCollector();
-            int last = System.Math.Min(creation_lastIndex, container.PositionToStopAfter < 0 ? creation_lastIndex : container.PositionToStopAfter);
-            GenerateRenderData(System.Math.Max(container.PositionToStartFrom, creation_firstIndex), last, vertices, colors);
+            GenerateRenderData(System.Math.Max(container.PositionToStartFrom, creation_firstIndex), LastDrawnIndex, vertices, colors);
             GL.Begin(PrimitiveType.Lines);
             for (int i = 0; i + 2 < vertices.Data.Count; i += 3)
             {

@@ -39,6 +39,18 @@ namespace Editor.Tests
             Assert.Equal(LanguageKey.None, languages.GetLanguageKey(new ActiproSoftware.Text.Implementation.SyntaxLanguage("Other")));
         }
 
+        [Fact]
+        public void MPNET_blocks_nested_in_a_post_block_fold_inside_it()
+        {
+            // The MP.NET language itself needs WPF to load, so its outlining source runs over its lexer.
+            var language = Editor.Common.SyntaxLanguages.SyntaxLanguageBase.LoadLanguageDefinitionFromResourceStream(LanguageKey.MPNET);
+            var document = new ActiproSoftware.Text.Implementation.CodeTextDocument("PostBlock A\nOutputCallBack B\nEnd\nEnd\n") { Language = language };
+
+            var nodes = new Editor.Common.SyntaxLanguages.MPNET.CodeOutlining.PostOutliningSource(document.CurrentSnapshot).GetNodes();
+
+            Assert.Equal(new[] { "PostBlock A\nOutputCallBack B\nEnd\nEnd", "OutputCallBack B\nEnd" }, nodes.Select(n => n.SnapshotRange.Text));
+        }
+
         [Theory]
         [InlineData("Mill")]
         [InlineData("MillTurn")]

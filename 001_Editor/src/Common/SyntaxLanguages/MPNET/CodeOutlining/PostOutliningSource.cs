@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Lexing;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Outlining;
@@ -21,11 +22,10 @@ namespace Editor.Common.SyntaxLanguages.MPNET.CodeOutlining {
         static readonly PostBlockCommentNodeDefinition RegionDefinition = new PostBlockCommentNodeDefinition { IsDefaultCollapsed = true, IsImplementation = true };
 
         /// <summary>
-        /// Static, so it is shared by every instance and every snapshot, and holds only the most
-        /// recent start key; nested blocks therefore close against the innermost start that was
-        /// seen last, not the outer one.
+        /// The start keys of the blocks that are still open, innermost on top. Each snapshot gets
+        /// its own source, and so its own stack.
         /// </summary>
-        static string currentlyOpenBlock = string.Empty;
+        readonly Stack<string> openBlocks = new Stack<string>();
 
         /// <summary>
         /// Initializes a new instance of the <see cref="PostOutliningSource"/> class.
@@ -45,30 +45,30 @@ namespace Editor.Common.SyntaxLanguages.MPNET.CodeOutlining {
                     definition = PostBlockDefinition;
                     // Remembered so that the next KeywordBlockEnd can close this block with the
                     // same definition.
-                    currentlyOpenBlock = "KeywordPostBlockStart";
+                    openBlocks.Push("KeywordPostBlockStart");
                     return OutliningNodeAction.Start;
                 case "KeywordOutputCallBackStart":
                     definition = OutputCallBackDefinition;
-                    currentlyOpenBlock = "KeywordOutputCallBackStart";
+                    openBlocks.Push("KeywordOutputCallBackStart");
                     return OutliningNodeAction.Start;
                 case "KeywordSetCallBackStart":
                     definition = SetCallBackDefinition;
-                    currentlyOpenBlock = "KeywordSetCallBackStart";
+                    openBlocks.Push("KeywordSetCallBackStart");
                     return OutliningNodeAction.Start;
                 case "KeywordMachineLayerStart":
                     definition = MachineLayerDefinition;
-                    currentlyOpenBlock = "KeywordMachineLayerStart";
+                    openBlocks.Push("KeywordMachineLayerStart");
                     return OutliningNodeAction.Start;
                 case "KeywordBlockEnd":
                     // A closing keyword seen before any start creates no node, since there is
                     // nothing to pair it with.
-                    if (string.IsNullOrEmpty(currentlyOpenBlock)) {
+                    if (openBlocks.Count == 0) {
                         definition = null;
                         return OutliningNodeAction.None;
                     }
                     // The end action must carry the same definition object as its start for the
                     // base class to pair the two nodes.
-                    switch (currentlyOpenBlock) {
+                    switch (openBlocks.Pop()) {
                         case "KeywordPostBlockStart":
                             definition = PostBlockDefinition;
                             return OutliningNodeAction.End;
@@ -86,7 +86,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.CodeOutlining {
                             return OutliningNodeAction.None;
                     }
                 // Regions are paired through their own start and end tokens and never touch
-                // currentlyOpenBlock, so they can sit inside or around blocks.
+                // openBlocks, so they can sit inside or around blocks.
                 case "RegionCommentStartDelimiter":
                     definition = RegionDefinition;
                     return OutliningNodeAction.Start;

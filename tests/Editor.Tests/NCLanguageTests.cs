@@ -108,5 +108,16 @@ namespace Editor.Tests
             commenter.Uncomment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
             Assert.Equal(text, document.CurrentSnapshot.Text);
         }
+
+        [Fact]
+        public void Uncommenting_a_line_of_code_that_ends_in_a_comment_leaves_it_whole()
+        {
+            var commenter = new NCSyntaxLanguage(new NcConfig { CommentStart = "(", CommentEnd = ")" }).GetService<ILineCommenter>();
+            var document = new TextDocument("G1 X1 (FEED)\n");
+
+            commenter.Uncomment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
+
+            Assert.Equal("G1 X1 (FEED)\n", document.CurrentSnapshot.Text);
+        }
     }
 }

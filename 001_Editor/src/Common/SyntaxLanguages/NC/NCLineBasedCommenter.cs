@@ -168,16 +168,18 @@ namespace Editor.Common.SyntaxLanguages.NC
                 if (offset < line.EndOffset)
                 {
                     reader.Offset = offset;
+                    bool startRemoved = false;
                     // The start delimiter is matched after leading whitespace, so both "  (X1)"
                     // and "(  X1)" are uncommented.
                     if (reader.PeekText(this.StartDelimiter.Length) == this.StartDelimiter)
                     {
                         // Only one delimiter pair is removed per call, so "((X1))" becomes "(X1)".
-                        // Each side is checked on its own, so an opening delimiter is removed even
-                        // when no closing one ends the line.
+                        // An opening delimiter is removed even when no closing one ends the line,
+                        // but a closing one is removed only after an opening one.
                         change.DeleteText(offset, this.StartDelimiter.Length);
+                        startRemoved = true;
                     }
-                    if (!string.IsNullOrEmpty(this.EndDelimiter))
+                    if (startRemoved && !string.IsNullOrEmpty(this.EndDelimiter))
                     {
                         // The closing delimiter must be the last characters before the line end. A
                         // line with whitespace after ")" keeps it.

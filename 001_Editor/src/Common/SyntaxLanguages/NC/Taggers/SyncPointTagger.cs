@@ -60,7 +60,7 @@ namespace Editor.Common.SyntaxLanguages.NC.Taggers
                 }
                 else
                 {
-                    int indexOf = text.IndexOf(pattern, StringComparison.Ordinal);
+                    int indexOf = pattern.Length == 0 ? -1 : text.IndexOf(pattern, StringComparison.Ordinal);
                     while (indexOf > -1)
                     {
                         yield return new TagSnapshotRange<SyncPointTag>(TextSnapshotRange.FromSpan(snapshotRange.Snapshot, snapshotRange.StartOffset + indexOf, pattern.Length), new SyncPointTag());

@@ -45,6 +45,11 @@ namespace Editor.Tests
 
             BlockNumbering.RemoveBlockNumbers(first, configuration);
             Assert.Equal("G1\nG2", first.CurrentSnapshot.Text);
+
+            // Past the maximum, the number carried into the next document wraps to the start number.
+            configuration.BlockNumbering.MaximumNumber = 12;
+            BlockNumbering.InsertBlockNumbers(new[] { first, second }, configuration);
+            Assert.Equal(("N5 G1\nN10 G2", "N5 G3"), (first.CurrentSnapshot.Text, second.CurrentSnapshot.Text));
         }
     }
 }

@@ -50,7 +50,7 @@ namespace Editor.Services.BlockNumbering
                 // Wraps back to the start number once the maximum is passed. With start 5, step 5
                 // and maximum 9999, the number after 9995 is 5.
                 if (currentNumber > settings.MaximumNumber) {
-                    currentNumber = startNumber;
+                    currentNumber = Convert.ToDouble(settings.StartNumber);
                 }
                 
                 bool shouldBlockNumber = false;

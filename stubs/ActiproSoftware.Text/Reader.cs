@@ -12,6 +12,7 @@ namespace ActiproSoftware.Text
         int Offset { get; set; }
         TextPosition Position { get; }
         ITextSnapshotLine SnapshotLine { get; }
+        bool IsAtSnapshotStart { get; }
         bool IsAtSnapshotEnd { get; }
         bool IsAtSnapshotLineStart { get; }
         bool IsAtSnapshotLineEnd { get; }
@@ -56,6 +57,7 @@ namespace ActiproSoftware.Text.Implementation
 
         public TextPosition Position => Snapshot.OffsetToPosition(offset);
         public ITextSnapshotLine SnapshotLine => Snapshot.Lines[Position.Line];
+        public bool IsAtSnapshotStart => offset == 0;
         public bool IsAtSnapshotEnd => offset >= Snapshot.Length;
         public bool IsAtSnapshotLineStart => offset == SnapshotLine.StartOffset;
         public bool IsAtSnapshotLineEnd => offset >= SnapshotLine.EndOffset;

@@ -977,6 +977,12 @@ namespace Editor.ViewModels
       // passed to GoToDefinition.
       while (word == splitText || string.IsNullOrWhiteSpace(splitText))
       {
+        if (reader.IsAtSnapshotStart)
+        {
+          splitText = string.Empty;
+          break;
+        }
+
         reader.ReadTokenReverse();
         splitText = reader.TokenText;
       }
@@ -990,9 +996,8 @@ namespace Editor.ViewModels
         var languageKey = this.LanguageManager.GetLanguageKey(this.SyntaxEditor.Document.Language);
         if (languageKey == LanguageKey.VBScript)
         {
-          // The word is put into the regex without escaping, so characters that have meaning in a
-          // regex change the pattern.
-          this.SearchFirst(@"^.*\b(Public Sub|Private Sub|Sub|Public Function|Private Function|Function)\b.\b(" + word + @")\b", word);
+          // The word is escaped before it is put into the regex, so it is matched literally.
+          this.SearchFirst(@"^.*\b(Public Sub|Private Sub|Sub|Public Function|Private Function|Function)\b.\b(" + Regex.Escape(word) + @")\b", word);
         }
       }
     }

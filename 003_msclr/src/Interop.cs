@@ -46,6 +46,7 @@ namespace msclr {
         else {
           this.ReleaseBuffer();
         }
+        this._ptr = null;
       }
       public void Dispose() {
         Dispose(true);
@@ -62,6 +63,7 @@ namespace msclr {
       private void FreeString() {
         if (_ip != IntPtr.Zero) {
           Marshal.FreeHGlobal(_ip);
+          _ip = IntPtr.Zero;
         }
       }
       [HandleProcessCorruptedStateExceptions()]

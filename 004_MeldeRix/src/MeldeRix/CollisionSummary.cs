@@ -99,7 +99,7 @@ namespace MeldeRix
       /// </summary>
       public bool MoveNext()
       {
-        lock (this)
+        lock (collection)
         {
           if (collection.modificationCount != initialModCount)
           {

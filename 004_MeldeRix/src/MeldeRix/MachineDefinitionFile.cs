@@ -129,7 +129,7 @@ namespace MeldeRix
             filenames = new HashSet<string>();
             // Any attribute value in any element that resolves to an existing file counts as a
             // reference; relative values resolve against the main file's folder.
-            xmlReader = XmlReader.Create(this.m_mainFilePath);
+            using (xmlReader = XmlReader.Create(this.m_mainFilePath))
             if (xmlReader.Read())
             {
                 do

@@ -24,9 +24,11 @@ namespace MeldeRix
         private void FreeHandles()
         {
             // GCHandle.Free throws InvalidOperationException on a handle that was never allocated
-            // or was already freed, so Dispose may run only once, after both handles were set.
-            m_lockHandle.Free();
-            m_unlockHandle.Free();
+            // or was already freed, so each handle is freed only while it is allocated.
+            if (m_lockHandle.IsAllocated)
+                m_lockHandle.Free();
+            if (m_unlockHandle.IsAllocated)
+                m_unlockHandle.Free();
         }
 
         private void ReleaseHandles()

@@ -265,8 +265,8 @@ namespace MeldeRix
                             {
                                 object srcArrayItem = srcArray.GetValue(j);
                                 object destArrayItem = destArray.GetValue(j);
-                                // A null element in the src array makes this call throw.
-                                hasChanged = !srcArrayItem.Equals(destArrayItem);
+                                // A null element counts as equal only to another null element.
+                                hasChanged = !object.Equals(srcArrayItem, destArrayItem);
                             }
                         }
                         else

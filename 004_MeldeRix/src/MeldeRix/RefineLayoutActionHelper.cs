@@ -33,6 +33,7 @@ namespace MeldeRix
             {
                 global::Module1.amun(nativeLayout);
                 global::Module1.delete((void*)nativeLayout, 24ul);
+                this.m_layout = null;
             }
         }
 

@@ -322,14 +322,22 @@ namespace MeldeRix
     #region Implement IDispose
 
     /// <summary>
-    /// Clears the tool container and node set first. DisposeMembers then finds them null and skips
-    /// their per-item disposal.
+    /// Disposes the tool container and the node set's renderers first. DisposeMembers then finds
+    /// them null and skips them.
     /// </summary>
     private void DisposeManaged()
     {
       IDisposable disposableContainer = toolMeshContainer as IDisposable;
       if (disposableContainer != null) { disposableContainer.Dispose(); }
       toolMeshContainer = null;
+
+      if (nodeVboSet != null)
+      {
+        foreach (var item in nodeVboSet.Values)
+        {
+          if (item != null) { item.Dispose(); }
+        }
+      }
 
       IDisposable disposableNodeVboSet = nodeVboSet as IDisposable;
       if (disposableNodeVboSet != null) { disposableNodeVboSet.Dispose(); }

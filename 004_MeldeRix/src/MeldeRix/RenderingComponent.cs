@@ -51,6 +51,7 @@ namespace MeldeRix {
             // Reflection picks up only private and protected instance fields declared on the
             // concrete type, not inherited ones.
             var type = GetType();
+            m_childComponents = m_childComponents ?? new List<RenderingComponent>();
 
             var fields = type.GetFields(
                                                      System.Reflection.BindingFlags.NonPublic |

@@ -256,8 +256,7 @@ namespace MeldeRix
 			}
 			else
 			{
-				Color meshColor = triangulationInfo.MeshColor;
-				alphaValue = meshColor.A;
+				alphaValue = byte.MaxValue;
 			}
 			Color meshColor2;
 			if (paramAdapter.ShouldUseReceivedColors())

@@ -66,6 +66,17 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
+        public void DrillToolWithoutBlockDrillsIsDrawnAsItsHolder()
+        {
+            using (var data = new DataProvider())
+            using (var rendering = new Rendering(data, 0.01f))
+            {
+                var items = RenderableItemFactory.CreateRenderableTool(new ToolWithMetaData { ToolId = 1, Type = UBVSToolType.TYPE_DRILLTOOL }, rendering);
+                Assert.IsType<RenderableBlockDrillHolderMesh>(Assert.Single(items));
+            }
+        }
+
+        [Fact]
         public void BackplotterCutsTheMovesOfAGrowingOperationOnceTheyCome()
         {
             using (var data = new DataProvider())

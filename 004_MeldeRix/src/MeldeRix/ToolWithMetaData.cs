@@ -98,9 +98,9 @@ namespace MeldeRix
         public ReadOnlyDictionary<int, BlockDrillTool> BlockDrillTools
         {
             // Wraps the live dictionary rather than copying it. It is null until the first
-            // AddBlockDrillTool, so reading this before any drill has been added passes null to
-            // the wrapper.
-            get { return new ReadOnlyDictionary<int, BlockDrillTool>(m_blockDrillTools); }
+            // AddBlockDrillTool, so reading this before any drill has been added wraps an empty
+            // dictionary.
+            get { return new ReadOnlyDictionary<int, BlockDrillTool>(m_blockDrillTools ?? new Dictionary<int, BlockDrillTool>()); }
         }
 
         /// <summary>

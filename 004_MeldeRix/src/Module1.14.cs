@@ -1122,15 +1122,21 @@ internal partial class Module1
 			float angle = -value.Angle;
 			MeldeRix.Vectorf basePoint = value.BasePoint;
 			MeldeRix.TransformationMatrixManaged transform = MeldeRix.TransformationMatrixManaged.Create3dRotation(value.Axis, basePoint, angle, MeldeRix.AngleUnit.Degree);
-			// Always transformed as a point, including the base-point shift, even when
-			// ApplyRotaryTransformToVector passes a direction.
+			// Transformed as a point, including the base-point shift.
 			pointOrVector.TransformPoint(transform);
 		}
 	}
 
 	internal static void ApplyRotaryTransformToVector(MeldeRix.Vectorf vector, MeldeRix.VerifyMove move)
 	{
-		Module1.ApplyRotaryTransform(vector, move);
+		if (move.MoveData.Value.RotaryData.HasValue && !move.MoveData.Value.ThreadingData.HasValue)
+		{
+			MeldeRix.RotaryData value = move.MoveData.Value.RotaryData.Value;
+			// A direction is rotated about an axis through the origin, so no base-point shift applies.
+			MeldeRix.Vectorf origin = new MeldeRix.Vectorf();
+			MeldeRix.TransformationMatrixManaged transform = MeldeRix.TransformationMatrixManaged.Create3dRotation(value.Axis, origin, -value.Angle, MeldeRix.AngleUnit.Degree);
+			vector.TransformPoint(transform);
+		}
 	}
 
 	/// <summary>

@@ -893,14 +893,14 @@ internal partial class Module1
                     while (num10 >= num2 - 1);
                 }
                 int num11 = num3;
-                if (num3 >= num2)
+                if (num3 > num7 + num2)
                 {
                     do
                     {
-                        aqrk(*(long**)m_t, num7 + num2, num11);
+                        aqrk(*(long**)m_t, num2 - 1, num11);
                         num11 -= stepSize;
                     }
-                    while (num11 >= num2);
+                    while (num11 > num7 + num2);
                 }
                 num2 += stepSize;
                 num -= stepSize;

@@ -1329,6 +1329,6 @@ unchecked
     NativeLayouts.Block8Slot18 *self,
     NativeLayouts.Block8Slot18 *_Right)
     {
-        return *(long*)self != *(long*)_Right;
+        return *(long*)self == *(long*)_Right;
     }
 }

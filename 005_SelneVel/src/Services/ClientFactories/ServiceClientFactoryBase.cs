@@ -56,6 +56,7 @@ namespace SelneVel.Services.ClientFactories
                            hasElapsed = true;
                          };
 
+        timer.AutoReset = false;
         timer.Enabled = true;
 
         while(client == null && !hasElapsed)
@@ -90,6 +91,8 @@ namespace SelneVel.Services.ClientFactories
             throw new EldatixCommunicationException(EldatixCommunicationErrorCode.ConnectionInitializationError, e);
           }
         }
+
+        timer.Dispose();
 
         Trace.WriteLine("SleepDuration\tTotalExceptionTime\tTotalSleepTime\tOpenTime\tCreateTime");
         Trace.Write(sleepDurationInMsecs + "\t");

@@ -37,7 +37,11 @@ namespace SelneVel.Services.Notification
       }
       catch(Exception)
       {
-        subscriber = null;
+        if(subscriber != null)
+        {
+          subscriber.Dispose();
+          subscriber = null;
+        }
       }
     }
 

@@ -76,6 +76,7 @@ namespace SelneVel.Services.Session.CoroGuideConnect
           catch(System.Exception e)
           {
             Logger.WriteLine("CoroGuideConnectSession - error executing request: " + e.Message);
+            throw;
           }
         }
 

@@ -36,6 +36,7 @@ namespace Editor.Tests
         [Theory]
         [InlineData("!", false, "!")]
         [InlineData(@"M\d{3}", true, "M100 M200")]
+        [InlineData("", false, "")]
         public void Sync_points_follow_the_configured_pattern(string pattern, bool isRegex, string expected)
         {
             var language = new NCSyntaxLanguage(new NcConfig { SyncPointPattern = new CommandPattern(pattern, isRegex) });

@@ -78,7 +78,7 @@ namespace Editor.Common.SyntaxLanguages.NC.Parser
 
                     while (true)
                     {
-                        offset = line.Text.IndexOf(pattern.Text, offset, StringComparison.Ordinal);
+                        offset = pattern.Text.Length == 0 ? -1 : line.Text.IndexOf(pattern.Text, offset, StringComparison.Ordinal);
                         if (offset == -1)
                             break;
                         int startOffset = line.StartOffset + offset;

@@ -402,6 +402,11 @@ namespace MeldeRix.Tests
             Vectorf turned = ToolpathGeometry.GetPosition(move, new OperationInfo(1, "Rotary"), false);
             Assert.Equal(0f, turned.X, 4);
             Assert.Equal(-10f, turned.Y, 4);
+
+            // A direction turns about the axis alone: a base point off the origin does not shift it.
+            move.MoveData.Value.RotaryData = Optional.Some(new RotaryData { Angle = 90, Axis = Vectorf.UnitZ, BasePoint = new Vectorf(5, 0, 0) });
+            Vectorf orientation = ToolpathGeometry.GetOrientation(move, false);
+            Assert.Equal((0f, 0f, 1f), ((float)System.Math.Round(orientation.X, 4), (float)System.Math.Round(orientation.Y, 4), orientation.Z));
         }
 
         [Fact]

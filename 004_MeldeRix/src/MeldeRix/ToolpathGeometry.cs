@@ -47,7 +47,7 @@ namespace MeldeRix
     public static Vectorf GetOrientation(VerifyMove move, bool isUpperWireHolder)
     {
       Vectorf orientation = new Vectorf(move.GetOrientation(isUpperWireHolder));
-      Module1.ApplyRotaryTransform(orientation, move);
+      Module1.ApplyRotaryTransformToVector(orientation, move);
       return orientation;
     }
 
@@ -76,7 +76,7 @@ namespace MeldeRix
         result = toPosition - fromPosition;
 
       // Only the rotary transform is applied: a direction is unaffected by translational offsets.
-      Module1.ApplyRotaryTransform(result, toMove);
+      Module1.ApplyRotaryTransformToVector(result, toMove);
 
       // The result is unit length; a zero-length linear move yields a zero vector to normalize.
       result.Normalize();

@@ -36,6 +36,7 @@ namespace Editor.Tests
         [Theory]
         [InlineData("!", false, "!")]
         [InlineData(@"M\d{3}", true, "M100 M200")]
+        [InlineData("", false, "")]
         public void Sync_points_follow_the_configured_pattern(string pattern, bool isRegex, string expected)
         {
             var language = new NCSyntaxLanguage(new NcConfig { SyncPointPattern = new CommandPattern(pattern, isRegex) });
@@ -107,6 +108,17 @@ namespace Editor.Tests
 
             commenter.Uncomment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
             Assert.Equal(text, document.CurrentSnapshot.Text);
+        }
+
+        [Fact]
+        public void Uncommenting_a_line_of_code_that_ends_in_a_comment_leaves_it_whole()
+        {
+            var commenter = new NCSyntaxLanguage(new NcConfig { CommentStart = "(", CommentEnd = ")" }).GetService<ILineCommenter>();
+            var document = new TextDocument("G1 X1 (FEED)\n");
+
+            commenter.Uncomment(document.CurrentSnapshot.SnapshotRange, new TextChangeOptions());
+
+            Assert.Equal("G1 X1 (FEED)\n", document.CurrentSnapshot.Text);
         }
     }
 }

@@ -36,12 +36,12 @@ namespace msclr {
     internal class NativeBuffer : context_node_base, global::System.IDisposable {
       private unsafe sbyte* _ptr;
       private unsafe void ReleaseBuffer() {
-        NativeModule.FreeNative((void*)this._ptr);
+        NativeModule.FreeNative(this._ptr);
       }
       [HandleProcessCorruptedStateExceptions()]
       protected virtual unsafe void Dispose(bool disposing) {
         if (disposing) {
-          NativeModule.FreeNative((void*)this._ptr);
+          NativeModule.FreeNative(this._ptr);
         }
         else {
           this.ReleaseBuffer();

@@ -56,8 +56,7 @@ namespace msclr {
     internal class UnmanagedStringHolder : context_node_base, global::System.IDisposable {
       private IntPtr _ip;
       public unsafe UnmanagedStringHolder(char** _to_object, string _from_object) {
-        IntPtr ip = Marshal.StringToHGlobalUni(_from_object);
-        _ip = ip;
+        _ip = Marshal.StringToHGlobalUni(_from_object);
         *_to_object = ((char*)_ip.ToPointer());
       }
       private void FreeString() {

@@ -17,7 +17,7 @@ namespace SelneVel.Services.Notification
       {
         this.autoReconnect = true;
         this.hubConnection = new HubConnection(serverUrl);
-        this.hubConnection.Closed += new Action(Reconnect);
+        this.hubConnection.Closed += Reconnect;
         this.hubConnection.StateChanged += ConnectionStateChanged;
         this.hubProxy = this.hubConnection.CreateHubProxy(hubName);
       }
@@ -29,7 +29,7 @@ namespace SelneVel.Services.Notification
       this.hubProxy.On<Notification>("Notify",
                                 val =>
                                 {
-                                  this.notificationAction((INotification) val);
+                                  this.notificationAction(val);
                                 });
       this.hubConnection.Start().Wait(cancellationToken);
     }
@@ -40,7 +40,7 @@ namespace SelneVel.Services.Notification
       {
         if(this.notificationAction != null)
         {
-          this.notificationAction((INotification) new Notification {CommandName = "Connected"});
+          this.notificationAction(new Notification {CommandName = "Connected"});
         }
       }
     }

@@ -75,9 +75,7 @@ namespace SelneVel.Services.ClientFactories
           }
           catch(CommunicationException e) when (e is EndpointNotFoundException || e.InnerException is System.Net.Http.HttpRequestException)
           {
-             TimeSpan exceptionTime = (DateTime.Now - createStartTime) ;
-            
-            totalExceptionTime += exceptionTime;
+            totalExceptionTime += DateTime.Now - createStartTime;
 
             Trace.WriteLine("Retrying connection to the service.  EndpointNotFoundExceptions are ok.");
 

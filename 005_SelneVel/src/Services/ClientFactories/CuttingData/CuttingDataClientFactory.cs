@@ -7,8 +7,7 @@ namespace SelneVel.Services.ClientFactories.CuttingData
   {
     protected override WSHttpBinding CreateBinding()
     {
-        var binding = new WSHttpBinding(SecurityMode.None);
-        return binding;
+        return new WSHttpBinding(SecurityMode.None);
     }
 
     protected override EndpointAddress CreateEndpoint()

@@ -18,12 +18,12 @@ namespace SelneVel.Services.ClientFactories
 
       protected TClient GenerateClientInstance()
       {
-        TimeSpan totalExceptionTime  = new TimeSpan(0);   // Time spent hammering the network
-        TimeSpan totalSleepTime = new TimeSpan(0);   // Time we've spent trying ot ease up on the network.
+        TimeSpan totalExceptionTime  = TimeSpan.Zero;   // Time spent hammering the network
+        TimeSpan totalSleepTime = TimeSpan.Zero;   // Time we've spent trying ot ease up on the network.
 
         DateTime startTime = DateTime.Now;
-        TimeSpan openTime  = new TimeSpan(0);
-        TimeSpan createTime = new TimeSpan(0);
+        TimeSpan openTime  = TimeSpan.Zero;
+        TimeSpan createTime = TimeSpan.Zero;
         int openTimeoutInSeconds = 15;
         int sleepDurationInMsecs = 1000;
 

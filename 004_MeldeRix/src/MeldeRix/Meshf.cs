@@ -86,23 +86,23 @@ namespace MeldeRix
                 {
                     cadcam.NativeMeshSource* pSource;
                     cadcam.NativeMeshSource* pPs = (cadcam.NativeMeshSource*)Module1.@new(112ul);
-                    bool success1 = false;
+                    bool sourceConstructed = false;
                     try
                     {
                         if (pPs != null)
                         {
                             pSource = Module1.atpv(pPs, source);
-                            success1 = true;
+                            sourceConstructed = true;
                         }
                         else
                         {
                             pSource = null;
-                            success1 = true;
+                            sourceConstructed = true;
                         }
                     }
                     finally
                     {
-                        if (!success1)
+                        if (!sourceConstructed)
                         {
                             Module1.delete((void*)pPs, 112ul);
                         }

@@ -37,13 +37,13 @@ namespace MeldeRix
 
         void ReleasePointer()
         {
-            misc.NativeObject* ptr0 = this.p;
+            misc.NativeObject* nativeObject = this.p;
             // The held object is destroyed before its 16-byte block is freed, and the pointer is
             // cleared so that a second release does nothing.
-            if (ptr0 != null)
+            if (nativeObject != null)
             {
-                global::Module1.DestroyNativeObject(ptr0);
-                global::Module1.delete((void*)ptr0, 16ul);
+                global::Module1.DestroyNativeObject(nativeObject);
+                global::Module1.delete((void*)nativeObject, 16ul);
             }
             this.p = null;
         }

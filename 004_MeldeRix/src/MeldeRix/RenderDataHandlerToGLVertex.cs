@@ -13,9 +13,9 @@ namespace MeldeRix
         /// Called once per vertex, so it must run between a glBegin and glEnd issued by the caller;
         /// outside such a pair OpenGL ignores or rejects the vertex.
         /// </summary>
-        public virtual void HandleRenderData(float arg1, float arg2, float arg3)
+        public virtual void HandleRenderData(float x, float y, float z)
         {
-            Module1.glVertex3f(arg1, arg2, arg3);
+            Module1.glVertex3f(x, y, z);
         }
 
         ~RenderDataHandlerToGLVertex()

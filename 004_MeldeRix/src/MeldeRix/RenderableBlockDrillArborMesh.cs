@@ -28,12 +28,12 @@ namespace MeldeRix
             SimulationPosition previousSimPos = m_previousSimulationPosition;
             VerifyOperation operation;
             int operationIndex, drillIndex;
-            SimulationPosition simulationPosition, simulationPosition2;
+            SimulationPosition simulationPosition, currentSimPos;
             if (previousSimPos != null)
             {
                 SimulationPosition simPos = previousSimPos;
-                simulationPosition2 = SimulationPosition;
-                if (simPos.Equals(simulationPosition2))
+                currentSimPos = SimulationPosition;
+                if (simPos.Equals(currentSimPos))
                 {
                     return m_cachedPosition;
                 }

@@ -25,12 +25,12 @@ namespace MeldeRix
         {
             VerifyMove move;
             SimulationPosition previousSimPos = m_previousSimulationPosition;
-            SimulationPosition simulationPosition, simulationPosition2;
+            SimulationPosition simulationPosition, currentSimPos;
             if (previousSimPos != null)
             {
                 SimulationPosition simPos = previousSimPos;
-                simulationPosition2 = SimulationPosition;
-                if (simPos.Equals(simulationPosition2))
+                currentSimPos = SimulationPosition;
+                if (simPos.Equals(currentSimPos))
                 {
                     return m_cachedPosition;
                 }

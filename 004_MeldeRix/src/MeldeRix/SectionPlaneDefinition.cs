@@ -61,16 +61,16 @@ namespace MeldeRix
 			{
 				return true;
 			}
-			int num;
+			int equal;
 			if (enabled == sectionPlaneDefinition.enabled && shift == sectionPlaneDefinition.shift && normalDirection.Equals(sectionPlaneDefinition.normalDirection))
 			{
-				num = (color.Equals(sectionPlaneDefinition.color) ? 1 : 0);
+				equal = (color.Equals(sectionPlaneDefinition.color) ? 1 : 0);
 			}
 			else
 			{
-				num = 0;
+				equal = 0;
 			}
-			return num != 0;
+			return equal != 0;
 		}
 
 		/// <summary>

@@ -221,11 +221,11 @@ namespace MeldeRix
 			enumerator = glDataByGroupsForLines.Values.GetEnumerator();
 			if (enumerator.MoveNext())
 			{
-				GlData current2;
+				GlData current;
 				do
 				{
-					current2 = enumerator.Current;
-					FreeGroup(current2);
+					current = enumerator.Current;
+					FreeGroup(current);
 				}
 				while (enumerator.MoveNext());
 			}
@@ -258,19 +258,19 @@ namespace MeldeRix
 			{
 				alphaValue = byte.MaxValue;
 			}
-			Color meshColor2;
+			Color stockColor;
 			if (paramAdapter.ShouldUseReceivedColors())
 			{
 				RenderingProperties renderingProperties = dataProvider.RenderingProperties;
 				LatheComponents componentId = verifier.GetComponentId();
 				DisplayInfo displayInfo = renderingProperties.GetDisplayInfo(componentId);
-				meshColor2 = displayInfo.Color;
+				stockColor = displayInfo.Color;
 			}
 			else
 			{
-				meshColor2 = paramAdapter.GetStockColor();
+				stockColor = paramAdapter.GetStockColor();
 			}
-			Color color = Color.FromArgb(alphaValue, meshColor2);
+			Color color = Color.FromArgb(alphaValue, stockColor);
 			Color meshColor3 = triangulationInfo.MeshColor;
 			if (!color.Equals(meshColor3))
 			{
@@ -279,31 +279,31 @@ namespace MeldeRix
 				result = true;
 			}
 			VerifierRenderOptions renderOptions = default(VerifierRenderOptions);
-			int num;
-			VerifierRenderOptions renderOptions2 = default(VerifierRenderOptions);
+			int meshQuality;
+			VerifierRenderOptions newOptions = default(VerifierRenderOptions);
 			if (highQuality)
 			{
 				// Quality 1 is used for high-quality drawing and 2 for fast drawing. Only high
 				// quality may show edges.
-				num = 1;
+				meshQuality = 1;
 				bool showEdges = paramAdapter.GetShowEdges();
-				renderOptions2.ShowEdges = showEdges;
-				renderOptions2.ShowColorEdges = false;
-				renderOptions2.ReduceTVertices = false;
-				renderOptions = renderOptions2;
+				newOptions.ShowEdges = showEdges;
+				newOptions.ShowColorEdges = false;
+				newOptions.ReduceTVertices = false;
+				renderOptions = newOptions;
 			}
 			else
 			{
-				num = 2;
-				renderOptions2.ShowEdges = false;
-				renderOptions2.ShowColorEdges = false;
-				renderOptions2.ReduceTVertices = false;
-				renderOptions = renderOptions2;
+				meshQuality = 2;
+				newOptions.ShowEdges = false;
+				newOptions.ShowColorEdges = false;
+				newOptions.ReduceTVertices = false;
+				renderOptions = newOptions;
 			}
-			if (num != triangulationInfo.MeshQuality)
+			if (meshQuality != triangulationInfo.MeshQuality)
 			{
-				verifier.MeshQuality = num;
-				triangulationInfo.MeshQuality = num;
+				verifier.MeshQuality = meshQuality;
+				triangulationInfo.MeshQuality = meshQuality;
 				result = true;
 			}
 			VerifierRenderOptions renderOptions3 = triangulationInfo.RenderOptions;

@@ -27,13 +27,13 @@ namespace MeldeRix {
         /// <summary>
         /// Handles qualitydraw updates.
         /// </summary>
-        /// <param name="value0">Sender of the update.</param>
-        /// <param name="value1">Update event info, can be used <c>null</c> but not recommended.</param>
-        protected void raise_QualityDrawUpdate(object value0, QualityDrawEventArgs value1) {
+        /// <param name="sender">Sender of the update.</param>
+        /// <param name="e">Update event info, can be used <c>null</c> but not recommended.</param>
+        protected void raise_QualityDrawUpdate(object sender, QualityDrawEventArgs e) {
             // The null test skips raising when there are no subscribers; invoking a null delegate
             // would throw.
             if (QualityDrawUpdate != null) {
-                QualityDrawUpdate(value0, value1);
+                QualityDrawUpdate(sender, e);
             }
         }
 
@@ -45,11 +45,11 @@ namespace MeldeRix {
         /// <summary>
         /// Handles refine progress updates.
         /// </summary>
-        /// <param name="value0">Sender of the updates.</param>
-        /// <param name="value1">Progress info.</param>
-        protected void raise_QualityDrawProgressUpdate(object value0, QualityDrawEventArgs value1) {
+        /// <param name="sender">Sender of the updates.</param>
+        /// <param name="e">Progress info.</param>
+        protected void raise_QualityDrawProgressUpdate(object sender, QualityDrawEventArgs e) {
             if (QualityDrawProgressUpdate != null) {
-                QualityDrawProgressUpdate(value0, value1);
+                QualityDrawProgressUpdate(sender, e);
             }
         }
 

@@ -203,31 +203,31 @@ namespace MeldeRix {
         public IEnumerable<Util.Range<int>> CapturedFrameRanges { get { return m_capturedFrameRanges; } }
 
         /// <summary>  Handles redraw requests.  </summary>
-        /// <param name="value0">Sender of the event.</param>
-        /// <param name="value1">Event info.</param>
-        protected virtual void raise_RedrawRequired(object value0, EventArgs value1) {
+        /// <param name="sender">Sender of the event.</param>
+        /// <param name="e">Event info.</param>
+        protected virtual void raise_RedrawRequired(object sender, EventArgs e) {
             if (RedrawRequired != null) {
-                RedrawRequired(value0, value1);
+                RedrawRequired(sender, e);
             }
         }
 
 		/** Handles <see cref="Collision" /> events. */
-        protected void raise_Collision(object value0, CollisionEventArgs value1) {
+        protected void raise_Collision(object sender, CollisionEventArgs e) {
             if (Collision != null) {
-                Collision(value0, value1);
+                Collision(sender, e);
             }
         }
 
-        protected virtual void raise_Initialized(object value0, EventArgs value1) {
+        protected virtual void raise_Initialized(object sender, EventArgs e) {
             if (Initialized != null) {
-                Initialized(value0, value1);
+                Initialized(sender, e);
             }
 
         }
 
-        protected void raise_NodeDisplayAttributesInvalidated(object value0, NodeIdEventArgs value1) {
+        protected void raise_NodeDisplayAttributesInvalidated(object sender, NodeIdEventArgs e) {
             if (NodeDisplayAttributesInvalidated != null) {
-                NodeDisplayAttributesInvalidated(value0, value1);
+                NodeDisplayAttributesInvalidated(sender, e);
             }
         }
 

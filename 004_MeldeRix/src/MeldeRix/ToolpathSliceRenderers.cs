@@ -10,7 +10,7 @@ namespace MeldeRix
     /// </summary>
     public interface IRenderDataHandler
     {
-        void HandleRenderData(float arg1, float arg2, float arg3);
+        void HandleRenderData(float x, float y, float z);
     }
 
     /// <summary>
@@ -20,11 +20,11 @@ namespace MeldeRix
     {
         public readonly List<float> Data = new List<float>();
 
-        public void HandleRenderData(float arg1, float arg2, float arg3)
+        public void HandleRenderData(float x, float y, float z)
         {
-            Data.Add(arg1);
-            Data.Add(arg2);
-            Data.Add(arg3);
+            Data.Add(x);
+            Data.Add(y);
+            Data.Add(z);
         }
     }
 

@@ -226,11 +226,11 @@ namespace MeldeRix
         if (m_fromData.RotaryData.HasValue)
         {
           var angle = interpolatedData.RotaryData.Value;
-          var angle2 = m_toData.RotaryData.Value;
-          var angle3 = m_fromData.RotaryData.Value;
+          var toAngle = m_toData.RotaryData.Value;
+          var fromAngle = m_fromData.RotaryData.Value;
           angle.Angle = (float)(
             m_fromData.RotaryData.Value.Angle +
-            (((double)angle2.Angle - angle3.Angle) *
+            (((double)toAngle.Angle - fromAngle.Angle) *
               factor));
         }
       }

@@ -427,10 +427,10 @@ namespace MeldeRix
 				disposer.Dispose();
 			}
 			myLabelHandler = null;
-			IDisposable disposer2 = myAbstractRenderer;
-			if (disposer2 != null)
+			IDisposable rendererDisposer = myAbstractRenderer;
+			if (rendererDisposer != null)
 			{
-				disposer2.Dispose();
+				rendererDisposer.Dispose();
 			}
 			myAbstractRenderer = null;
 			ReleaseNativeResources();

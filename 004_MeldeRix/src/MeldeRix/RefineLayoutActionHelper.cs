@@ -64,9 +64,7 @@ namespace MeldeRix
 
         public bool Check(int other)
         {
-            int otherRef = other;
-            bool result = otherRef > this.m_value;
-            return result;
+            return other > this.m_value;
         }
     }
 
@@ -82,9 +80,7 @@ namespace MeldeRix
 
         public bool Check(int other)
         {
-            int otherRef = other;
-            bool result = otherRef < this.m_value;
-            return result;
+            return other < this.m_value;
         }
     }
 }

@@ -271,8 +271,7 @@ namespace MeldeRix
 				stockColor = paramAdapter.GetStockColor();
 			}
 			Color color = Color.FromArgb(alphaValue, stockColor);
-			Color meshColor3 = triangulationInfo.MeshColor;
-			if (!color.Equals(meshColor3))
+			if (!color.Equals(triangulationInfo.MeshColor))
 			{
 				verifier.MeshColor = color;
 				triangulationInfo.MeshColor = color;
@@ -306,8 +305,7 @@ namespace MeldeRix
 				triangulationInfo.MeshQuality = meshQuality;
 				result = true;
 			}
-			VerifierRenderOptions renderOptions3 = triangulationInfo.RenderOptions;
-			if (!renderOptions.Equals(renderOptions3))
+			if (!renderOptions.Equals(triangulationInfo.RenderOptions))
 			{
 				verifier.RenderOptions = renderOptions;
 				triangulationInfo.RenderOptions = renderOptions;

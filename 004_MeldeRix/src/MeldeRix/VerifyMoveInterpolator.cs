@@ -180,11 +180,10 @@ namespace MeldeRix
         if (m_toData.UpperWireHolderZENNOMEXData.HasValue)
         {
           var upperWireZENNOMEXData = m_toData.UpperWireHolderZENNOMEXData.Value;
-          var arcData2 = m_toData.ArcData.Value;
           var result2 = TAMath.ComputeInterpolatedArcDataAndEndZENNOMEXData(
             m_fromData.UpperWireHolderZENNOMEXData.Value,
             upperWireZENNOMEXData,
-            arcData2,
+            arcData,
             factor);
 
           interpolatedData.UpperWireHolderZENNOMEXData =

@@ -16,8 +16,7 @@ namespace MeldeRix
             {
                 return ComponentVisibility.CV_HIDE;
             }
-            ComponentVisibility vis = rendering.m_paramAdapter.GetTool();
-            return vis;
+            return rendering.m_paramAdapter.GetTool();
         }
         public virtual bool ShowToolPart()
         {
@@ -37,8 +36,7 @@ namespace MeldeRix
 
         protected virtual float GetAlpha()
         {
-            float alpa = rendering.m_paramAdapter.GetMillingToolAlpha();
-            return alpa;
+            return rendering.m_paramAdapter.GetMillingToolAlpha();
         }
 
         protected virtual Color GetColor()

@@ -156,10 +156,9 @@ namespace MeldeRix.OpenGl
         {
             // Zero means no list is held. The handle is reset after deletion so a second call does
             // nothing.
-            int dList2 = displayList;
-            if (dList2 != 0)
+            if (displayList != 0)
             {
-                Module1.glDeleteLists((uint)dList2, 1);
+                Module1.glDeleteLists((uint)displayList, 1);
                 displayList = 0;
             }
         }

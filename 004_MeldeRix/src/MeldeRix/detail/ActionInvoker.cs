@@ -16,10 +16,7 @@ namespace MeldeRix.detail
 
         public void Execute()
         {
-            Tuple<bool> @param = this.m_param;
-            Action<bool> function = this.m_f;
-            bool value = @param.Item1;
-            function(value);
+            this.m_f(this.m_param.Item1);
         }
     }
 }

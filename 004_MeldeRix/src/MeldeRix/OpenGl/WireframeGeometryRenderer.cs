@@ -36,9 +36,9 @@ namespace MeldeRix.OpenGl
         {
             if (geometry != null)
             {
-                global::Module1.glPushAttrib(1048575u);
-                global::Module1.glDisable(2896u);
-                global::Module1.glDisable(2903u);
+                global::Module1.glPushAttrib(Misc.GL_ALL_ATTRIB_BITS);
+                global::Module1.glDisable(Misc.GL_LIGHTING);
+                global::Module1.glDisable(Misc.GL_COLOR_MATERIAL);
 
                 // set up the color of the geometry.
                 if (CanChangeState)

@@ -180,11 +180,10 @@ namespace MeldeRix
         if (m_toData.UpperWireHolderZENNOMEXData.HasValue)
         {
           var upperWireZENNOMEXData = m_toData.UpperWireHolderZENNOMEXData.Value;
-          var arcData2 = m_toData.ArcData.Value;
           var result2 = TAMath.ComputeInterpolatedArcDataAndEndZENNOMEXData(
             m_fromData.UpperWireHolderZENNOMEXData.Value,
             upperWireZENNOMEXData,
-            arcData2,
+            arcData,
             factor);
 
           interpolatedData.UpperWireHolderZENNOMEXData =
@@ -226,11 +225,11 @@ namespace MeldeRix
         if (m_fromData.RotaryData.HasValue)
         {
           var angle = interpolatedData.RotaryData.Value;
-          var angle2 = m_toData.RotaryData.Value;
-          var angle3 = m_fromData.RotaryData.Value;
+          var toAngle = m_toData.RotaryData.Value;
+          var fromAngle = m_fromData.RotaryData.Value;
           angle.Angle = (float)(
             m_fromData.RotaryData.Value.Angle +
-            (((double)angle2.Angle - angle3.Angle) *
+            (((double)toAngle.Angle - fromAngle.Angle) *
               factor));
         }
       }

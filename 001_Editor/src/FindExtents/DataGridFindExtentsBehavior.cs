@@ -13,9 +13,9 @@ namespace Editor.FindExtents
         #region Properties
         /// <summary>
         /// The registered name "DoubleClickCommand" matches the Get/Set accessors that XAML
-        /// resolves. The field name differs from it.
+        /// resolves, and the field name follows it.
         /// </summary>
-        public static readonly DependencyProperty DoubleClickProperty = 
+        public static readonly DependencyProperty DoubleClickCommandProperty = 
             DependencyProperty.RegisterAttached(
                 "DoubleClickCommand",
                 typeof (ICommand),
@@ -31,7 +31,7 @@ namespace Editor.FindExtents
         /// <returns>The value for the DoubleClickCommand dependency property.</returns>
         public static ICommand GetDoubleClickCommand(DependencyObject obj)
         {
-            return (ICommand) obj.GetValue(DoubleClickProperty);
+            return (ICommand) obj.GetValue(DoubleClickCommandProperty);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Editor.FindExtents
         /// <param name="value">The value.</param>
         public static void SetDoubleClickCommand(DependencyObject obj, ICommand value)
         {
-            obj.SetValue(DoubleClickProperty, value);
+            obj.SetValue(DoubleClickCommandProperty, value);
         }
 
         #endregion

@@ -51,10 +51,9 @@ namespace Editor.ImportExport
             }
 
             var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(NCConfigurationState));
-            var textWriter = outputStream;
             // UTF8Encoding(false) writes no byte-order mark. CloseOutput false leaves the caller's
             // stream open once the writers are disposed, and disposing them flushes the XML.
-            using (var writer = XmlWriter.Create(textWriter, new XmlWriterSettings { Encoding = new UTF8Encoding(false), CloseOutput = false, Indent = true }))
+            using (var writer = XmlWriter.Create(outputStream, new XmlWriterSettings { Encoding = new UTF8Encoding(false), CloseOutput = false, Indent = true }))
             using (var outWriter = XmlDictionaryWriter.CreateDictionaryWriter(writer))
             {
                 serializer.WriteObject(outWriter, vm);

@@ -662,8 +662,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 		
 		public IEnumerable<IClassificationType> RegisterAll()
 		{
-			IClassificationType[] iClassificationTypeArray = new IClassificationType[] {this.Comment, this.Delimiter, this.Identifier, this.KeywordIndexer, this.KeywordLine, this.KeywordApi, this.KeywordBoolean, this.KeywordBufferParameter, this.KeywordJobSetupParameter, this.KeywordLineContinuation, this.KeywordLogic, this.KeywordOverride, this.KeywordPythonMath, this.Number, this.Operator, this.Region, this.KeywordAllTokenState, this.String, this.PostBlocksOverrideSystem, this.PostBlocksOverrideUser, this.PostBlocksSystem, this.PostBlocksUser, this.TokensOverrideSystem, this.TokensOverrideUser, this.TokenSystem, this.TokenUser, this.FormatsOverride, this.FormatsSystem, this.FormatsUser};
-			return iClassificationTypeArray;
+			return new IClassificationType[] {this.Comment, this.Delimiter, this.Identifier, this.KeywordIndexer, this.KeywordLine, this.KeywordApi, this.KeywordBoolean, this.KeywordBufferParameter, this.KeywordJobSetupParameter, this.KeywordLineContinuation, this.KeywordLogic, this.KeywordOverride, this.KeywordPythonMath, this.Number, this.Operator, this.Region, this.KeywordAllTokenState, this.String, this.PostBlocksOverrideSystem, this.PostBlocksOverrideUser, this.PostBlocksSystem, this.PostBlocksUser, this.TokensOverrideSystem, this.TokensOverrideUser, this.TokenSystem, this.TokenUser, this.FormatsOverride, this.FormatsSystem, this.FormatsUser};
 		}
 	}
 }

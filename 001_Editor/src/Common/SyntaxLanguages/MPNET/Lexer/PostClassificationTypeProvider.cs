@@ -67,7 +67,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.commentValue, null))
 					{
 						this.commentValue = new ClassificationType("Comment", PostClassificationTypeProviderStrings.IClassificationTypeComment);
-						this.registryValue.Register(this.commentValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)128), ((System.Byte)0))), null, null, true, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.commentValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 128, 0)), null, null, true, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.commentValue;
@@ -84,7 +84,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.delimiterValue, null))
 					{
 						this.delimiterValue = new ClassificationType("Delimiter", PostClassificationTypeProviderStrings.IClassificationTypeDelimiter);
-						this.registryValue.Register(this.delimiterValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)19), ((System.Byte)180), ((System.Byte)4))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.delimiterValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 19, 180, 4)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.delimiterValue;
@@ -101,7 +101,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.identifierValue, null))
 					{
 						this.identifierValue = new ClassificationType("Identifier", PostClassificationTypeProviderStrings.IClassificationTypeIdentifier);
-						this.registryValue.Register(this.identifierValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.identifierValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.identifierValue;
@@ -118,7 +118,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.indexerValue, null))
 					{
 						this.indexerValue = new ClassificationType("KeywordIndexer", PostClassificationTypeProviderStrings.IClassificationTypeIndexer);
-						this.registryValue.Register(this.indexerValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)62), ((System.Byte)196), ((System.Byte)105))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.indexerValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 62, 196, 105)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.indexerValue;
@@ -135,7 +135,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordValue, null))
 					{
 						this.keywordValue = new ClassificationType("KeywordLine", PostClassificationTypeProviderStrings.IClassificationTypeKeywordLine);
-						this.registryValue.Register(this.keywordValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)0), ((System.Byte)255))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 0, 255)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordValue;
@@ -152,7 +152,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordOperatorValue, null))
 					{
 						this.keywordOperatorValue = new ClassificationType("KeywordOperator", PostClassificationTypeProviderStrings.IClassificationTypeKeywordOperator);
-						this.registryValue.Register(this.keywordOperatorValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)79), ((System.Byte)62), ((System.Byte)235))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordOperatorValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 79, 62, 235)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordOperatorValue;
@@ -169,7 +169,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordPostBlockStartValue, null))
 					{
 						this.keywordPostBlockStartValue = new ClassificationType("KeywordPostBlockStart", PostClassificationTypeProviderStrings.IClassificationTypeKeywordPostBlockStart);
-						this.registryValue.Register(this.keywordPostBlockStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)0), ((System.Byte)255))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordPostBlockStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 0, 255)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordPostBlockStartValue;
@@ -186,7 +186,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordOutputCallBackStartValue, null))
 					{
 						this.keywordOutputCallBackStartValue = new ClassificationType("KeywordOutputCallBackStart", PostClassificationTypeProviderStrings.IClassificationTypeKeywordOutputCallBackStart);
-						this.registryValue.Register(this.keywordOutputCallBackStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)0), ((System.Byte)255))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordOutputCallBackStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 0, 255)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordOutputCallBackStartValue;
@@ -203,7 +203,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordSetCallBackStartValue, null))
 					{
 						this.keywordSetCallBackStartValue = new ClassificationType("KeywordSetCallBackStart", PostClassificationTypeProviderStrings.IClassificationTypeKeywordSetCallBackStart);
-						this.registryValue.Register(this.keywordSetCallBackStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)0), ((System.Byte)255))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordSetCallBackStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 0, 255)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordSetCallBackStartValue;
@@ -220,7 +220,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordMachineLayerStartValue, null))
 					{
 						this.keywordMachineLayerStartValue = new ClassificationType("KeywordMachineLayerStart", PostClassificationTypeProviderStrings.IClassificationTypeKeywordMachineLayerStart);
-						this.registryValue.Register(this.keywordMachineLayerStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)0), ((System.Byte)255))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordMachineLayerStartValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 0, 255)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordMachineLayerStartValue;
@@ -237,7 +237,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordBlockEndValue, null))
 					{
 						this.keywordBlockEndValue = new ClassificationType("KeywordBlockEnd", PostClassificationTypeProviderStrings.IClassificationTypeKeywordBlockEnd);
-						this.registryValue.Register(this.keywordBlockEndValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)0), ((System.Byte)0), ((System.Byte)255))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordBlockEndValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 0, 0, 255)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordBlockEndValue;
@@ -254,7 +254,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordApiValue, null))
 					{
 						this.keywordApiValue = new ClassificationType("API", PostClassificationTypeProviderStrings.IClassificationTypeApi);
-						this.registryValue.Register(this.keywordApiValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)120), ((System.Byte)196), ((System.Byte)230))), null, true, false, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.keywordApiValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 120, 196, 230)), null, true, false, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.keywordApiValue;
@@ -271,7 +271,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordBooleanValue, null))
 					{
 						this.keywordBooleanValue = new ClassificationType("KeywordBoolean", PostClassificationTypeProviderStrings.IClassificationTypeKeywordBoolean);
-						this.registryValue.Register(this.keywordBooleanValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)249), ((System.Byte)19), ((System.Byte)47))), null, true, true, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordBooleanValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 249, 19, 47)), null, true, true, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordBooleanValue;
@@ -288,7 +288,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordBufferParameterValue, null))
 					{
 						this.keywordBufferParameterValue = new ClassificationType("KeywordBufferParameter", PostClassificationTypeProviderStrings.IClassificationTypeKeywordBufferParameter);
-						this.registryValue.Register(this.keywordBufferParameterValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)14), ((System.Byte)215), ((System.Byte)243))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordBufferParameterValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 14, 215, 243)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordBufferParameterValue;
@@ -305,7 +305,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordJobSetupParameterValue, null))
 					{
 						this.keywordJobSetupParameterValue = new ClassificationType("KeywordJobSetupParameter", PostClassificationTypeProviderStrings.IClassificationTypeKeywordJobSetupParameter);
-						this.registryValue.Register(this.keywordJobSetupParameterValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)24), ((System.Byte)100), ((System.Byte)201))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordJobSetupParameterValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 24, 100, 201)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordJobSetupParameterValue;
@@ -322,7 +322,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordLineContinuationValue, null))
 					{
 						this.keywordLineContinuationValue = new ClassificationType("KeywordLineContinuation", PostClassificationTypeProviderStrings.IClassificationTypeKeywordLineContinuation);
-						this.registryValue.Register(this.keywordLineContinuationValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)110), ((System.Byte)25), ((System.Byte)25))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordLineContinuationValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 110, 25, 25)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordLineContinuationValue;
@@ -339,7 +339,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordLogicValue, null))
 					{
 						this.keywordLogicValue = new ClassificationType("KeywordLogic", PostClassificationTypeProviderStrings.IClassificationTypeKeywordLogic);
-						this.registryValue.Register(this.keywordLogicValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)244), ((System.Byte)9), ((System.Byte)9))), null, null, true, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordLogicValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 244, 9, 9)), null, null, true, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordLogicValue;
@@ -356,7 +356,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordOverrideValue, null))
 					{
 						this.keywordOverrideValue = new ClassificationType("KeywordOverride", PostClassificationTypeProviderStrings.IClassificationTypeKeywordOverride);
-						this.registryValue.Register(this.keywordOverrideValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)33), ((System.Byte)165), ((System.Byte)214))), null, null, true, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordOverrideValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 33, 165, 214)), null, null, true, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordOverrideValue;
@@ -373,7 +373,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.keywordPythonMathValue, null))
 					{
 						this.keywordPythonMathValue = new ClassificationType("KeywordPythonMath", PostClassificationTypeProviderStrings.IClassificationTypeKeywordPythonMath);
-						this.registryValue.Register(this.keywordPythonMathValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)38), ((System.Byte)222), ((System.Byte)230))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.keywordPythonMathValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 38, 222, 230)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.keywordPythonMathValue;
@@ -390,7 +390,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.numberValue, null))
 					{
 						this.numberValue = new ClassificationType("Number", PostClassificationTypeProviderStrings.IClassificationTypeNumber);
-						this.registryValue.Register(this.numberValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)14), ((System.Byte)151), ((System.Byte)84))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.numberValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 14, 151, 84)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.numberValue;
@@ -407,7 +407,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.operatorValue, null))
 					{
 						this.operatorValue = new ClassificationType("Operator", PostClassificationTypeProviderStrings.IClassificationTypeOperator);
-						this.registryValue.Register(this.operatorValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)79), ((System.Byte)62), ((System.Byte)235))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.operatorValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 79, 62, 235)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.operatorValue;
@@ -424,7 +424,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.regionValue, null))
 					{
 						this.regionValue = new ClassificationType("Region", PostClassificationTypeProviderStrings.IClassificationTypeRegionLines);
-						this.registryValue.Register(this.regionValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)172), ((System.Byte)166), ((System.Byte)22))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.regionValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 172, 166, 22)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.regionValue;
@@ -441,7 +441,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.stateValue, null))
 					{
 						this.stateValue = new ClassificationType("KeywordAllTokenState", PostClassificationTypeProviderStrings.IClassificationTypeState);
-						this.registryValue.Register(this.stateValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, true, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.stateValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, true, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.stateValue;
@@ -458,7 +458,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.stringValue, null))
 					{
 						this.stringValue = new ClassificationType("String", PostClassificationTypeProviderStrings.IClassificationTypeString);
-						this.registryValue.Register(this.stringValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)128), ((System.Byte)0), ((System.Byte)0))), null, null, null, (HighlightingStyleLineStyle)6, null));
+						this.registryValue.Register(this.stringValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 128, 0, 0)), null, null, null, (HighlightingStyleLineStyle)6, null));
 					}
 				}
 				return this.stringValue;
@@ -475,7 +475,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.formatsOverrideValue, null))
 					{
 						this.formatsOverrideValue = new ClassificationType("FormatsOverride", PostClassificationTypeProviderStrings.IClassificationTypeFormatsOverride);
-						this.registryValue.Register(this.formatsOverrideValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, true, false, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.formatsOverrideValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, true, false, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.formatsOverrideValue;
@@ -492,7 +492,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.formatsSystemValue, null))
 					{
 						this.formatsSystemValue = new ClassificationType("FormatsSystem", PostClassificationTypeProviderStrings.IClassificationTypeFormatsSystem);
-						this.registryValue.Register(this.formatsSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, false, false, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.formatsSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, false, false, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.formatsSystemValue;
@@ -509,7 +509,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.formatsUserValue, null))
 					{
 						this.formatsUserValue = new ClassificationType("FormatsUser", PostClassificationTypeProviderStrings.IClassificationTypeFormatsUser);
-						this.registryValue.Register(this.formatsUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, false, false, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.formatsUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, false, false, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.formatsUserValue;
@@ -526,7 +526,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.postBlocksOverrideSystemValue, null))
 					{
 						this.postBlocksOverrideSystemValue = new ClassificationType("PostBlocksOverrideSystem", PostClassificationTypeProviderStrings.IClassificationTypePostBlocksOverrideSystem);
-						this.registryValue.Register(this.postBlocksOverrideSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, true, false, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.postBlocksOverrideSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, true, false, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.postBlocksOverrideSystemValue;
@@ -543,7 +543,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.postBlocksOverrideUserValue, null))
 					{
 						this.postBlocksOverrideUserValue = new ClassificationType("PostBlocksOverrideUser", PostClassificationTypeProviderStrings.IClassificationTypePostBlocksOverrideUser);
-						this.registryValue.Register(this.postBlocksOverrideUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, true, false, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.postBlocksOverrideUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, true, false, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.postBlocksOverrideUserValue;
@@ -560,7 +560,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.postBlocksSystemValue, null))
 					{
 						this.postBlocksSystemValue = new ClassificationType("PostBlocksSystem", PostClassificationTypeProviderStrings.IClassificationTypePostBlocksSystem);
-						this.registryValue.Register(this.postBlocksSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, true, null, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.postBlocksSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, true, null, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.postBlocksSystemValue;
@@ -577,7 +577,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.postBlocksUserValue, null))
 					{
 						this.postBlocksUserValue = new ClassificationType("PostBlocksUser", PostClassificationTypeProviderStrings.IClassificationTypePostBlocksUser);
-						this.registryValue.Register(this.postBlocksUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, true, null, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.postBlocksUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, true, null, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.postBlocksUserValue;
@@ -594,7 +594,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.tokensOverrideSystemValue, null))
 					{
 						this.tokensOverrideSystemValue = new ClassificationType("TokensOverrideSystem", PostClassificationTypeProviderStrings.IClassificationTypeTokensOverrideSystem);
-						this.registryValue.Register(this.tokensOverrideSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, null, null, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.tokensOverrideSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, null, null, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.tokensOverrideSystemValue;
@@ -611,7 +611,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.tokensOverrideUserValue, null))
 					{
 						this.tokensOverrideUserValue = new ClassificationType("TokensOverrideUser", PostClassificationTypeProviderStrings.IClassificationTypeTokensOverrideUser);
-						this.registryValue.Register(this.tokensOverrideUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, null, null, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.tokensOverrideUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, null, null, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.tokensOverrideUserValue;
@@ -628,7 +628,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.tokenSystemValue, null))
 					{
 						this.tokenSystemValue = new ClassificationType("TokenSystem", PostClassificationTypeProviderStrings.IClassificationTypeTokenSystem);
-						this.registryValue.Register(this.tokenSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, null, null, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.tokenSystemValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, null, null, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.tokenSystemValue;
@@ -645,7 +645,7 @@ namespace Editor.Common.SyntaxLanguages.MPNET.Lexer
 					if (object.ReferenceEquals(this.tokenUserValue, null))
 					{
 						this.tokenUserValue = new ClassificationType("TokenUser", PostClassificationTypeProviderStrings.IClassificationTypeTokenUser);
-						this.registryValue.Register(this.tokenUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(((System.Byte)255), ((System.Byte)77), ((System.Byte)107), ((System.Byte)122))), null, null, null, (HighlightingStyleLineStyle)6));
+						this.registryValue.Register(this.tokenUserValue, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, 77, 107, 122)), null, null, null, (HighlightingStyleLineStyle)6));
 					}
 				}
 				return this.tokenUserValue;

@@ -174,8 +174,8 @@ namespace Editor.ViewModels
     public new bool IsModified
     {
       // The modified flag is read and stored on the model, not on this view model.
-      get { return ((ModelBase)this.CodeDocumentModel).IsModified; }
-      set { ((ModelBase)this.CodeDocumentModel).IsModified = value; }
+      get { return this.CodeDocumentModel.IsModified; }
+      set { this.CodeDocumentModel.IsModified = value; }
     }
 
     /// <summary>
@@ -830,7 +830,7 @@ namespace Editor.ViewModels
       var view = e.View as IEditorView;
       if (view != null)
       {
-        ((ITextViewMargin)view.Margins["Word-Wrap Glyph"]).VisualElement.MinWidth = 10.0;
+        view.Margins["Word-Wrap Glyph"].VisualElement.MinWidth = 10.0;
       }
     }
     

@@ -337,23 +337,23 @@ internal partial class Module1 {
         return b;
     }
 
-    internal static unsafe void* DestroyMachineVector(NativeLayouts.NativeDdsObject* a, uint A_0) {
+    internal static unsafe void* DestroyMachineVector(NativeLayouts.NativeDdsObject* a, uint flags) {
         TidyMachineVector(a);
         // Bit 0 of the flag decides whether the 24-byte object itself is freed after its contents
         // are torn down. With the bit clear, only the contents are released. The pointer is
         // returned either way, so after a freeing call it must not be dereferenced.
-        if ((A_0 & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete(a, 24ul);
         }
 
         return a;
     }
 
-    internal static unsafe void* DestroySimulationTool(mwSimulationTool* a, uint A_0) {
+    internal static unsafe void* DestroySimulationTool(mwSimulationTool* a, uint flags) {
         DestroySimulationToolMembers(a);
         // Members are destroyed first. The 8-byte object is freed only when bit 0 of the flag is
         // set.
-        if ((A_0 & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete(a, 8ul);
         }
 
@@ -731,21 +731,21 @@ internal partial class Module1 {
         return ((long)*_Last - (long)*_First) >> 5;
     }
 
-    internal static unsafe void* DestroyMachineItemVector(NativeLayouts.ItemNode* a, uint A_0) {
+    internal static unsafe void* DestroyMachineItemVector(NativeLayouts.ItemNode* a, uint flags) {
         DestroyItemNode(a);
         // The delete size is 24, matching the 24-byte ItemNode stride used by
         // CountMachineElements.
-        if ((A_0 & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete(a, 24ul);
         }
 
         return a;
     }
 
-    internal static unsafe void* DestroyAyhVector(misc.TreeNode* a, uint A_0) {
+    internal static unsafe void* DestroyAyhVector(misc.TreeNode* a, uint flags) {
         DestroyTreeNode(a);
         // The delete size is 16, matching the 16-byte TreeNode size used by AllocateAyhItems.
-        if ((A_0 & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete(a, 16ul);
         }
 
@@ -1022,10 +1022,10 @@ internal partial class Module1 {
         CopySectionPlaneConfiguration((mwZENNOMEXSimVisualization.mwSectionPlaneConfiguration*)a, config);
     }
 
-    internal static unsafe void* DestroyMuVector(NativeLayouts.IntStorage* a, uint A_0) {
+    internal static unsafe void* DestroyMuVector(NativeLayouts.IntStorage* a, uint flags) {
         TidyIntStorage(a);
         // The storage is tidied first, and the 24-byte holder is freed only when bit 0 is set.
-        if ((A_0 & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete(a, 24ul);
         }
 

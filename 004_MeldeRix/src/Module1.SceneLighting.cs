@@ -604,22 +604,22 @@ internal partial class Module1
         // Each element is 32 bytes; a count above 576460752303423487 (2^59 - 1) would wrap the
         // multiply, so the byte size is forced to ulong.MaxValue and the allocator gets a request
         // it cannot satisfy instead of a small wrapped size.
-        ulong num = _Count * 32;
+        ulong size = _Count * 32;
         if (_Count > 576460752303423487L)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         void* result;
         // Requests of 4096 bytes or more go through afvp and smaller ones through @new; the
         // matching release must use the same size rule so the block returns to the path that made
         // it.
-        if (num >= 4096)
+        if (size >= 4096)
         {
-            result = afvp(num);
+            result = afvp(size);
         }
-        else if (num != 0L)
+        else if (size != 0L)
         {
-            result = @new(num);
+            result = @new(size);
         }
         else
         {
@@ -768,21 +768,21 @@ internal partial class Module1
     {
         // Nodes are 72 bytes each; 256204778801521550 is about ulong.MaxValue / 72, so any larger
         // count saturates to ulong.MaxValue rather than wrapping to a small size.
-        ulong num = _Count * 72;
+        ulong size = _Count * 72;
         // Example: a count of 3 gives 216 bytes and takes the @new path; a count of 57 gives 4104
         // bytes and takes the afvp path.
         if (_Count > 256204778801521550L)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         void* result;
-        if (num >= 4096)
+        if (size >= 4096)
         {
-            result = afvp(num);
+            result = afvp(size);
         }
-        else if (num != 0L)
+        else if (size != 0L)
         {
-            result = @new(num);
+            result = @new(size);
         }
         else
         {
@@ -923,8 +923,8 @@ internal partial class Module1
     {
         // Same saturation rule as AllocateFhgNodes: above 256204778801521550 the product would
         // overflow, so ulong.MaxValue is returned.
-        ulong num = _Count * 72;
-        ulong result = ((_Count <= 256204778801521550L) ? num : ulong.MaxValue);
+        ulong size = _Count * 72;
+        ulong result = ((_Count <= 256204778801521550L) ? size : ulong.MaxValue);
         return result;
     }
 
@@ -950,21 +950,21 @@ internal partial class Module1
     {
         // Elements are 8-byte pointers; 2305843009213693951 is 2^61 - 1, the largest count whose
         // byte size still fits in a ulong.
-        ulong num = _Count * 8;
+        ulong size = _Count * 8;
         // Example: 512 pointers need 4096 bytes, which is exactly the threshold, so afvp is used;
         // 511 pointers need 4088 bytes and use @new.
         if (_Count > 2305843009213693951L)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         void* result;
-        if (num >= 4096)
+        if (size >= 4096)
         {
-            result = afvp(num);
+            result = afvp(size);
         }
-        else if (num != 0L)
+        else if (size != 0L)
         {
-            result = @new(num);
+            result = @new(size);
         }
         else
         {
@@ -988,19 +988,19 @@ internal partial class Module1
     {
         // Same rule as the lighting array: 8 bytes per pointer, saturating to ulong.MaxValue
         // beyond 2^61 - 1 elements, and null for a zero count.
-        ulong num = _Count * 8;
+        ulong size = _Count * 8;
         if (_Count > 2305843009213693951L)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         void* result;
-        if (num >= 4096)
+        if (size >= 4096)
         {
-            result = afvp(num);
+            result = afvp(size);
         }
-        else if (num != 0L)
+        else if (size != 0L)
         {
-            result = @new(num);
+            result = @new(size);
         }
         else
         {

@@ -111,22 +111,22 @@ internal unsafe partial class Module1
 
     internal static unsafe cncsim.mwRefineBox* AllocateRefineBoxes(NativeLayouts.RefineBoxAllocator* a, ulong _Count)
     {
-        ulong v23 = _Count * 32;
-        void* v4;
+        ulong size = _Count * 32;
+        void* block;
         if (576460752303423487 < _Count)
-            v23 = 18446744073709551615;
+            size = 18446744073709551615;
 
         // Blocks of 4096 bytes or more go to AllocateLargeBlock and smaller ones to new. A count
         // of zero allocates nothing and returns null, so callers must accept null for an empty
         // request.
-        if (v23 >= 4096)
-            v4 = Module1.AllocateLargeBlock(v23);
-        else if (v23 != 0)
-            v4 = Module1.@new(v23);
+        if (size >= 4096)
+            block = Module1.AllocateLargeBlock(size);
+        else if (size != 0)
+            block = Module1.@new(size);
         else
-            v4 = null;
+            block = null;
 
-        return (cncsim.mwRefineBox*)v4;
+        return (cncsim.mwRefineBox*)block;
     }
 
     /// <summary>
@@ -349,14 +349,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 decides whether the 16-byte block is freed after destruction. With the bit
+    /// Bit 0 of flags decides whether the 16-byte block is freed after destruction. With the bit
     /// clear, only DestroyNativeResource16A runs. The pointer is returned in either case, even
     /// after it has been freed.
     /// </summary>
-    internal static unsafe void* DeleteNativeResource16A(misc.NativeResource16A* a, uint A_0)
+    internal static unsafe void* DeleteNativeResource16A(misc.NativeResource16A* a, uint flags)
     {
         Module1.DestroyNativeResource16A(a);
-        if ((1 & A_0) != 0)
+        if ((1 & flags) != 0)
         {
             Module1.delete(a, 16);
         }
@@ -364,13 +364,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 decides whether the 16-byte block is freed after destruction. With the bit
+    /// Bit 0 of flags decides whether the 16-byte block is freed after destruction. With the bit
     /// clear, only DestroyNativeResource16B runs.
     /// </summary>
-    internal static unsafe void* DeleteNativeResource16B(misc.NativeResource16B* a, uint A_0)
+    internal static unsafe void* DeleteNativeResource16B(misc.NativeResource16B* a, uint flags)
     {
         Module1.DestroyNativeResource16B(a);
-        if ((1 & A_0) != 0)
+        if ((1 & flags) != 0)
         {
             Module1.delete(a, 16);
         }
@@ -394,12 +394,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int* MinIntPointer(int* _Left, int* _Right)
     {
-        int* v6;
+        int* smaller;
         if (*_Right < *_Left)
-            v6 = _Right;
+            smaller = _Right;
         else
-            v6 = _Left;
-        return v6;
+            smaller = _Left;
+        return smaller;
     }
 
     /// <summary>
@@ -407,12 +407,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int* MaxIntPointer(int* _Left, int* _Right)
     {
-        int* v6;
+        int* larger;
         if (*_Left >= *_Right)
-            v6 = _Left;
+            larger = _Left;
         else
-            v6 = _Right;
-        return v6;
+            larger = _Right;
+        return larger;
     }
 
     internal static void LogBackupException5(System.Exception exp)
@@ -810,21 +810,21 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe NativeLayouts.NativeBlob104Part02* AllocateStringMapNodes(NativeLayouts.StringMapNodeAllocator* a, ulong _Count)
     {
-        ulong v23 = _Count * 104;
-        void* v4;
+        ulong size = _Count * 104;
+        void* block;
         if (177372539170284150 < _Count)
-            v23 = 18446744073709551615;
+            size = 18446744073709551615;
 
         // Uses the same size split as AllocateRefineBoxes: 4096 bytes or more goes to
         // AllocateLargeBlock, 1 to 4095 goes to new, and zero returns null.
-        if (v23 >= 4096)
-            v4 = Module1.AllocateLargeBlock(v23);
-        else if (v23 != 0)
-            v4 = Module1.@new(v23);
+        if (size >= 4096)
+            block = Module1.AllocateLargeBlock(size);
+        else if (size != 0)
+            block = Module1.@new(size);
         else
-            v4 = null;
+            block = null;
 
-        return (NativeLayouts.NativeBlob104Part02*)v4;
+        return (NativeLayouts.NativeBlob104Part02*)block;
     }
 
     internal static unsafe NativeLayouts.StringKeyTuple* InitStringKeyTupleExact(NativeLayouts.StringKeyTuple* a, NativeLayouts._Exact_args_t __unnamed000, misc.mwstring* _This_arg)
@@ -862,14 +862,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ulong GetStringMapNodeByteCount(ulong _Count)
     {
-        ulong v5 = _Count * 104;
-        ulong v3;
+        ulong size = _Count * 104;
+        ulong cappedSize;
         if (177372539170284150 >= _Count)
-            v3 = v5;
+            cappedSize = size;
         else
-            v3 = 18446744073709551615;
-        v5 = v3;
-        return v5;
+            cappedSize = 18446744073709551615;
+        size = cappedSize;
+        return size;
     }
 
     internal static unsafe NativeLayouts.StringMapIterator* ConstructStringMapIterator(NativeLayouts.StringMapIterator* a)
@@ -1208,12 +1208,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 decides whether the 24-byte block is freed after DestroyNativeHolder24 runs.
+    /// Bit 0 of flags decides whether the 24-byte block is freed after DestroyNativeHolder24 runs.
     /// </summary>
-    internal static unsafe void* DeleteNativeHolder24(NativeLayouts.NativeHolder24* a, uint A_0)
+    internal static unsafe void* DeleteNativeHolder24(NativeLayouts.NativeHolder24* a, uint flags)
     {
         Module1.DestroyNativeHolder24(a);
-        if ((1 & A_0) != 0)
+        if ((1 & flags) != 0)
         {
             Module1.delete(a, 24);
         }
@@ -1221,14 +1221,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 decides whether the 128-byte options block is freed after
+    /// Bit 0 of flags decides whether the 128-byte options block is freed after
     /// DestroySimulationOptions runs. The size passed to delete must match the allocated size of
     /// mwSimulationOptions.
     /// </summary>
-    internal static unsafe void* DeleteSimulationOptions(cncsim.mwSimulationOptions* a, uint A_0)
+    internal static unsafe void* DeleteSimulationOptions(cncsim.mwSimulationOptions* a, uint flags)
     {
         Module1.DestroySimulationOptions(a);
-        if ((1 & A_0) != 0)
+        if ((1 & flags) != 0)
         {
             Module1.delete(a, 128);
         }

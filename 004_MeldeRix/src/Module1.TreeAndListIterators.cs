@@ -368,81 +368,81 @@ internal partial class Module1
 	{
 		// The angle is folded into [0, π], since a negative atan2 result is shifted up by π. The
 		// value projected along that angle is then compared against alpha.
-		float num = atan2f(ortoPointCoordinate, startVectorCoordinate);
-		if (num < 0f)
+		float angle = atan2f(ortoPointCoordinate, startVectorCoordinate);
+		if (angle < 0f)
 		{
-			num += 3.1415927f;
+			angle += 3.1415927f;
 		}
-		float num2;
-		double num4 = num;
-		// This projects the point onto the direction at angle num: cos·start + sin·orto, given
+		float projection;
+		double angleAsDouble = angle;
+		// This projects the point onto the direction at that angle: cos·start + sin·orto, given
 		// that atuy and aucn are the sine and cosine here. For example, orto = 1 and start = 0
-		// give num = π/2 and a projection of 1.
-		double num5 = (double)(float)atuy(num4) * (double)ortoPointCoordinate;
-		num2 = (float)((double)(float)aucn(num4) * (double)startVectorCoordinate + num5);
-		float num6;
-		float num7;
-		float num8;
-		float num9;
-		float num10;
-		float num11;
+		// give angle = π/2 and a projection of 1.
+		double sineTerm = (double)(float)atuy(angleAsDouble) * (double)ortoPointCoordinate;
+		projection = (float)((double)(float)aucn(angleAsDouble) * (double)startVectorCoordinate + sineTerm);
+		float oldMin;
+		float oldMax;
+		float oppositeMin;
+		float oppositeMax;
+		float newMin;
+		float newMax;
 		// The projection widens the [min, max] range only when its angle lies within alpha.
-		if (num <= alpha)
+		if (angle <= alpha)
 		{
-			num6 = *minCoord;
-			if (num6 > num2)
+			oldMin = *minCoord;
+			if (oldMin > projection)
 			{
-				num10 = num2;
+				newMin = projection;
 			}
 			else
 			{
-				num10 = num6;
+				newMin = oldMin;
 			}
-			*minCoord = num10;
-			num7 = *maxCoord;
-			if (num7 > num2)
+			*minCoord = newMin;
+			oldMax = *maxCoord;
+			if (oldMax > projection)
 			{
-				num11 = num7;
+				newMax = oldMax;
 			}
 			else
 			{
-				num11 = num2;
+				newMax = projection;
 			}
-			*maxCoord = num11;
+			*maxCoord = newMax;
 		}
 		// The opposite direction (the angle plus or minus π) projects to the negated value, so it
 		// is tested against alpha the same way and may extend the range on the other side.
-		if (num >= 3.1415927f)
+		if (angle >= 3.1415927f)
 		{
-			num -= 3.1415927f;
+			angle -= 3.1415927f;
 		}
 		else
 		{
-			num += 3.1415927f;
+			angle += 3.1415927f;
 		}
-		if (num <= alpha)
+		if (angle <= alpha)
 		{
-			num2 = -num2;
-			num6 = *minCoord;
-			if (num6 > num2)
+			projection = -projection;
+			oldMin = *minCoord;
+			if (oldMin > projection)
 			{
-				num8 = num2;
+				oppositeMin = projection;
 			}
 			else
 			{
-				num8 = num6;
+				oppositeMin = oldMin;
 			}
-			*minCoord = num8;
-			num7 = *maxCoord;
-			if (num7 > num2)
+			*minCoord = oppositeMin;
+			oldMax = *maxCoord;
+			if (oldMax > projection)
 			{
-				num9 = num7;
+				oppositeMax = oldMax;
 			}
 			else
 			{
-				num9 = num2;
+				oppositeMax = projection;
 			}
-			*maxCoord = num9;
+			*maxCoord = oppositeMax;
 		}
 	}
 	internal unsafe static void DestroyList(awf* a)
@@ -782,12 +782,12 @@ internal partial class Module1
 	{
 		*(long*)_Ptr = *(long*)a;
 	}
-	internal unsafe static void* DeleteScalar(sk* a, uint A_0)
+	internal unsafe static void* DeleteScalar(sk* a, uint flags)
 	{
 		astc(a);
 		// The value is always destroyed, but the memory (16 bytes) is freed only when bit 0 of the
 		// flag is set. Either way, the original pointer is returned.
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete(a, 16uL);
 		}
@@ -1044,21 +1044,21 @@ internal partial class Module1
 	{
 		atbq((inl*)a);
 	}
-	internal unsafe static void* DeleteCriticalSection(dju* a, uint A_0)
+	internal unsafe static void* DeleteCriticalSection(dju* a, uint flags)
 	{
 		atmi((mwCriticalSection*)a);
 		// The critical section is torn down first; its 24-byte block is released only when bit 0
 		// of the flag is set.
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete(a, 24uL);
 		}
 		return a;
 	}
-	internal unsafe static void* DeleteCpuTickTimer(winCpuTickTimer* a, uint A_0)
+	internal unsafe static void* DeleteCpuTickTimer(winCpuTickTimer* a, uint flags)
 	{
 		auld(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			// The timer's 8-byte block is freed only when bit 0 of the flag is set.
 			delete(a, 8uL);

@@ -469,13 +469,13 @@ internal partial class Module1
         return (*((long*)_Last) - *((long*)_First)) / 24L;
     }
 
-    internal unsafe static void* DestroyAutoPtrData(misc.autoPtrData* a, uint A_0)
+    internal unsafe static void* DestroyAutoPtrData(misc.autoPtrData* a, uint flags)
     {
         // Runs the cleanup call first, then frees the memory only when bit 0 of the flag is set.
         // With the bit clear the object is torn down but its memory stays with the caller. The 24
         // passed to delete must equal the object's size.
         afaa(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 24uL);
         }
@@ -653,19 +653,19 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void* DestroyXiStorage(cadcam.XiHandle* a, uint A_0)
+    internal unsafe static void* DestroyXiStorage(cadcam.XiHandle* a, uint flags)
     {
         // No cleanup call runs here; only bit 0 decides whether the 48 bytes are freed.
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 48uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyXlStorage(cadcam.XlVertex* a, uint A_0)
+    internal unsafe static void* DestroyXlStorage(cadcam.XlVertex* a, uint flags)
     {
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 36uL);
         }
@@ -829,22 +829,22 @@ internal partial class Module1
         MeldeRix.Util.DebugWin.WriteLine("Backup Exception: " + extendedStackTrace);
     }
 
-    internal unsafe static void* DestroyAkaStorage(misc.NativeMatrix* a, uint A_0)
+    internal unsafe static void* DestroyAkaStorage(misc.NativeMatrix* a, uint flags)
     {
         // Cleanup runs before the free, so the object is never touched after delete; 16 is the
         // size handed back to delete.
         agdy(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyWkStorage(misc.NativeMatrixD* a, uint A_0)
+    internal unsafe static void* DestroyWkStorage(misc.NativeMatrixD* a, uint flags)
     {
         agdr(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
@@ -868,10 +868,10 @@ internal partial class Module1
         return afeu(a, _Right);
     }
 
-    internal unsafe static void* DestroyAjzStorage(misc.NativeBlock* a, uint A_0)
+    internal unsafe static void* DestroyAjzStorage(misc.NativeBlock* a, uint flags)
     {
         agdu(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
@@ -1048,50 +1048,50 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void* DestroyAmtStorage(misc.amt* a, uint A_0)
+    internal unsafe static void* DestroyAmtStorage(misc.amt* a, uint flags)
     {
         agyn(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyVyStorage(misc.vy* a, uint A_0)
+    internal unsafe static void* DestroyVyStorage(misc.vy* a, uint flags)
     {
         agyr(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyAmuStorage(misc.NativePolyLine* a, uint A_0)
+    internal unsafe static void* DestroyAmuStorage(misc.NativePolyLine* a, uint flags)
     {
         agyg(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyAmwStorage(misc.amw* a, uint A_0)
+    internal unsafe static void* DestroyAmwStorage(misc.amw* a, uint flags)
     {
         agxr(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyAmxStorage(misc.amx* a, uint A_0)
+    internal unsafe static void* DestroyAmxStorage(misc.amx* a, uint flags)
     {
         agxa(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete((void*)a, 16uL);
         }

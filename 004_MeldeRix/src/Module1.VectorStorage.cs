@@ -601,27 +601,27 @@ internal partial class Module1
     internal static unsafe cncsim.mwCollisionInfo* AllocateCollisionInfos(NativeLayouts.CollisionAllocator* self, System.UInt64 _Count)
     {
         // Each collision info is 128 bytes; 10 items need 1280 bytes.
-        System.UInt64 num = _Count * 128;
-        System.UInt64 num2;
+        System.UInt64 size = _Count * 128;
+        System.UInt64 cappedSize;
         // Above the limit the multiplication would wrap. Instead the size saturates to 2^64 - 1,
         // which no allocator can satisfy, rather than becoming a small wrapped value.
         if (144115188075855871 >= _Count)
         {
-            num2 = num;
+            cappedSize = size;
         }
         else
         {
-            num2 = 18446744073709551615;
+            cappedSize = 18446744073709551615;
         }
-        num = num2;
+        size = cappedSize;
         void* result;
         // The same 4096-byte split as the byte allocator applies. 31 items, 3968 bytes, use new;
         // 32 items, 4096 bytes, use the large-block path. Zero items give null.
-        if (num < 4096)
+        if (size < 4096)
         {
-            if (num != 0)
+            if (size != 0)
             {
-                result = @new(num);
+                result = @new(size);
             }
             else
             {
@@ -630,7 +630,7 @@ internal partial class Module1
         }
         else
         {
-            result = AllocateLargeBlock(num);
+            result = AllocateLargeBlock(size);
         }
         return (cncsim.mwCollisionInfo*)result;
     }
@@ -719,24 +719,24 @@ internal partial class Module1
     {
         // Each vertex is 28 bytes, so 100 vertices need 2800 bytes and use plain new. 147
         // vertices, 4116 bytes, take the large-block path.
-        System.UInt64 num = _Count * 28;
-        System.UInt64 num2;
+        System.UInt64 size = _Count * 28;
+        System.UInt64 cappedSize;
         // Counts above (2^64 - 1) / 28 saturate the size to 2^64 - 1 instead of wrapping.
         if (658812288346769700 >= _Count)
         {
-            num2 = num;
+            cappedSize = size;
         }
         else
         {
-            num2 = 18446744073709551615;
+            cappedSize = 18446744073709551615;
         }
-        num = num2;
+        size = cappedSize;
         void* result;
-        if (num < 4096)
+        if (size < 4096)
         {
-            if (num != 0)
+            if (size != 0)
             {
-                result = @new(num);
+                result = @new(size);
             }
             else
             {
@@ -745,7 +745,7 @@ internal partial class Module1
         }
         else
         {
-            result = AllocateLargeBlock(num);
+            result = AllocateLargeBlock(size);
         }
         return (MATH.MathVertex*)result;
     }
@@ -794,24 +794,24 @@ internal partial class Module1
     {
         // Each point is 12 bytes, so 341 points (4092 bytes) use new and 342 points (4104 bytes)
         // use the large-block path.
-        System.UInt64 num = _Count * 12;
-        System.UInt64 num2;
+        System.UInt64 size = _Count * 12;
+        System.UInt64 cappedSize;
         // The limit is (2^64 - 1) / 12; anything larger saturates the size to 2^64 - 1.
         if (1537228672809129301 >= _Count)
         {
-            num2 = num;
+            cappedSize = size;
         }
         else
         {
-            num2 = 18446744073709551615;
+            cappedSize = 18446744073709551615;
         }
-        num = num2;
+        size = cappedSize;
         void* result;
-        if (num < 4096)
+        if (size < 4096)
         {
-            if (num != 0)
+            if (size != 0)
             {
-                result = @new(num);
+                result = @new(size);
             }
             else
             {
@@ -820,7 +820,7 @@ internal partial class Module1
         }
         else
         {
-            result = AllocateLargeBlock(num);
+            result = AllocateLargeBlock(size);
         }
         return (cadcam.Point3*)result;
     }
@@ -886,24 +886,24 @@ internal partial class Module1
     internal static unsafe System.Char* AllocateChars(NativeLayouts.CharAllocator* self, System.UInt64 _Count)
     {
         // Each char is 2 bytes, so 2048 chars reach 4096 and take the large-block path.
-        System.UInt64 num = _Count * 2;
-        System.UInt64 num2;
+        System.UInt64 size = _Count * 2;
+        System.UInt64 cappedSize;
         // Counts above 2^63 - 1 would wrap when doubled, so the size saturates instead.
         if (9223372036854775807 >= _Count)
         {
-            num2 = num;
+            cappedSize = size;
         }
         else
         {
-            num2 = 18446744073709551615;
+            cappedSize = 18446744073709551615;
         }
-        num = num2;
+        size = cappedSize;
         void* result;
-        if (num < 4096)
+        if (size < 4096)
         {
-            if (num != 0)
+            if (size != 0)
             {
-                result = @new(num);
+                result = @new(size);
             }
             else
             {
@@ -912,7 +912,7 @@ internal partial class Module1
         }
         else
         {
-            result = AllocateLargeBlock(num);
+            result = AllocateLargeBlock(size);
         }
         return (System.Char*)result;
     }
@@ -1203,11 +1203,11 @@ internal partial class Module1
     {
         // Sizes use 128 bytes per item with the same saturation as the collision allocator. For
         // example, 3 gives 384, and anything over the limit gives 2^64 - 1.
-        System.UInt64 num = _Count * 128;
+        System.UInt64 size = _Count * 128;
         System.UInt64 result;
         if (144115188075855871 >= _Count)
         {
-            result = num;
+            result = size;
         }
         else
         {
@@ -1224,11 +1224,11 @@ internal partial class Module1
     internal static System.UInt64 MaxPoint3ByteCount(System.UInt64 _Count)
     {
         // Sizes use 28 bytes per item; 5 gives 140. Counts above the limit saturate.
-        System.UInt64 num = _Count * 28;
+        System.UInt64 size = _Count * 28;
         System.UInt64 result;
         if (658812288346769700 >= _Count)
         {
-            result = num;
+            result = size;
         }
         else
         {
@@ -1242,11 +1242,11 @@ internal partial class Module1
     internal static System.UInt64 MaxPointByteCount(System.UInt64 _Count)
     {
         // Sizes use 12 bytes per item; 5 gives 60.
-        System.UInt64 num = _Count * 12;
+        System.UInt64 size = _Count * 12;
         System.UInt64 result;
         if (1537228672809129301 >= _Count)
         {
-            result = num;
+            result = size;
         }
         else
         {
@@ -1257,11 +1257,11 @@ internal partial class Module1
     internal static System.UInt64 MaxSbyteByteCount(System.UInt64 _Count)
     {
         // Sizes use 2 bytes per item; counts above 2^63 - 1 saturate.
-        System.UInt64 num = _Count * 2;
+        System.UInt64 size = _Count * 2;
         System.UInt64 result;
         if (9223372036854775807 >= _Count)
         {
-            result = num;
+            result = size;
         }
         else
         {
@@ -1278,11 +1278,11 @@ internal partial class Module1
     internal static System.UInt64 MaxVertexByteCount(System.UInt64 _Count)
     {
         // Sizes use 24 bytes per item, with a limit of (2^64 - 1) / 24; 4 gives 96.
-        System.UInt64 num = _Count * 24;
+        System.UInt64 size = _Count * 24;
         System.UInt64 result;
         if (768614336404564650 >= _Count)
         {
-            result = num;
+            result = size;
         }
         else
         {

@@ -306,73 +306,73 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of A_0 selects whether to also release the 16-byte block after the destructor runs.
+    /// Bit 0 of flags selects whether to also release the 16-byte block after the destructor runs.
     /// With the bit clear, only the contents are torn down and the storage stays with the caller.
     /// </summary>
-    internal unsafe static void* DestroyNativeMachineNode(NativeMachineNode* a, uint A_0)
+    internal unsafe static void* DestroyNativeMachineNode(NativeMachineNode* a, uint flags)
     {
         amxu(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyNativeOpenGLContextState(NativeOpenGLContextState* a, uint A_0)
+    internal unsafe static void* DestroyNativeOpenGLContextState(NativeOpenGLContextState* a, uint flags)
     {
         amyz(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyRenderingPipelineAccess(NativeRenderingPipelineAccess* a, uint A_0)
+    internal unsafe static void* DestroyRenderingPipelineAccess(NativeRenderingPipelineAccess* a, uint flags)
     {
         amxy(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyTreeSyncCallback(NativeTreeSyncCallback* a, uint A_0)
+    internal unsafe static void* DestroyTreeSyncCallback(NativeTreeSyncCallback* a, uint flags)
     {
         amyh(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyWindowInvalidator(NativeWindowInvalidator* a, uint A_0)
+    internal unsafe static void* DestroyWindowInvalidator(NativeWindowInvalidator* a, uint flags)
     {
         amyd(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyInvokeHandler(NativeInvokeHandler* a, uint A_0)
+    internal unsafe static void* DestroyInvokeHandler(NativeInvokeHandler* a, uint flags)
     {
         amyl(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
         return (void*)a;
     }
 
-    internal unsafe static void* DestroyNativeObject2(NativeObject2* a, uint A_0)
+    internal unsafe static void* DestroyNativeObject2(NativeObject2* a, uint flags)
     {
         amyv(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 16uL);
         }
@@ -650,27 +650,27 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int* AllocateInts(IntAllocator* a, ulong _Count)
     {
-        ulong num = _Count * 4;
+        ulong size = _Count * 4;
         void* result;
         // Above 4611686018427387903 the multiplication by 4 would wrap. Forcing ulong.MaxValue
         // makes the allocation request impossible instead of quietly requesting a small block.
         if (4611686018427387903uL < _Count)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         // Blocks of 4096 bytes and up must be freed by the matching large-block path, not by plain
         // delete.
-        if (num >= 4096)
+        if (size >= 4096)
         {
-            result = afvp(num);
+            result = afvp(size);
         }
-        else if (num == 0L)
+        else if (size == 0L)
         {
             result = null;
         }
         else
         {
-            result = @new(num);
+            result = @new(size);
         }
         return (int*)result;
     }
@@ -763,19 +763,19 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNearUnitScalar(NativeQuaternion* a, float eps)
     {
-        float num = *(float*)a;
+        float scalar = *(float*)a;
         bool result;
-        if (num == 1)
+        if (scalar == 1)
         {
             result = true;
         }
         else
         {
-            if (num != -1)
+            if (scalar != -1)
             {
-                if (num <= 1.0 - (double)eps)
+                if (scalar <= 1.0 - (double)eps)
                 {
-                    return (double)num < eps - 1.0;
+                    return (double)scalar < eps - 1.0;
                 }
                 result = true;
             }
@@ -838,76 +838,76 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ScanPixelsSpiral(int x, int y, int width, int height, CheckPixelFunctor* m_t, int stepSize)
     {
-        int num = x + width;
-        if (x < num)
+        int right = x + width;
+        if (x < right)
         {
-            int num2 = x + 1;
-            // num3 starts as y + height - 2, because num - x equals width. It is the last row
-            // index, offset so that num3 + 2 is one past the bottom edge.
-            int num3 = num - x - width + y + height - 2;
-            int num4 = x - y - height + width;
-            int num5 = num4 + 1;
-            int num6 = y - x;
-            int num7 = num6 - 1;
-            // Continues while the current top row, y + (num2 - 1), lies above the bottom limit, so
-            // the rings stop once the top and bottom meet.
-            while (num7 + num2 < num3 + 2)
+            int leftPlusOne = x + 1;
+            // bottomMinusOne starts as y + height - 2, because right - x equals width. It is the row
+            // above the last row, so that bottomMinusOne + 2 is one past the bottom edge.
+            int bottomMinusOne = right - x - width + y + height - 2;
+            int bottomColumnOffset = x - y - height + width;
+            int rightColumnOffset = bottomColumnOffset + 1;
+            int rowOffset = y - x;
+            int topRowOffset = rowOffset - 1;
+            // Continues while the current top row, topRowOffset + leftPlusOne, lies above the bottom
+            // limit, so the rings stop once the top and bottom meet.
+            while (topRowOffset + leftPlusOne < bottomMinusOne + 2)
             {
-                int num8 = num2 - 1;
-                if (num2 - 1 < num)
+                int topColumn = leftPlusOne - 1;
+                if (leftPlusOne - 1 < right)
                 {
                     while (true)
                     {
-                        aqrk(*(long**)m_t, num8, num7 + num2);
-                        num8 += stepSize;
-                        if (num8 >= num)
+                        aqrk(*(long**)m_t, topColumn, topRowOffset + leftPlusOne);
+                        topColumn += stepSize;
+                        if (topColumn >= right)
                         {
                             break;
                         }
                     }
                 }
-                int num9 = num2 + num6;
-                if (num2 + num6 < num3 + 2)
+                int rightRow = leftPlusOne + rowOffset;
+                if (leftPlusOne + rowOffset < bottomMinusOne + 2)
                 {
                     while (true)
                     {
-                        aqrk(*(long**)m_t, num5 + num3, num9);
-                        num9 += stepSize;
-                        if (num9 >= num3 + 2)
+                        aqrk(*(long**)m_t, rightColumnOffset + bottomMinusOne, rightRow);
+                        rightRow += stepSize;
+                        if (rightRow >= bottomMinusOne + 2)
                         {
                             break;
                         }
                     }
                 }
-                int num10 = num4 + num3;
-                if (num4 + num3 >= num2 - 1)
+                int bottomColumn = bottomColumnOffset + bottomMinusOne;
+                if (bottomColumnOffset + bottomMinusOne >= leftPlusOne - 1)
                 {
-                    // The bottom edge is visited at row num3 + 1, which is the last row of the
-                    // current ring.
-                    int i = num3 + 1;
+                    // The bottom edge is visited at row bottomMinusOne + 1, which is the last row of
+                    // the current ring.
+                    int i = bottomMinusOne + 1;
                     do
                     {
-                        aqrk(*(long**)m_t, num10, i);
-                        num10 -= stepSize;
+                        aqrk(*(long**)m_t, bottomColumn, i);
+                        bottomColumn -= stepSize;
                     }
-                    while (num10 >= num2 - 1);
+                    while (bottomColumn >= leftPlusOne - 1);
                 }
-                int num11 = num3;
-                if (num3 > num7 + num2)
+                int leftRow = bottomMinusOne;
+                if (bottomMinusOne > topRowOffset + leftPlusOne)
                 {
                     do
                     {
-                        aqrk(*(long**)m_t, num2 - 1, num11);
-                        num11 -= stepSize;
+                        aqrk(*(long**)m_t, leftPlusOne - 1, leftRow);
+                        leftRow -= stepSize;
                     }
-                    while (num11 > num7 + num2);
+                    while (leftRow > topRowOffset + leftPlusOne);
                 }
-                num2 += stepSize;
-                num -= stepSize;
-                num3 -= stepSize;
+                leftPlusOne += stepSize;
+                right -= stepSize;
+                bottomMinusOne -= stepSize;
                 // Ends the walk once the left bound reaches the right bound, so a ring is never
                 // scanned with reversed columns.
-                if (num2 - 1 >= num)
+                if (leftPlusOne - 1 >= right)
                 {
                     break;
                 }
@@ -964,7 +964,7 @@ internal partial class Module1
     /// </summary>
     internal static ulong GetIntAllocationSize(ulong _Count)
     {
-        ulong num = _Count * 4;
+        ulong size = _Count * 4;
         ulong result;
         if (4611686018427387903uL < _Count)
         {
@@ -972,7 +972,7 @@ internal partial class Module1
         }
         else
         {
-            result = num;
+            result = size;
         }
         return result;
     }
@@ -1004,13 +1004,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The 280-byte size passed to delete must match the size of OpenGLContextState. Bit 0 of A_0
+    /// The 280-byte size passed to delete must match the size of OpenGLContextState. Bit 0 of flags
     /// decides whether the memory is released after the destructor runs.
     /// </summary>
-    internal unsafe static void* DestroyOpenGLContextState(OpenGLContextState* a, uint A_0)
+    internal unsafe static void* DestroyOpenGLContextState(OpenGLContextState* a, uint flags)
     {
         aqsc(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 280uL);
         }
@@ -1036,10 +1036,10 @@ internal partial class Module1
     internal unsafe static float SafeAtan2Float(float* y, float* x)
     {
         double value;
-        float num = *x;
+        float xValue = *x;
         // The tolerance of 1e-12 is tighter than float precision, so for floats this branch is in
         // practice taken only for x equal to zero or subnormal values.
-        if (System.Math.Abs(num - 0.0) <= 1E-12)
+        if (System.Math.Abs(xValue - 0.0) <= 1E-12)
         {
             if (*y > 0f)
             {
@@ -1052,10 +1052,10 @@ internal partial class Module1
         }
         else
         {
-            float num3 = *y;
-            if (System.Math.Abs(num3 - 0.0) <= 1E-12)
+            float yValue = *y;
+            if (System.Math.Abs(yValue - 0.0) <= 1E-12)
             {
-                if (num <= 0f)
+                if (xValue <= 0f)
                 {
                     value = 3.141592653589793;
                 }
@@ -1066,8 +1066,8 @@ internal partial class Module1
             }
             else
             {
-                float num4 = num;
-                float num5 = num3;
+                float num4 = xValue;
+                float num5 = yValue;
                 value = atan2f(num5, num4);
             }
         }
@@ -1081,8 +1081,8 @@ internal partial class Module1
     internal unsafe static double SafeAtan2(double* y, double* x)
     {
         double result;
-        double num = *x;
-        if (System.Math.Abs(num - 0.0) <= 1E-12)
+        double xValue = *x;
+        if (System.Math.Abs(xValue - 0.0) <= 1E-12)
         {
             if (*y > 0.0)
             {
@@ -1095,10 +1095,10 @@ internal partial class Module1
         }
         else
         {
-            double num3 = *y;
-            if (System.Math.Abs(num3 - 0.0) <= 1E-12)
+            double yValue = *y;
+            if (System.Math.Abs(yValue - 0.0) <= 1E-12)
             {
-                if (num <= 0.0)
+                if (xValue <= 0.0)
                 {
                     result = 3.141592653589793;
                 }
@@ -1109,7 +1109,7 @@ internal partial class Module1
             }
             else
             {
-                result = System.Math.Atan2(num3, num);
+                result = System.Math.Atan2(yValue, xValue);
             }
         }
         return result;
@@ -1179,11 +1179,11 @@ internal partial class Module1
     internal unsafe static float MaxOfThree(float* v1, float* v2, float* v3)
     {
         float value;
-        float num = *v2;
-        float num2 = *v3;
-        value = ((num <= num2) ? num2 : num);
-        float num3 = *v1;
-        value = ((num3 <= value) ? value : num3);
+        float second = *v2;
+        float third = *v3;
+        value = ((second <= third) ? third : second);
+        float first = *v1;
+        value = ((first <= value) ? value : first);
         return (float)value;
     }
 

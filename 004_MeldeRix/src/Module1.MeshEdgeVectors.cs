@@ -41,9 +41,8 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreIteratorsEqual(Block8Slot14* self, Block8Slot14* _Right)
     {
-        // Iterators are equal exactly when their stored 8-byte addresses are equal. The result is
-        // widened to a byte for the U1 marshalling.
-        return (((byte)(*(long*)self == *(long*)_Right ? 1 : 0)) != 0);
+        // Iterators are equal exactly when their stored 8-byte addresses are equal.
+        return *(long*)self == *(long*)_Right;
     }
     
     internal static unsafe EdgeInfoVectorVal* AsFrsIterator(NativeBlob24Part68* self)
@@ -294,7 +293,7 @@ internal partial class Module1
     {
         // This is the negation of the address comparison, which is true when the two iterators
         // point at different elements.
-        return (((byte)((byte)(*(long*)self == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0)) != 0);
+        return *(long*)self != *(long*)_Right;
     }
     
     internal static unsafe Block8Slot63* AdvanceIteratorBy4(Block8Slot63* self)
@@ -428,7 +427,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreIteratorsEqualFsd(Block8Slot33* self, Block8Slot33* _Right)
     {
-        return (((byte)(*(long*)self == *(long*)_Right ? 1 : 0)) != 0);
+        return *(long*)self == *(long*)_Right;
     }
     
     internal static unsafe Block8Slot33* AdvanceIteratorFsd(Block8Slot33* self)

@@ -546,10 +546,8 @@ internal partial class Module1
 
     internal static void InvokeBoolAction(Action<bool> f, Tuple<bool> t, NativeLayouts.ik tag)
     {
-        // Round-tripping through a byte gives the same value as Item1. A null t throws before f
-        // runs.
-        byte flag = (byte)((t.Item1 != false) ? 1 : 0);
-        f.Invoke(flag != 0);
+        // A null t throws before f runs.
+        f.Invoke(t.Item1);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

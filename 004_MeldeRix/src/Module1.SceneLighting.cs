@@ -182,8 +182,7 @@ internal partial class Module1
     {
         // The flag is inverted before the call, so atyx receives true when the geometry is not
         // dynamic.
-        byte inverted = (byte)((!geometryIsDynamic) ? 1u : 0u);
-        atyx(self, (byte)(((inverted != 0) ? true : false) ? 1 : 0) != 0);
+        atyx(self, !geometryIsDynamic);
     }
 
     internal static unsafe void ResetColoredRendererObject(MeldeRix.MyColoredShaderRendererObject* self)
@@ -201,8 +200,7 @@ internal partial class Module1
     {
         // As with the object geometry flag, atzq receives the negated value, which is true for a
         // view that is not dynamic.
-        byte inverted = (byte)((!viewIsDynamic) ? 1u : 0u);
-        atzq(self, (byte)(((inverted != 0) ? true : false) ? 1 : 0) != 0);
+        atzq(self, !viewIsDynamic);
     }
 
     internal static unsafe void DestroyFgdNode(fgd* self)

@@ -179,8 +179,7 @@ internal unsafe partial class Module1
     internal static unsafe bool Point3NotEqual(cadcam.Point3* a, cadcam.Point3* tc)
     {
         // Defined as the negation of Point3Equal, so the two always give opposite results.
-        byte v3 = (byte)(!Module1.Point3Equal(a, tc) ? 1 : 0);
-        return v3 != 0;
+        return !Module1.Point3Equal(a, tc);
     }
 
     internal static unsafe cadcam.XlVertex* DereferenceXlVertexIterator(NativeLayouts.Block8Slot45* _It)
@@ -337,8 +336,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int MaxIntValue(int A_0)
     {
-        int v3 = 2147483647;
-        return v3;
+        return int.MaxValue;
     }
 
     internal static void LogBackupException3(System.Exception exp)
@@ -605,8 +603,7 @@ internal unsafe partial class Module1
     internal static unsafe bool StringMapIteratorsEqual(NativeLayouts.StringMapConstIterator* a, NativeLayouts.StringMapConstIterator* _Right)
     {
         // Two iterators are equal only when they hold the same node pointer.
-        byte v3 = (byte)(*(long*)a == *(long*)_Right ? 1 : 0);
-        return v3 != 0;
+        return *(long*)a == *(long*)_Right;
     }
 
     internal static unsafe NativeLayouts.StringKeyComparer* GetStringKeyComparer(NativeLayouts.StringMapTreeHolder* a)
@@ -701,8 +698,7 @@ internal unsafe partial class Module1
     {
         // Defines the map order as strictly less-than on the native string comparison. Equal keys
         // give false in both directions.
-        byte v3 = (byte)(Module1.CompareNativeStrings((NativeLayouts.NativeStringKey*)_Left, (NativeLayouts.NativeStringKey*)_Right) < 0 ? 1 : 0);
-        return v3 != 0;
+        return Module1.CompareNativeStrings((NativeLayouts.NativeStringKey*)_Left, (NativeLayouts.NativeStringKey*)_Right) < 0;
     }
 
     internal static unsafe NativeLayouts.NativeBlock106* GetStringMapNodeBlockConst(NativeLayouts.StringMapTreeStorage* a)
@@ -1149,29 +1145,25 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNodeTypeSeven(cncsim.mwNodeType nodeType)
     {
-        byte v3 = (byte)(nodeType == NodeTypeSeven ? 1 : 0);
-        return v3 != 0;
+        return nodeType == NodeTypeSeven;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNodeTypeEight(cncsim.mwNodeType nodeType)
     {
-        byte v3 = (byte)(nodeType == NodeTypeEight ? 1 : 0);
-        return v3 != 0;
+        return nodeType == NodeTypeEight;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNodeTypeNine(cncsim.mwNodeType nodeType)
     {
-        byte v3 = (byte)(nodeType == NodeTypeNine ? 1 : 0);
-        return v3 != 0;
+        return nodeType == NodeTypeNine;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNodeTypeTen(cncsim.mwNodeType nodeType)
     {
-        byte v3 = (byte)(nodeType == NodeTypeTen ? 1 : 0);
-        return v3 != 0;
+        return nodeType == NodeTypeTen;
     }
 
     /// <summary>
@@ -1181,12 +1173,8 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNodeTypeSevenToTen(cncsim.mwNodeType nodeType)
     {
-        int v3;
-        if ((nodeType == NodeTypeSeven) || (nodeType == NodeTypeEight) || (nodeType == NodeTypeNine))
-            v3 = 1;
-        else
-            v3 = (nodeType == NodeTypeTen) ? 1 : 0;
-        return v3 != 0;
+        return (nodeType == NodeTypeSeven) || (nodeType == NodeTypeEight) || (nodeType == NodeTypeNine)
+            || (nodeType == NodeTypeTen);
     }
 
     /// <summary>
@@ -1195,16 +1183,14 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetChannelOptionsFlag(cncsim.mwChannelOptions* a)
     {
-        byte v3 = (*(byte*)a);
-        return v3 != 0;
+        return *(byte*)a != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SimulationOptionsNotEqual(cncsim.mwSimulationOptions* a, cncsim.mwSimulationOptions* rhs)
     {
         // Defined as the negation of the native SimulationOptionsEqual.
-        byte v3 = (byte)(!Module1.SimulationOptionsEqual(a, rhs) ? 1 : 0);
-        return v3 != 0;
+        return !Module1.SimulationOptionsEqual(a, rhs);
     }
 
     /// <summary>

@@ -103,7 +103,7 @@ internal partial class Module1
 		{
 			result = (((first < threshold && second > threshold) || (first > threshold && second < threshold)) ? 1 : 0);
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 #if MODULE1_DUPLICATE // a fuller copy of LogBackupException5 stands in another Module1 piece
@@ -261,7 +261,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreCharsEqual(sbyte* left, sbyte* right)
 	{
-		return (byte)((*left == *right) ? 1 : 0) != 0;
+		return *left == *right;
 	}
 
 	internal unsafe static sbyte ReadSignedChar(int* meta)
@@ -281,7 +281,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreIntsEqual(int* left, int* right)
 	{
-		return (byte)((*left == *right) ? 1 : 0) != 0;
+		return *left == *right;
 	}
 
 	/// <summary>
@@ -479,7 +479,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsFunctionEmpty(function_base* function)
 	{
-		return (byte)((*(long*)function == 0) ? 1 : 0) != 0;
+		return *(long*)function == 0;
 	}
 
 	/// <summary>
@@ -851,13 +851,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsIteratorNotEqual(cgr* left, cgr* right)
 	{
-		return (byte)((*(long*)left != *(long*)right) ? 1 : 0) != 0;
+		return *(long*)left != *(long*)right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsIteratorEqual(cgr* left, cgr* right)
 	{
-		return (byte)((*(long*)left == *(long*)right) ? 1 : 0) != 0;
+		return *(long*)left == *(long*)right;
 	}
 
 	internal unsafe static com* InitListNode(com* iterator, NativeBlob64Part02* node, NativeBlob16Part21* list)

@@ -52,7 +52,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqual(Block8Slot06* a, Block8Slot06* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static Block8Slot06* AdvanceBy64(Block8Slot06* a)
 	{
@@ -66,7 +66,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualIterator(Block8Slot07* a, Block8Slot07* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static Block8Slot07* AdvanceBy16(Block8Slot07* a)
 	{
@@ -189,7 +189,7 @@ internal partial class Module1
 	{
 		// The fraction counts as degenerate only when asky holds and one of the two components is
 		// exactly 0.0.
-		return ((asky(a) && (askv(a) == 0.0 || asku(a) == 0.0)) ? 1 : 0) != 0;
+		return asky(a) && (askv(a) == 0.0 || asku(a) == 0.0);
 	}
 	internal static void LogBackupException25(Exception exp)
 	{
@@ -248,7 +248,7 @@ internal partial class Module1
 	{
 		// Two values count as equal when they differ by at most 1e-12 in absolute terms; there is
 		// no scaling by their size.
-		return ((Math.Abs(*val1 - *val2) <= 1E-12) ? 1 : 0) != 0;
+		return Math.Abs(*val1 - *val2) <= 1E-12;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -256,7 +256,7 @@ internal partial class Module1
 	{
 		// This comparison is strict with a margin of about 1e-6, so values that are only slightly
 		// greater do not count as greater.
-		return ((*toCompare > *source + 9.999999974752427E-07) ? 1 : 0) != 0;
+		return *toCompare > *source + 9.999999974752427E-07;
 	}
 #if MODULE1_DUPLICATE // a fuller copy of LogBackupException27 stands in another Module1 piece
 	internal static void LogBackupException27(Exception exp)
@@ -276,7 +276,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualTreeIterator(sj* a, sj* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static sk* GetTreeNodeValue(sj* a)
 	{
@@ -292,7 +292,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualCursor(sf* a, sf* iter)
 	{
-		return (byte)((*(long*)a != *(long*)iter) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)iter;
 	}
 	internal unsafe static sg* GetCursorValue(sf* a)
 	{
@@ -305,7 +305,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualNode(auw* a, auw* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualNode(auw* a, auw* _Right)
@@ -334,7 +334,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualTreeIterator(sj* a, sj* _Right)
 	{
-		return (byte)((*(long*)a == *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a == *(long*)_Right;
 	}
 	internal unsafe static sk* GetTreeIteratorValue(hi* a)
 	{
@@ -456,7 +456,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualCursor(sf* a, sf* iter)
 	{
-		return (byte)((*(long*)a == *(long*)iter) ? 1 : 0) != 0;
+		return *(long*)a == *(long*)iter;
 	}
 	internal unsafe static Block8Slot38* ConstructConstElement(Block8Slot38* a, DoubleValue* _Parg, _Container_base0* _Pvector)
 	{
@@ -536,10 +536,7 @@ internal partial class Module1
 	}
 	internal unsafe static void FreeTreeNode(ur* a, uo* _Pnode)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Pnode;
-		delete(A_, A_2);
+		delete(_Pnode, 32uL);
 	}
 	internal unsafe static uo* BuyTreeHead(ur* a)
 	{
@@ -591,10 +588,7 @@ internal partial class Module1
 	}
 	internal unsafe static void FreeListNode(awi* a, awg* _Pnode)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Pnode;
-		delete(A_, A_2);
+		delete(_Pnode, 32uL);
 	}
 	internal unsafe static uq* GetTreeValueFromBlock(NativeBlock80* a)
 	{
@@ -738,10 +732,7 @@ internal partial class Module1
 	}
 	internal unsafe static void DeallocateNodes(vo* _Al, uo* _Ptr)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Ptr;
-		delete(A_, A_2);
+		delete(_Ptr, 32uL);
 	}
 	internal unsafe static sk* PassNodePointer(sk* _Val)
 	{
@@ -753,10 +744,7 @@ internal partial class Module1
 	}
 	internal unsafe static void DeallocateElements(axz* _Al, awg* _Ptr)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Ptr;
-		delete(A_, A_2);
+		delete(_Ptr, 32uL);
 	}
 	internal unsafe static uo** PassTreeNodeRef(uo** _Val)
 	{
@@ -885,7 +873,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualTreeIterator(vn* a, vn* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static sk* GetTreeNodeValue(vn* a)
 	{
@@ -928,7 +916,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualListIterator(axt* a, axt* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualListIterator(axt* a, axt* _Right)

@@ -360,7 +360,7 @@ internal partial class Module1
     {
         // The first 64-bit word of each iterator is compared. The result is the negation of that
         // equality test.
-        return (*(long*)self == *(long*)iter ? 1 : 0) == 0;
+        return *(long*)self != *(long*)iter;
     }
     internal static unsafe cadcam.PointHandle* GetPointHandle(cadcam.PointIterator* self)
     {
@@ -400,7 +400,7 @@ internal partial class Module1
     internal static unsafe System.Boolean RecordIteratorsEqual(NativeLayouts.Block8Slot11* self, NativeLayouts.Block8Slot11* _Right)
     {
         // The result is the negation of the pointer-equality test.
-        return (*(long*)(MATH.MathVertex**)self == *(long*)(MATH.MathVertex**)_Right ? 1 : 0) == 0;
+        return *(long*)self != *(long*)_Right;
     }
     internal static unsafe NativeLayouts.Block8Slot11* AdvanceRecordIterator(NativeLayouts.Block8Slot11* self)
     {
@@ -756,7 +756,7 @@ internal partial class Module1
     internal static unsafe System.Boolean RecordIteratorsEqualAlias(NativeLayouts.Block8Slot11* self, NativeLayouts.Block8Slot11* _Right)
     {
         // True when both iterators hold the same address.
-        return *(long*)(MATH.MathVertex**)self == *(long*)(MATH.MathVertex**)_Right;
+        return *(long*)self == *(long*)_Right;
     }
     internal static unsafe NativeLayouts.Block8Slot11* BindRecordIteratorToPoint(NativeLayouts.Block8Slot11* self, cadcam.Point3* _Parg, NativeLayouts._Container_base0* _Pvector)
     {

@@ -1066,9 +1066,7 @@ internal partial class Module1
             }
             else
             {
-                float num4 = xValue;
-                float num5 = yValue;
-                value = atan2f(num5, num4);
+                value = atan2f(yValue, xValue);
             }
         }
         return (float)value;
@@ -1184,7 +1182,7 @@ internal partial class Module1
         value = ((second <= third) ? third : second);
         float first = *v1;
         value = ((first <= value) ? value : first);
-        return (float)value;
+        return value;
     }
 
     internal unsafe static GougeReport* ForwardGougeReport(GougeReport* _Ptr)

@@ -75,7 +75,7 @@ internal partial class Module1
     /// The &amp;&amp; stops early, so atoo is queried only when atot returns true. Matches only
     /// nodes of type mwMachineNode.
     /// </summary>
-    internal unsafe static bool IsZeroTypeMachineItem(global::cncsim.bqk* a, global::cncsim.mwMachineItemNode* node) => atot(node) && atoo(node) == global::cncsim.mwNodeType.mwMachineNode;
+    internal unsafe static bool IsMachineNodeItem(global::cncsim.bqk* a, global::cncsim.mwMachineItemNode* node) => atot(node) && atoo(node) == global::cncsim.mwNodeType.mwMachineNode;
     internal unsafe static global::cncsim.mwRotationAxisNode* PassThroughRotationAxisNode(global::cncsim.mwRotationAxisNode* _Arg) { return _Arg; }
     internal unsafe static global::cncsim.mwSpindleState* PassThroughSpindleState(global::cncsim.mwSpindleState* _Arg) { return _Arg; }
     /// <summary>
@@ -142,9 +142,9 @@ internal partial class Module1
     internal unsafe static global::NativeLayouts.bmn* InitBmnFromBms(global::NativeLayouts.bmn* a, global::NativeLayouts._Exact_args_t __unnamed000, global::NativeLayouts.NodePairContainer* _This_arg) { ahxf((global::NativeLayouts.NodePairContainer*)a, _This_arg); return a; }
     internal unsafe static global::NativeLayouts.bmo* InitBmoFromBmt(global::NativeLayouts.bmo* a, global::NativeLayouts._Exact_args_t __unnamed000, global::misc.NativeEngineHandle* _This_arg) { aiqd((global::misc.NativeEngineHandle*)a, _This_arg); return a; }
     /// <summary>
-    /// Same check as IsZeroTypeMachineItem, but against mwMachineNodeLocalFrame.
+    /// Same check as IsMachineNodeItem, but against mwMachineNodeLocalFrame.
     /// </summary>
-    internal unsafe static bool IsTypeTwoMachineItem(global::cncsim.bqp* a, global::cncsim.mwMachineItemNode* node) => atot(node) && atoo(node) == global::cncsim.mwNodeType.mwMachineNodeLocalFrame;
+    internal unsafe static bool IsMachineNodeLocalFrameItem(global::cncsim.bqp* a, global::cncsim.mwMachineItemNode* node) => atot(node) && atoo(node) == global::cncsim.mwNodeType.mwMachineNodeLocalFrame;
     internal unsafe static global::NativeLayouts.Block8Slot61* AssignBluFromBmxAlt(global::NativeLayouts.Block8Slot61* a, global::NativeLayouts.bmx* c) { *(global::NativeLayouts.Block8Slot61*)a = *(global::NativeLayouts.Block8Slot61*)c; return a; }
     internal unsafe static void ResetBluRange(global::NativeLayouts.Block8Slot61* _First, global::NativeLayouts.Block8Slot61* _Last) { }
     internal unsafe static void AssignBluFromIterator(global::NativeLayouts.Block8Slot61* _It, global::NativeLayouts.bok** _UIt) { *(global::NativeLayouts.Block8Slot61*)_It = *(global::NativeLayouts.Block8Slot61*)_UIt; }

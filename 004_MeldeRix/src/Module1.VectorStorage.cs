@@ -356,7 +356,7 @@ internal partial class Module1
     internal static unsafe void ResetVertexVector(NativeLayouts.NativeBlob24Part44* self)
     {
     }
-    internal static unsafe System.Boolean PointIteratorsEqual(cadcam.PointIterator* self, cadcam.PointIterator* iter)
+    internal static unsafe System.Boolean PointIteratorsDiffer(cadcam.PointIterator* self, cadcam.PointIterator* iter)
     {
         // The first 64-bit word of each iterator is compared. The result is the negation of that
         // equality test.
@@ -397,7 +397,7 @@ internal partial class Module1
     internal static unsafe void ReleaseIntRange(NativeLayouts.IntStorage* self, System.Int32* _First, System.Int32* _Last)
     {
     }
-    internal static unsafe System.Boolean RecordIteratorsEqual(NativeLayouts.Block8Slot11* self, NativeLayouts.Block8Slot11* _Right)
+    internal static unsafe System.Boolean RecordIteratorsDiffer(NativeLayouts.Block8Slot11* self, NativeLayouts.Block8Slot11* _Right)
     {
         // The result is the negation of the pointer-equality test.
         return *(long*)self != *(long*)_Right;
@@ -1199,7 +1199,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal static System.UInt64 MaxCharByteCount(System.UInt64 _Count)
+    internal static System.UInt64 CollisionInfoByteCount(System.UInt64 _Count)
     {
         // Sizes use 128 bytes per item with the same saturation as the collision allocator. For
         // example, 3 gives 384, and anything over the limit gives 2^64 - 1.
@@ -1221,7 +1221,7 @@ internal partial class Module1
     internal static unsafe void ReleaseThreadDataRangeWithAllocator(misc.mwMemoryMultiAllocator.ThreadData** _First, misc.mwMemoryMultiAllocator.ThreadData** _Last, NativeLayouts.ThreadDataHandle* _Al)
     {
     }
-    internal static System.UInt64 MaxPoint3ByteCount(System.UInt64 _Count)
+    internal static System.UInt64 MathVertexByteCount(System.UInt64 _Count)
     {
         // Sizes use 28 bytes per item; 5 gives 140. Counts above the limit saturate.
         System.UInt64 size = _Count * 28;
@@ -1254,7 +1254,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal static System.UInt64 MaxSbyteByteCount(System.UInt64 _Count)
+    internal static System.UInt64 CharByteCount(System.UInt64 _Count)
     {
         // Sizes use 2 bytes per item; counts above 2^63 - 1 saturate.
         System.UInt64 size = _Count * 2;

@@ -36,19 +36,19 @@ internal partial class Module1
 #endif
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    static internal unsafe bool AreTranslationAxisIterNotEqual(NativeLayouts.Block8Slot24 *self, NativeLayouts.Block8Slot24 *_Right)
+    static internal unsafe bool AreTranslationAxisIterNotEqual(NativeLayouts.TranslationAxisIterator *self, NativeLayouts.TranslationAxisIterator *_Right)
     {
         // Iterators compare by their first 8 bytes only, which hold the node pointer.
         return *(long*)self != *(long*)_Right;
     }
 
-    static internal unsafe NativeLayouts.Block8Slot24* AdvanceTranslationAxisIter(NativeLayouts.Block8Slot24 *self)
+    static internal unsafe NativeLayouts.TranslationAxisIterator* AdvanceTranslationAxisIter(NativeLayouts.TranslationAxisIterator *self)
     {
         *(long*)self = *(long*)self + 32;
         return self;
     }
 
-    static internal unsafe cncsim.mwTranslationAxisNode* DerefTranslationAxisIter(NativeLayouts.Block8Slot24 *self)
+    static internal unsafe cncsim.mwTranslationAxisNode* DerefTranslationAxisIter(NativeLayouts.TranslationAxisIterator *self)
     {
         return *(cncsim.mwTranslationAxisNode**)self;
     }
@@ -65,35 +65,35 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    static internal unsafe bool AreGeometryIterNotEqual(NativeLayouts.Block8Slot17 *self, NativeLayouts.Block8Slot17 *_Right)
+    static internal unsafe bool AreGeometryIterNotEqual(NativeLayouts.GeometryIterator *self, NativeLayouts.GeometryIterator *_Right)
     {
         return *(long*)self != *(long*)_Right;
     }
 
-    static internal unsafe NativeLayouts.Block8Slot17* AdvanceGeometryIter(NativeLayouts.Block8Slot17 *self)
+    static internal unsafe NativeLayouts.GeometryIterator* AdvanceGeometryIter(NativeLayouts.GeometryIterator *self)
     {
         *(long*)self = *(long*)self + 32;
         return self;
     }
 
-    static internal unsafe cncsim.mwGeometryNode* DerefGeometryIter(NativeLayouts.Block8Slot17 *self)
+    static internal unsafe cncsim.mwGeometryNode* DerefGeometryIter(NativeLayouts.GeometryIterator *self)
     {
         return *(cncsim.mwGeometryNode**)self;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    static internal unsafe bool AreToolIterNotEqual(NativeLayouts.Block8Slot23 *self, NativeLayouts.Block8Slot23 *_Right)
+    static internal unsafe bool AreToolIterNotEqual(NativeLayouts.ToolIterator *self, NativeLayouts.ToolIterator *_Right)
     {
         return *(long*)self != *(long*)_Right;
     }
 
-    static internal unsafe NativeLayouts.Block8Slot23* AdvanceToolIter(NativeLayouts.Block8Slot23 *self)
+    static internal unsafe NativeLayouts.ToolIterator* AdvanceToolIter(NativeLayouts.ToolIterator *self)
     {
         *(long*)self = *(long*)self + 32;
         return self;
     }
 
-    static internal unsafe cncsim.mwToolNode* DerefToolIter(NativeLayouts.Block8Slot23 *self)
+    static internal unsafe cncsim.mwToolNode* DerefToolIter(NativeLayouts.ToolIterator *self)
     {
         return *(cncsim.mwToolNode**)self;
     }
@@ -141,7 +141,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    static internal unsafe bool AreTranslationAxisIterEqual(NativeLayouts.Block8Slot24 *self, NativeLayouts.Block8Slot24 *_Right)
+    static internal unsafe bool AreTranslationAxisIterEqual(NativeLayouts.TranslationAxisIterator *self, NativeLayouts.TranslationAxisIterator *_Right)
     {
         return *(long*)self == *(long*)_Right;
     }
@@ -173,7 +173,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    static internal unsafe bool AreGeometryIterEqual(NativeLayouts.Block8Slot17 *self, NativeLayouts.Block8Slot17 *_Right)
+    static internal unsafe bool AreGeometryIterEqual(NativeLayouts.GeometryIterator *self, NativeLayouts.GeometryIterator *_Right)
     {
         return *(long*)self == *(long*)_Right;
     }
@@ -197,7 +197,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    static internal unsafe bool AreToolIterEqual(NativeLayouts.Block8Slot23 *self, NativeLayouts.Block8Slot23 *_Right)
+    static internal unsafe bool AreToolIterEqual(NativeLayouts.ToolIterator *self, NativeLayouts.ToolIterator *_Right)
     {
         return *(long*)self == *(long*)_Right;
     }
@@ -232,7 +232,7 @@ internal partial class Module1
         return (NativeLayouts.TranslationAxisNodeIter*)self;
     }
 
-    static internal unsafe void NoOpTranslationAxisIterSwap(NativeLayouts.Block8Slot24 *self, NativeLayouts.Block8Slot24 *_Right)
+    static internal unsafe void NoOpTranslationAxisIterSwap(NativeLayouts.TranslationAxisIterator *self, NativeLayouts.TranslationAxisIterator *_Right)
     {
     }
 
@@ -240,7 +240,7 @@ internal partial class Module1
     /// Same as InitTranslationAxisIterator: only _Parg is stored and the container pointer is
     /// unused.
     /// </summary>
-    static internal unsafe NativeLayouts.Block8Slot24* InitTranslationAxisIteratorAlt(NativeLayouts.Block8Slot24 *self, cncsim.mwTranslationAxisNode *_Parg, NativeLayouts._Container_base0 *_Pvector)
+    static internal unsafe NativeLayouts.TranslationAxisIterator* InitTranslationAxisIteratorAlt(NativeLayouts.TranslationAxisIterator *self, cncsim.mwTranslationAxisNode *_Parg, NativeLayouts._Container_base0 *_Pvector)
     {
         *(cncsim.mwTranslationAxisNode**)self = _Parg;
         return self;
@@ -269,11 +269,11 @@ internal partial class Module1
         return (NativeLayouts.GeometryNodeIter*)self;
     }
 
-    static internal unsafe void NoOpGeometryIterSwap(NativeLayouts.Block8Slot17 *self, NativeLayouts.Block8Slot17 *_Right)
+    static internal unsafe void NoOpGeometryIterSwap(NativeLayouts.GeometryIterator *self, NativeLayouts.GeometryIterator *_Right)
     {
     }
 
-    static internal unsafe NativeLayouts.Block8Slot17* InitGeometryIteratorAlt(NativeLayouts.Block8Slot17 *self, cncsim.mwGeometryNode *_Parg, NativeLayouts._Container_base0 *_Pvector)
+    static internal unsafe NativeLayouts.GeometryIterator* InitGeometryIteratorAlt(NativeLayouts.GeometryIterator *self, cncsim.mwGeometryNode *_Parg, NativeLayouts._Container_base0 *_Pvector)
     {
         *(cncsim.mwGeometryNode**)self = _Parg;
         return self;
@@ -296,11 +296,11 @@ internal partial class Module1
         return (NativeLayouts.ToolNodeIter*)self;
     }
 
-    static internal unsafe void NoOpToolIterSwap(NativeLayouts.Block8Slot23 *self, NativeLayouts.Block8Slot23 *_Right)
+    static internal unsafe void NoOpToolIterSwap(NativeLayouts.ToolIterator *self, NativeLayouts.ToolIterator *_Right)
     {
     }
 
-    static internal unsafe NativeLayouts.Block8Slot23* InitToolIteratorAlt(NativeLayouts.Block8Slot23 *self, cncsim.mwToolNode *_Parg, NativeLayouts._Container_base0 *_Pvector)
+    static internal unsafe NativeLayouts.ToolIterator* InitToolIteratorAlt(NativeLayouts.ToolIterator *self, cncsim.mwToolNode *_Parg, NativeLayouts._Container_base0 *_Pvector)
     {
         *(cncsim.mwToolNode**)self = _Parg;
         return self;
@@ -1326,8 +1326,8 @@ unchecked
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     static internal unsafe bool AreAxisControllerIterEqual(
-    NativeLayouts.Block8Slot18 *self,
-    NativeLayouts.Block8Slot18 *_Right)
+    NativeLayouts.AxisControllerIterator *self,
+    NativeLayouts.AxisControllerIterator *_Right)
     {
         return *(long*)self == *(long*)_Right;
     }

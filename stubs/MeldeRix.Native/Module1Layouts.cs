@@ -390,12 +390,12 @@ namespace NativeLayouts
     public partial struct Block8Slot11 { }
     public partial struct Block8Slot14 { }
     public partial struct Block8Slot16 { }
-    public partial struct Block8Slot17 { }
-    public partial struct Block8Slot18 { }
+    public partial struct GeometryIterator { }
+    public partial struct AxisControllerIterator { }
     public partial struct Block8Slot19 { }
     public partial struct Block8Slot22 { }
-    public partial struct Block8Slot23 { }
-    public partial struct Block8Slot24 { }
+    public partial struct ToolIterator { }
+    public partial struct TranslationAxisIterator { }
     public partial struct Block8Slot26 { }
     public partial struct Block8Slot31 { }
     public partial struct Block8Slot40 { }

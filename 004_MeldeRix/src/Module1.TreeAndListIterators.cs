@@ -52,7 +52,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqual(Block8Slot06* a, Block8Slot06* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static Block8Slot06* AdvanceBy64(Block8Slot06* a)
 	{
@@ -66,7 +66,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualIterator(Block8Slot07* a, Block8Slot07* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static Block8Slot07* AdvanceBy16(Block8Slot07* a)
 	{
@@ -189,7 +189,7 @@ internal partial class Module1
 	{
 		// The fraction counts as degenerate only when asky holds and one of the two components is
 		// exactly 0.0.
-		return ((asky(a) && (askv(a) == 0.0 || asku(a) == 0.0)) ? 1 : 0) != 0;
+		return asky(a) && (askv(a) == 0.0 || asku(a) == 0.0);
 	}
 	internal static void LogBackupException25(Exception exp)
 	{
@@ -248,7 +248,7 @@ internal partial class Module1
 	{
 		// Two values count as equal when they differ by at most 1e-12 in absolute terms; there is
 		// no scaling by their size.
-		return ((Math.Abs(*val1 - *val2) <= 1E-12) ? 1 : 0) != 0;
+		return Math.Abs(*val1 - *val2) <= 1E-12;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -256,7 +256,7 @@ internal partial class Module1
 	{
 		// This comparison is strict with a margin of about 1e-6, so values that are only slightly
 		// greater do not count as greater.
-		return ((*toCompare > *source + 9.999999974752427E-07) ? 1 : 0) != 0;
+		return *toCompare > *source + 9.999999974752427E-07;
 	}
 #if MODULE1_DUPLICATE // a fuller copy of LogBackupException27 stands in another Module1 piece
 	internal static void LogBackupException27(Exception exp)
@@ -276,7 +276,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualTreeIterator(sj* a, sj* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static sk* GetTreeNodeValue(sj* a)
 	{
@@ -292,7 +292,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualCursor(sf* a, sf* iter)
 	{
-		return (byte)((*(long*)a != *(long*)iter) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)iter;
 	}
 	internal unsafe static sg* GetCursorValue(sf* a)
 	{
@@ -305,7 +305,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualNode(auw* a, auw* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualNode(auw* a, auw* _Right)
@@ -334,7 +334,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualTreeIterator(sj* a, sj* _Right)
 	{
-		return (byte)((*(long*)a == *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a == *(long*)_Right;
 	}
 	internal unsafe static sk* GetTreeIteratorValue(hi* a)
 	{
@@ -368,81 +368,81 @@ internal partial class Module1
 	{
 		// The angle is folded into [0, π], since a negative atan2 result is shifted up by π. The
 		// value projected along that angle is then compared against alpha.
-		float num = atan2f(ortoPointCoordinate, startVectorCoordinate);
-		if (num < 0f)
+		float angle = atan2f(ortoPointCoordinate, startVectorCoordinate);
+		if (angle < 0f)
 		{
-			num += 3.1415927f;
+			angle += 3.1415927f;
 		}
-		float num2;
-		double num4 = num;
-		// This projects the point onto the direction at angle num: cos·start + sin·orto, given
+		float projection;
+		double angleAsDouble = angle;
+		// This projects the point onto the direction at that angle: cos·start + sin·orto, given
 		// that atuy and aucn are the sine and cosine here. For example, orto = 1 and start = 0
-		// give num = π/2 and a projection of 1.
-		double num5 = (double)(float)atuy(num4) * (double)ortoPointCoordinate;
-		num2 = (float)((double)(float)aucn(num4) * (double)startVectorCoordinate + num5);
-		float num6;
-		float num7;
-		float num8;
-		float num9;
-		float num10;
-		float num11;
+		// give angle = π/2 and a projection of 1.
+		double sineTerm = (double)(float)atuy(angleAsDouble) * (double)ortoPointCoordinate;
+		projection = (float)((double)(float)aucn(angleAsDouble) * (double)startVectorCoordinate + sineTerm);
+		float oldMin;
+		float oldMax;
+		float oppositeMin;
+		float oppositeMax;
+		float newMin;
+		float newMax;
 		// The projection widens the [min, max] range only when its angle lies within alpha.
-		if (num <= alpha)
+		if (angle <= alpha)
 		{
-			num6 = *minCoord;
-			if (num6 > num2)
+			oldMin = *minCoord;
+			if (oldMin > projection)
 			{
-				num10 = num2;
+				newMin = projection;
 			}
 			else
 			{
-				num10 = num6;
+				newMin = oldMin;
 			}
-			*minCoord = num10;
-			num7 = *maxCoord;
-			if (num7 > num2)
+			*minCoord = newMin;
+			oldMax = *maxCoord;
+			if (oldMax > projection)
 			{
-				num11 = num7;
+				newMax = oldMax;
 			}
 			else
 			{
-				num11 = num2;
+				newMax = projection;
 			}
-			*maxCoord = num11;
+			*maxCoord = newMax;
 		}
 		// The opposite direction (the angle plus or minus π) projects to the negated value, so it
 		// is tested against alpha the same way and may extend the range on the other side.
-		if (num >= 3.1415927f)
+		if (angle >= 3.1415927f)
 		{
-			num -= 3.1415927f;
+			angle -= 3.1415927f;
 		}
 		else
 		{
-			num += 3.1415927f;
+			angle += 3.1415927f;
 		}
-		if (num <= alpha)
+		if (angle <= alpha)
 		{
-			num2 = -num2;
-			num6 = *minCoord;
-			if (num6 > num2)
+			projection = -projection;
+			oldMin = *minCoord;
+			if (oldMin > projection)
 			{
-				num8 = num2;
+				oppositeMin = projection;
 			}
 			else
 			{
-				num8 = num6;
+				oppositeMin = oldMin;
 			}
-			*minCoord = num8;
-			num7 = *maxCoord;
-			if (num7 > num2)
+			*minCoord = oppositeMin;
+			oldMax = *maxCoord;
+			if (oldMax > projection)
 			{
-				num9 = num7;
+				oppositeMax = oldMax;
 			}
 			else
 			{
-				num9 = num2;
+				oppositeMax = projection;
 			}
-			*maxCoord = num9;
+			*maxCoord = oppositeMax;
 		}
 	}
 	internal unsafe static void DestroyList(awf* a)
@@ -456,7 +456,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualCursor(sf* a, sf* iter)
 	{
-		return (byte)((*(long*)a == *(long*)iter) ? 1 : 0) != 0;
+		return *(long*)a == *(long*)iter;
 	}
 	internal unsafe static Block8Slot38* ConstructConstElement(Block8Slot38* a, DoubleValue* _Parg, _Container_base0* _Pvector)
 	{
@@ -536,10 +536,7 @@ internal partial class Module1
 	}
 	internal unsafe static void FreeTreeNode(ur* a, uo* _Pnode)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Pnode;
-		delete(A_, A_2);
+		delete(_Pnode, 32uL);
 	}
 	internal unsafe static uo* BuyTreeHead(ur* a)
 	{
@@ -591,10 +588,7 @@ internal partial class Module1
 	}
 	internal unsafe static void FreeListNode(awi* a, awg* _Pnode)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Pnode;
-		delete(A_, A_2);
+		delete(_Pnode, 32uL);
 	}
 	internal unsafe static uq* GetTreeValueFromBlock(NativeBlock80* a)
 	{
@@ -738,10 +732,7 @@ internal partial class Module1
 	}
 	internal unsafe static void DeallocateNodes(vo* _Al, uo* _Ptr)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Ptr;
-		delete(A_, A_2);
+		delete(_Ptr, 32uL);
 	}
 	internal unsafe static sk* PassNodePointer(sk* _Val)
 	{
@@ -753,10 +744,7 @@ internal partial class Module1
 	}
 	internal unsafe static void DeallocateElements(axz* _Al, awg* _Ptr)
 	{
-		void* A_;
-		ulong A_2 = 32uL;
-		A_ = (void*)_Ptr;
-		delete(A_, A_2);
+		delete(_Ptr, 32uL);
 	}
 	internal unsafe static uo** PassTreeNodeRef(uo** _Val)
 	{
@@ -782,12 +770,12 @@ internal partial class Module1
 	{
 		*(long*)_Ptr = *(long*)a;
 	}
-	internal unsafe static void* DeleteScalar(sk* a, uint A_0)
+	internal unsafe static void* DeleteScalar(sk* a, uint flags)
 	{
 		astc(a);
 		// The value is always destroyed, but the memory (16 bytes) is freed only when bit 0 of the
 		// flag is set. Either way, the original pointer is returned.
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete(a, 16uL);
 		}
@@ -885,7 +873,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualTreeIterator(vn* a, vn* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	internal unsafe static sk* GetTreeNodeValue(vn* a)
 	{
@@ -928,7 +916,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsNotEqualListIterator(axt* a, axt* _Right)
 	{
-		return (byte)((*(long*)a != *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)a != *(long*)_Right;
 	}
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal unsafe static bool IsEqualListIterator(axt* a, axt* _Right)
@@ -1044,21 +1032,21 @@ internal partial class Module1
 	{
 		atbq((inl*)a);
 	}
-	internal unsafe static void* DeleteCriticalSection(dju* a, uint A_0)
+	internal unsafe static void* DeleteCriticalSection(dju* a, uint flags)
 	{
 		atmi((mwCriticalSection*)a);
 		// The critical section is torn down first; its 24-byte block is released only when bit 0
 		// of the flag is set.
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete(a, 24uL);
 		}
 		return a;
 	}
-	internal unsafe static void* DeleteCpuTickTimer(winCpuTickTimer* a, uint A_0)
+	internal unsafe static void* DeleteCpuTickTimer(winCpuTickTimer* a, uint flags)
 	{
 		auld(a);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			// The timer's 8-byte block is freed only when bit 0 of the flag is set.
 			delete(a, 8uL);

@@ -7,7 +7,7 @@ using OpenTK;
 using System.Linq;
 using MeldeRix.Util;
 
-namespace MeldeRix.ae
+namespace MeldeRix
 {
 	internal class Closure
 	{

@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using MeldeRix;
 
-namespace MeldeRix.ah
+namespace MeldeRix
 {
 	internal class InvokeActionHelper : IDisposable
 	{

@@ -1,4 +1,4 @@
-// Stand-in for the remote notification hub of 005_SelneVel: the smallest responder of the classic
+// Stand-in for the remote notification hub of SelneVel: the smallest responder of the classic
 // SignalR 2.x protocol that its client accepts (negotiate, connect over server-sent events, start,
 // abort, ping). It only pushes: each notification goes as a hub call of `Notify` to every connection
 // of the client id that the client sends in its `clientid` header, and waits for the first one if

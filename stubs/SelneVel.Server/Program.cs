@@ -1,4 +1,4 @@
-// Stand-in for the remote services of 005_SelneVel: starts them all on 127.0.0.1 on the port given
+// Stand-in for the remote services of SelneVel: starts them all on 127.0.0.1 on the port given
 // as the first argument (default 59750, the cutting-data port that the client names).
 namespace SelneVel.Server
 {

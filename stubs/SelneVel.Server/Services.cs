@@ -1,4 +1,4 @@
-// Stand-ins for the remote SOAP services of 005_SelneVel: registration, licence, cutting data and
+// Stand-ins for the remote SOAP services of SelneVel: registration, licence, cutting data and
 // tool-assembly export. The licence service, and the export service whose answers depend on a
 // licence, always refuse.
 using System;

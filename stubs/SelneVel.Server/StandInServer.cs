@@ -1,4 +1,4 @@
-// Stand-in for the remote services of 005_SelneVel: one Microsoft.AspNetCore host on 127.0.0.1 that serves
+// Stand-in for the remote services of SelneVel: one Microsoft.AspNetCore host on 127.0.0.1 that serves
 // the four SOAP services (SOAP 1.2 with WS-Addressing 1.0, DataContractSerializer), the notification
 // hub and the page the cutting-data service sends the user to when it needs more input.
 using System.Net;

@@ -322,26 +322,14 @@ namespace MeldeRix
     #region Implement IDispose
 
     /// <summary>
-    /// Disposes the tool container and the node set's renderers first. DisposeMembers then finds
-    /// them null and skips them.
+    /// Disposes the tool container first. DisposeMembers then finds it null and skips it, and
+    /// disposes the node set's renderers.
     /// </summary>
     private void DisposeManaged()
     {
       IDisposable disposableContainer = toolMeshContainer as IDisposable;
       if (disposableContainer != null) { disposableContainer.Dispose(); }
       toolMeshContainer = null;
-
-      if (nodeVboSet != null)
-      {
-        foreach (var item in nodeVboSet.Values)
-        {
-          if (item != null) { item.Dispose(); }
-        }
-      }
-
-      IDisposable disposableNodeVboSet = nodeVboSet as IDisposable;
-      if (disposableNodeVboSet != null) { disposableNodeVboSet.Dispose(); }
-      nodeVboSet = null;
 
       DisposeMembers();
     }

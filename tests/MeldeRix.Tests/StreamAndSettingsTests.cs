@@ -77,6 +77,28 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
+        public void StreamParametersAreReadBackOnlyAsTheTypesThatTheCallsTake()
+        {
+            byte[] data = Record(s =>
+            {
+                s.AddFixture(3, Meshf.FromVertices(new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 }), System.Drawing.Color.Red);
+                s.SetIOFMounts(new Dictionary<string, string> { { "Stock", "Spindle" } });
+            });
+            var replay = new Recorder();
+            SimulationStreamSerializer.Deserialize(new MemoryStream(data), replay);
+            Assert.Equal(1, ((Meshf)replay.Calls[0].Item2[1]).TriangleCount);
+            Assert.Equal(System.Drawing.Color.Red, replay.Calls[0].Item2[2]);
+            Assert.Equal("Spindle", ((Dictionary<string, string>)replay.Calls[1].Item2[0])["Stock"]);
+
+            var foreign = new MemoryStream();
+            SimulationStreamSerialization.Append(foreign, System.Text.Encoding.ASCII.GetBytes(SimulationStreamLogger.VersionID));
+            SimulationStreamSerialization.WriteMethod(foreign, typeof(ISimulationStream).GetMethod("DebugLog"));
+            SimulationStreamSerialization.WriteParameters(foreign, new object[] { new LinkedList<string>(new[] { "log" }) });
+            foreign.Position = 0;
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => SimulationStreamSerializer.Deserialize(foreign, new Recorder()));
+        }
+
+        [Fact]
         public void StreamOfAnotherVersionIsRejected()
         {
             var bad = new MemoryStream();

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 
@@ -87,6 +88,7 @@ namespace MeldeRix
                     object obj;
                     MemoryStream memoryStream = new MemoryStream(Read(stream));
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new StreamTypeBinder();
                     obj = bf.Deserialize(memoryStream);
                     parameters[i] = obj;
                 }
@@ -138,6 +140,32 @@ namespace MeldeRix
                 total += read;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Lets a stream's parameters be read back only as types of this library, of the core
+        /// library and colours, which are all that the logged calls take.
+        /// </summary>
+        private sealed class StreamTypeBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsStreamType(type))
+                    throw new SerializationException("Type " + typeName + " cannot be read from a simulation stream.");
+                return type;
+            }
+
+            private static bool IsStreamType(Type type)
+            {
+                if (type.HasElementType)
+                    return IsStreamType(type.GetElementType());
+                if (type.IsGenericType && !type.GetGenericArguments().All(IsStreamType))
+                    return false;
+                return type.Assembly == typeof(SimulationStreamSerialization).Assembly
+                    || type.Assembly == typeof(object).Assembly
+                    || type == typeof(System.Drawing.Color);
+            }
         }
     }
 }

@@ -77,6 +77,22 @@ namespace MeldeRix.Tests
         }
 
         [Fact]
+        public void ClearedAdditionalMeshesAskForNoMoreRedraws()
+        {
+            using (var data = new DataProvider())
+            using (var rendering = new Rendering(data, 0.01f))
+            {
+                var mesh = new MeshRenderer(Meshf.FromVertices(new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 }));
+                rendering.AddAdditionalMeshes(mesh);
+                rendering.ClearAdditionalMeshes();
+                int redraws = 0;
+                rendering.Broadcaster.RedrawRequired += (sender, e) => redraws++;
+                mesh.PreprocessObject(true);
+                Assert.Equal(0, redraws);
+            }
+        }
+
+        [Fact]
         public void BackplotterCutsTheMovesOfAGrowingOperationOnceTheyCome()
         {
             using (var data = new DataProvider())

@@ -61,13 +61,13 @@ namespace MeldeRix
 
     public void ClearAdditionalMeshes()
     {
-      // Meshes are freed and then disposed one by one before the list is emptied. The list itself
-      // is kept for later additions.
+      // Meshes are unregistered, freed and then disposed one by one before the list is emptied. The
+      // list itself is kept for later additions.
       if (AdditionalMeshes != null)
       {
         foreach (var glMeshVbo in AdditionalMeshes)
         {
-          broadcaster.Register(glMeshVbo);
+          broadcaster.Unregister(glMeshVbo);
           glMeshVbo.FreeResources();
 
           glMeshVbo?.Dispose();

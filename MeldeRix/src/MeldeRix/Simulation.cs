@@ -118,16 +118,15 @@ namespace MeldeRix {
                 m_collisionReport.Dispose();
             }
             if (m_simulationLock != null) {
-                // Each lock is left before it is deleted, so deleting it never happens while it is
-                // still held.
-                m1.misc.critical_section_.leave(m_simulationLock);
+                // Each lock's native section is destroyed before its block is deleted.
+                m1.misc.critical_section_.destroy(m_simulationLock);
                 global::Module1.delete(m_simulationLock);
             }
             // Nulled afterwards so that a second call skips the delete and GetCriticalSection
             // throws ObjectDisposedException.
             m_simulationLock = null;
             if (m_instanceLock != null) {
-                m1.misc.critical_section_.leave(m_instanceLock);
+                m1.misc.critical_section_.destroy(m_instanceLock);
                 global::Module1.delete(m_instanceLock);
             }
             m_instanceLock = null;

@@ -70,8 +70,9 @@ namespace MeldeRix
         }
 
         /// <summary>
-        /// Copies the source into a new 112-byte temporary, then builds the mesh from that copy.
-        /// Each allocation has its own finally that frees the block only if its constructor threw.
+        /// Copies the source into a new 112-byte temporary, then builds the mesh from that copy and
+        /// destroys and frees the temporary. Each allocation has its own finally that frees the
+        /// block only if its constructor threw.
         /// </summary>
         internal unsafe Meshf(cadcam.NativeMeshSource* source)
         {
@@ -110,6 +111,11 @@ namespace MeldeRix
                     // If the temporary allocation failed, pSource is null and is passed on as
                     // such.
                     pBuilt = Module1.afob(pMesh, pSource);
+                    if (pSource != null)
+                    {
+                        Module1.DestroyNativeBlock(pSource);
+                        Module1.delete((void*)pSource, 112ul);
+                    }
                     success = true;
                 }
                 else
